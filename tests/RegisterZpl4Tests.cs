@@ -1,0 +1,61 @@
+using System;
+using System.Reflection;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Zeitplaner.Tests
+{
+    /// <summary>
+    /// Runs the registration tool's own Main; .ci/run points MONO_REGISTRY_PATH at a temporary folder.
+    /// </summary>
+    public class RegisterZpl4Tests
+    {
+        private static readonly Type ProgramType = Type.GetType("RegisterZpl4.Program, Zeitplaner4Registrierung", true);
+
+        private static string Key()
+        {
+            string regKey = (string)ProgramType.GetField("regKey", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return string.Format(regKey, ProgramType.Assembly.GetName().Version.ToString().Remove(3));
+        }
+
+        private static void RunMain(params string[] args)
+        {
+            ProgramType.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+        }
+
+        private static void DeleteKey()
+        {
+            string sub = Key().Substring(@"HKEY_LOCAL_MACHINE\".Length);
+            Registry.LocalMachine.DeleteSubKeyTree(sub, false);
+        }
+
+        [Fact]
+        public void MainStoresNameCompanyLicenceAndWpUnderTheVersionKey()
+        {
+            lock (ProgramType)
+            {
+                DeleteKey();
+                RunMain("Erika Muster", "Muster GmbH", "SN-1");
+                Assert.Equal("Erika Muster", Registry.GetValue(Key(), "Name", null));
+                Assert.Equal("Muster GmbH", Registry.GetValue(Key(), "Company", null));
+                Assert.Equal("SN-1", Registry.GetValue(Key(), "SN", null));
+                Assert.Equal("", Registry.GetValue(Key(), "Wp", null));
+
+                RunMain("A", "B", "C", "WP-2");
+                Assert.Equal("WP-2", Registry.GetValue(Key(), "Wp", null));
+                Assert.EndsWith(@"\4.0", Key());
+            }
+        }
+
+        [Fact]
+        public void MainWithFewerThanThreeArgumentsStoresNothing()
+        {
+            lock (ProgramType)
+            {
+                DeleteKey();
+                RunMain("Name", "Firma");
+                Assert.Null(Registry.GetValue(Key(), "Name", null));
+            }
+        }
+    }
+}
