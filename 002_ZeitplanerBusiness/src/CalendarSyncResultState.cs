@@ -72,6 +72,50 @@ namespace Zeitplaner.Business
         /// Zum Start der Synchronisation wurde festgestellt das eine Änderung in den Daten stattgefunden haben
         /// daher wird die Synchronisation mit dieser Bedingung abgebrochen
         /// </summary>
-        ChangedData = 0x2000
+        ChangedData = 0x2000,
+
+        /// <summary>
+        /// Die Synchronisation hat Daten im Zeitplaner geändert (neue, geänderte oder gelöschte
+        /// Einträge oder Farben)
+        /// </summary>
+        ChangesSaved = 0x4000,
+        /// <summary>
+        /// Termine konnten im Online Kalender nicht angelegt oder geändert werden
+        /// </summary>
+        ErrorCreate = 0x8000,
+        /// <summary>
+        /// Fehler beim Lesen der Outlook-Termine / -Aufgaben / -Notizen / -Kontakte
+        /// </summary>
+        OUTLOOK_READ_APPOINTMENT_ERROR = 0x10000,
+        OUTLOOK_READ_TASK_ERROR = 0x20000,
+        OUTLOOK_READ_NOTE_ERROR = 0x40000,
+        OUTLOOK_READ_CONTACT_ERROR = 0x80000,
+        /// <summary>
+        /// Fehler beim Schreiben der Aufgaben und Todos / Notizen / Kontakte nach Outlook
+        /// (Termine: OUTLOOK_WRITE_APPOINTMENT_ERROR = ErrorCreate)
+        /// </summary>
+        OUTLOOK_WRITE_TASK_ERROR = 0x100000,
+        OUTLOOK_WRITE_NOTE_ERROR = 0x200000,
+        OUTLOOK_WRITE_CONTACT_ERROR = 0x400000,
+
+        // Aliase der anderen Namensschemata (gleicher Wert, kein eigenes Bit)
+        /// <summary>
+        /// Ausgangszustand: kein Bit gesetzt
+        /// </summary>
+        Default = None,
+        NONE = None,
+        Successful = None,
+        /// <summary>
+        /// Verbindung/Anmeldung gescheitert, bevor Daten gelesen wurden
+        /// </summary>
+        ErrorConnect = NoConnection,
+        OUTLOOK_NOT_AVAILABLE = NoConnection,
+        /// <summary>
+        /// unerwarteter Fehler nach dem Verbindungsaufbau
+        /// </summary>
+        ErrorsOccurred = UnexpectedError,
+        OUTLOOK_READ_UNEXPECTED_ERROR = UnexpectedError,
+        OUTLOOK_APPOINTMENT_NO_START_OR_END_DATE_ERROR = NoAppointmentDate,
+        OUTLOOK_WRITE_APPOINTMENT_ERROR = ErrorCreate
     }
 }

@@ -17,6 +17,18 @@ namespace Zeitplaner.Business
         PartlyBarBottom,
         DreieckLinksOben,
         DreieckRechtsUnten,
+        // Namen aus Datei und Ansichten; gleiche Bedeutung, gleicher Wert
+        BackColorFull = Default,
+        TriangleUpperLeft = DreieckLinksOben,
+        StartOnTop_Slanted = DreieckLinksOben,
+        TriangleDownRight = DreieckRechtsUnten,
+        StartOnTopRight = DreieckRechtsUnten,
+        // Balken mit der Höhe Value
+        StartOnTop,
+        StartInTheMiddle,
+        StartOnBottom,
+        FillupCurrentColor,
+        FillupPrevAndCurrentColor,
     }
 
     [Serializable]
@@ -26,6 +38,12 @@ namespace Zeitplaner.Business
         M,
         T,
         A,
+        None = NotSet,
+        Termin = T,
+        Aufgabe = A,
+        FullArea,
+        HatchBrush,
+        Other,
     }
 
     /// <summary>

@@ -19,7 +19,12 @@ namespace Zeitplaner.Business
         [PriorityEnumName(3)]
         High,
         [PriorityEnumName(4)]
-        Higher
+        Higher,
+        NIEDRIGST = Lower,
+        GERING = Low,
+        MITTEL = Medium,
+        HOCH = High,
+        HOECHST = Higher,
     }
 
     #endregion
@@ -31,6 +36,10 @@ namespace Zeitplaner.Business
     [Serializable]
     public enum Status
     {
-        UnDone, InProcess, Finished
+        UnDone, InProcess, Finished,
+        // Namen der Outlook-Synchronisation (olTaskNotStarted / InProgress / Complete)
+        NOT_STARTED = UnDone,
+        STARTED = InProcess,
+        CANCELED = Finished,
     }
 }

@@ -21,6 +21,21 @@ namespace Zeitplaner.Business
         UserDefined,
         Wochenfortschreibung,		// die ist nur für Prozesse
         DaylyOnlyChangeExisting,    // Tagesfortschreibung die nur bestehende verändert NICHT erzeugt
+
+        // Namen der Eingabemaske (FortschreibungsDataInput) für dieselben Arten. Sie bekommen
+        // keine eigenen Werte: die Maske castet den Listenindex auf die Art, und Fortschreibung
+        // berechnet nur die Arten oben.
+        CostumDaily = Dayly,
+        CostumWeekly = Weekly,
+        CostumMonthly = Monthly,
+        CostumBimonthly = XWeekdayInMonth,
+        CostumQuarter = XLastWeekdayInMonth,
+        CostumQuadri = XDayInMonth,
+        CostumSemester = XLastDayInMonth,
+        CostumYearly = Yearly,
+        CostumUser = UserDefined,
+        Irregular = Wochenfortschreibung,
+        CostumRepeatDaily = DaylyOnlyChangeExisting,
     }
 
     /// <summary>

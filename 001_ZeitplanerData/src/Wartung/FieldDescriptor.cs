@@ -28,12 +28,12 @@ namespace Zeitplaner.Data.Wartung
             {
                 string fieldDescriptionText = string.Empty;
                 
-                if (_baseFieldType.FieldType == FieldType.FORMULA) fieldDescriptionText = GetFormularDescription();
-                else if (_baseFieldType.FieldType == FieldType.CALCULATIONOBJECTSFIELDS) fieldDescriptionText = GetObjectsFieldsDescription();
-                else if (_baseFieldType.FieldType == FieldType.CALCULATIONSUBOBJECTSFIELD) fieldDescriptionText = GetSubObjectFieldsDescription();
-                else if (_baseFieldType.FieldType == FieldType.CALCULATIONCONTENTTYPEFIELD) fieldDescriptionText = GetWorkingTypeFieldDescription();
-                else if (_baseFieldType.FieldType == FieldType.CHOICE) fieldDescriptionText = GetChoiceDescription();
-                else if (_baseFieldType.FieldType == FieldType.NUMBER) fieldDescriptionText = GetNumberFieldDescription();
+                if (_baseFieldType.FieldType == FieldType.Formel) fieldDescriptionText = GetFormularDescription();
+                else if (_baseFieldType.FieldType == FieldType.BerechnungFelder) fieldDescriptionText = GetObjectsFieldsDescription();
+                else if (_baseFieldType.FieldType == FieldType.BerechnungUnterObjekteFelder) fieldDescriptionText = GetSubObjectFieldsDescription();
+                else if (_baseFieldType.FieldType == FieldType.Berechnung) fieldDescriptionText = GetWorkingTypeFieldDescription();
+                else if (_baseFieldType.FieldType == FieldType.Auswahl) fieldDescriptionText = GetChoiceDescription();
+                else if (_baseFieldType.FieldType == FieldType.Zahl) fieldDescriptionText = GetNumberFieldDescription();
                 else fieldDescriptionText = _baseFieldType.Description;
 
                 // The result always has the form "Name = description", for example "Summe = [A] +

@@ -58,7 +58,7 @@ namespace Zeitplaner.Data.Wartung
             _numberFieldType = null;
             _yearValues = new Dictionary<int, List<double>>();
             _monthValues = new Dictionary<int, List<double>>();
-            if (CalculationField != null && CalculationField.BaseFieldType.FieldType == FieldType.CALCULATIONSUBOBJECTSFIELD)
+            if (CalculationField != null && CalculationField.BaseFieldType.FieldType == FieldType.BerechnungUnterObjekteFelder)
             {
                 values = new List<int>();
                 doubleValues = new List<double>();

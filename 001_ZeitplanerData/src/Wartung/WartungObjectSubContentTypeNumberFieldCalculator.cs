@@ -56,7 +56,7 @@ namespace Zeitplaner.Data.Wartung
             _numberFieldType = null;
             _yearValues = new Dictionary<int, List<double>>();
             _monthValues = new Dictionary<int, List<double>>();
-            if (CalculationField != null && CalculationField.BaseFieldType.FieldType == FieldType.CALCULATIONCONTENTTYPEFIELD)
+            if (CalculationField != null && CalculationField.BaseFieldType.FieldType == FieldType.Berechnung)
             {
                 values = new List<int>();
                 doubleValues = new List<double>();

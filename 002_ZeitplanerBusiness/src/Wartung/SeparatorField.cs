@@ -15,7 +15,7 @@ namespace Zeitplaner.Business.Wartung
             return GetDisplayValue();
         }
 
-        public override BaseField Clone(Business.ICalculatorFactory calculatorFactory)
+        public override BaseField Clone(ICalculatorFactory calculatorFactory)
         {
             return new SeparatorField {BaseFieldType = BaseFieldType, Name = Name};
         }

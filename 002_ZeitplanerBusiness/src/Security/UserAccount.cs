@@ -1,0 +1,46 @@
+using System;
+
+namespace Zeitplaner.Business.Security
+{
+    /// <summary>
+    /// Benutzerkonto der Datei (Anmeldename und Passwort)
+    /// </summary>
+    public class UserAccount : BaseItem
+    {
+        private readonly string _login;
+        private readonly string _password;
+        private readonly bool _isAdmin;
+
+        public UserAccount(string login, string password, bool isAdmin)
+        {
+            _login = login;
+            _password = password;
+            _isAdmin = isAdmin;
+        }
+
+        internal bool Accepts(string login, string password)
+        {
+            return string.Equals(_login, login, StringComparison.OrdinalIgnoreCase) && _password == password;
+        }
+    }
+
+    /// <summary>
+    /// Benutzerkonten der Datei; ohne Konten darf jeder die Datei öffnen
+    /// </summary>
+    public class UserAccountList : BaseList<UserAccount>
+    {
+        /// <summary>
+        /// Wirft eine UnauthorizedAccessException, wenn die Datei Benutzerkonten hat und keines
+        /// zu Anmeldename und Passwort passt
+        /// </summary>
+        public void CheckUserRights(string login, string password)
+        {
+            lock (_lock)
+            {
+                if (Count == 0 || Exists(u => u.Accepts(login, password)))
+                    return;
+            }
+            throw new UnauthorizedAccessException("Anmeldename oder Passwort ist falsch. Sie besitzen keine Berechtigung, diese Datei zu öffnen.");
+        }
+    }
+}
