@@ -67,14 +67,12 @@ namespace Zeitplaner.Data {
 
 
         /// <summary>
-        /// Splits at the last backslash, so _fileName must contain one. "C:\Data\a.xml" gives path
-        /// "C:\Data" and filter "a.xml". Without a backslash, Substring(0, -1) throws. Reusing the
-        /// watcher keeps a single Changed subscription.
+        /// Splits into folder and file name: "C:\Data\a.xml" gives path "C:\Data" and filter
+        /// "a.xml". Reusing the watcher keeps a single Changed subscription.
         /// </summary>
         internal void StartWatching() {
-            int index = _fileName.LastIndexOf("\\");
-            string file = _fileName.Substring(index + 1);
-            string path = _fileName.Substring(0, index);
+            string file = Path.GetFileName(_fileName);
+            string path = Path.GetDirectoryName(Path.GetFullPath(_fileName));
 
             if (watcher == null) {
                 watcher = new FileSystemWatcher(path, file);
@@ -154,7 +152,7 @@ namespace Zeitplaner.Data {
                 else
                     appDataPath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 
-                appDataPath = System.IO.Path.Combine(appDataPath, "Lanrario-Software\\Zeitplaner4");
+                appDataPath = System.IO.Path.Combine(appDataPath, System.IO.Path.Combine("Lanrario-Software", "Zeitplaner4"));
                 appDataPath = System.IO.Path.Combine(appDataPath, System.IO.Path.GetFileName(fileName));
                 
                 __logger.DebugFormat("Checking file path '{0}' exists", appDataPath);

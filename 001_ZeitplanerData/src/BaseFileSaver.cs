@@ -36,7 +36,7 @@ namespace Zeitplaner.Data {
                 else
                     appDataPath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 
-                appDataPath = System.IO.Path.Combine(appDataPath, "Lanrario-Software\\Zeitplaner4");
+                appDataPath = System.IO.Path.Combine(appDataPath, System.IO.Path.Combine("Lanrario-Software", "Zeitplaner4"));
                 // Created here so XmlWriter.Create does not fail on a missing folder. For the
                 // plain-path case, the folder must already exist.
                 if (!Directory.Exists(appDataPath)) {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zeitplaner.Business;
+using CalendarCalc = Zeitplaner.Business.CalendarCalc;
 using Zeitplaner.Business.Wartung;
 
 namespace Zeitplaner.Data

@@ -1,6 +1,7 @@
 using log4net;
 using System.Drawing;
 using Zeitplaner.Business;
+using CalendarCalc = Zeitplaner.Business.CalendarCalc;
 
 namespace Zeitplaner.Data
 {

@@ -6,6 +6,7 @@ using System.Resources;
 using System.Runtime.Serialization;
 using System.Xml;
 using Zeitplaner.Business;
+using CalendarCalc = Zeitplaner.Business.CalendarCalc;
 
 namespace Zeitplaner.Data
 {

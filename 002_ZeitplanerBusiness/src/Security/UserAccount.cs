@@ -7,20 +7,21 @@ namespace Zeitplaner.Business.Security
     /// </summary>
     public class UserAccount : BaseItem
     {
-        private readonly string _login;
-        private readonly string _password;
-        private readonly bool _isAdmin;
-
+        /// <summary>
+        /// isAdmin: the data file does not store it (the reader always passes false)
+        /// </summary>
         public UserAccount(string login, string password, bool isAdmin)
         {
-            _login = login;
-            _password = password;
-            _isAdmin = isAdmin;
+            Login = login;
+            Password = password;
         }
+
+        public string Login { get; private set; }
+        public string Password { get; private set; }
 
         internal bool Accepts(string login, string password)
         {
-            return string.Equals(_login, login, StringComparison.OrdinalIgnoreCase) && _password == password;
+            return string.Equals(Login, login, StringComparison.OrdinalIgnoreCase) && Password == password;
         }
     }
 
