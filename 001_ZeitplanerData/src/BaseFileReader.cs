@@ -185,12 +185,13 @@ namespace Zeitplaner.Data {
 
         /// <summary>
         /// Every error is logged and swallowed, so callers never see an exception. A missing file
-        /// returns before ClearExistingData. After that point, a failure leaves the data cleared or
+        /// returns before ClearExistingData, giving the list the required version so that its first
+        /// save is not rejected as too old. After that point, a failure leaves the data cleared or
         /// only partly filled.
         /// </summary>
         public virtual void Read() {
             try {
-                if (!FileExists()) return;
+                if (!FileExists()) { SaveFileVersion(); return; }
 
                 __logger.DebugFormat("Reading file {0}", _fileName);
                 

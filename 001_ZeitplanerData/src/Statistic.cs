@@ -60,7 +60,7 @@ namespace Zeitplaner.Data
                         // several matching colours adds more than one. Exact match and sub-colour
                         // are OR'd, so one entry is never counted twice even if the sub-list also
                         // holds farbe.
-                        if (farbe == c || subFarbenList.Contains(c))
+                        if (farbe.Equals(c) || subFarbenList.Contains(c))
                             counter++;
                     }
                 }

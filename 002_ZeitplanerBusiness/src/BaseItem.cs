@@ -10,7 +10,7 @@ namespace Zeitplaner.Business
     {
         public BaseItem()
         {
-            ID = Guid.NewGuid().ToString();
+            ID = Guid.NewGuid().ToString("N");
         }
 
         public string ID { get; set; }
@@ -20,7 +20,7 @@ namespace Zeitplaner.Business
         /// </summary>
         public void RenewId()
         {
-            ID = Guid.NewGuid().ToString();
+            ID = Guid.NewGuid().ToString("N");
         }
     }
 

@@ -470,7 +470,8 @@ namespace Zeitplaner.Data.Google
                 if (t.Start.RemoveMiSecs() != start.RemoveMiSecs() || t.SaveEnd.RemoveMiSecs() != end.RemoveMiSecs())
                 {
                     t.Start = start.RemoveMiSecs();
-                    t.Ende = end.RemoveMiSecs();
+                    // Google's end date is exclusive, Ende is the last day (SaveEnd = Ende + 1)
+                    t.Ende = end.AddDays(-1).RemoveMiSecs();
                     wasChanged = true;
                 }
             }
