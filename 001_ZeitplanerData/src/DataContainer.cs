@@ -838,6 +838,7 @@ namespace Zeitplaner.Data
             _importRules.UseForOutlookImport = false;
             _termine.Clear();
             _aufgaben.Clear();
+            _openAufgaben.Clear();
             _aktionen.Clear();
             _todos.Clear();
             _notizen.Clear();
@@ -846,8 +847,8 @@ namespace Zeitplaner.Data
             _aktionen.RemoveRange(0, _aktionen.Count);
             _todos.RemoveRange(0, _todos.Count);
             _notizen.RemoveRange(0, _notizen.Count);
-            _farben.RemoveRange(0, _farben.Count);
-            _kategorien.RemoveRange(0, _kategorien.Count);
+            _farben.Clear();
+            _kategorien.Clear();
             _links.RemoveRange(0, _links.Count);
             // Holidays, special days, school holidays and name days are kept on a normal close and
             // cleared only when clearAll is set.

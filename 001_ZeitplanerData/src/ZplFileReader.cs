@@ -408,7 +408,7 @@ namespace Zeitplaner.Data
                 if (_usedFarben.Contains(f) || !string.IsNullOrEmpty(f.Name))
                     farben.Add(f);
             }
-            DataContainer.Instance.Farben.Clear();
+            DataContainer.Instance.Farben.RemoveRange(0, DataContainer.Instance.Farben.Count);
             DataContainer.Instance.Farben.AddRange(farben);
 
 
@@ -2639,9 +2639,9 @@ namespace Zeitplaner.Data
                                 f.SetFieldValue(reader.GetAttribute("Value"), _fileCulture);
                                 p.Fields.Add(f);
                             }
-                            else if (type == "doc")
+                            else if (type == "doc" || type == "img")
                             {
-                                WartungsDocument doc = new WartungsDocument();
+                                WartungsFile doc = type == "doc" ? (WartungsFile)new WartungsDocument() : new WartungsImage();
                                 doc.FileName = (reader.GetAttribute("src"));
                                 doc.Title = (reader.GetAttribute("title"));
 
@@ -2663,14 +2663,7 @@ namespace Zeitplaner.Data
                                     }
                                     while (reader.ReadToNextSibling("Field"));
 
-                                p.Dokumente.Add(doc);
-                            }
-                            else if (type == "img")
-                            {
-                                WartungsImage doc = new WartungsImage();
-                                doc.FileName = (reader.GetAttribute("src"));
-
-                                p.Bilder.Add(doc);
+                                if (doc is WartungsImage) p.Bilder.Add((WartungsImage)doc); else p.Dokumente.Add((WartungsDocument)doc);
                             }
                         }
                         while (reader.ReadToNextSibling("Item"));

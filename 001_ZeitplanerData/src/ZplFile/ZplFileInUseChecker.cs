@@ -96,6 +96,9 @@ namespace Zeitplaner.Data.ZplFile {
         private bool TryDeleteTmpFile() {
             string tmpFileName = FileName + ".tmp";
             try {
+                // Mono also deletes a file another holder keeps open; opening it exclusively first
+                // fails there as on Windows while the lock is held.
+                if(File.Exists(tmpFileName)) using(new FileStream(tmpFileName, FileMode.Open, FileAccess.Read, FileShare.None)) { }
                 File.Delete(tmpFileName);
                 return true;
             } catch(Exception e) {
