@@ -9,9 +9,13 @@ namespace Zeitplaner.Business
     {
         private Verknuepfung _superItem;
 
+        /// <summary>
+        /// Neue Objekte gelten unbeschränkt ab dem frühesten Datum, das die Eingabefelder kennen
+        /// (ohne Lizenz liest die Datei keine Gültigkeit)
+        /// </summary>
         public Verknuepfung()
         {
-            StartDate = DateTime.Today;
+            StartDate = new DateTime(1753, 1, 1);
             EndDate = DateTime.Today;
             ValidInfinite = true;
         }

@@ -1,7 +1,6 @@
 using Zeitplaner.Business;
 using Zeitplaner.Business.Adressen;
 using Zeitplaner.Business.Wartung;
-using Zeitplaner.Business.Filter;
 using Zeitplaner.Data;
 using Zeitplaner.WinApp.Dialogs;
 using Zeitplaner.WinApp.Wartung;

@@ -20,6 +20,8 @@ namespace Zeitplaner.WinApp
 
         public event EventHandler<BaseItemEventArgs<Farbe>> OnMouseEnterFarbField;
         public event EventHandler OnMouseExitFarbField;
+        // Die Legende hat (noch) keine Auswahl für Tagesfarbwerte und löst dies daher nicht aus.
+        public event EventHandler<BaseItemEventArgs<TagesfarbenValue>> SelectedTagesfarbenValueChanged;
 
         private void NotifySelectedFarbeChanged()
         {

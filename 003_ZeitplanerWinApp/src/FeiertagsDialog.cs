@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Zeitplaner.Business;
 using Zeitplaner.Business.CalendarCalc;
@@ -154,7 +155,7 @@ namespace Zeitplaner.WinApp
 
 		private void startwerte_eintragen()
 		{
-			foreach (HolidayType type in Enum.GetValues(typeof(HolidayType)))
+			foreach (HolidayType type in Enum.GetValues(typeof(HolidayType)).Cast<HolidayType>().Distinct())
 			{
                 // && binds tighter than ||. Special days offer every type except
                 // SonstoerungInklPuffer. Holidays offer every type except the four Rollende types.

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Zeitplaner.Business;
 using Zeitplaner.Data;
@@ -173,7 +174,7 @@ namespace Zeitplaner.WinApp
     {
       // This assumes the enum values run 0, 1, 2, … without gaps, because the combo index is cast
       // back to the enum throughout the class.
-      foreach(FortschreibungsArt art in Enum.GetValues(typeof(FortschreibungsArt)))
+      foreach(FortschreibungsArt art in Enum.GetValues(typeof(FortschreibungsArt)).Cast<FortschreibungsArt>().Distinct())
       {
         _ddlFortschreibungsArt.Items.Add(new FortschreibungsItem(art));
       }

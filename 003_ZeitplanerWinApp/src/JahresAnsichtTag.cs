@@ -1,4 +1,5 @@
 using Zeitplaner.Business;
+using CalendarCalc = Zeitplaner.Business.CalendarCalc;
 using Zeitplaner.Business.DataLists;
 using Zeitplaner.Data;
 using System;

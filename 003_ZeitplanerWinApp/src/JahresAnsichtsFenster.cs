@@ -641,7 +641,7 @@ namespace Zeitplaner.WinApp
             this._panelLegend = new System.Windows.Forms.Panel();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this._farbLegende = new FarbLegend2();
+            this._farbLegende = new FarbLegende();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this._terminTextField = new DayRichTextField();
@@ -1207,7 +1207,7 @@ namespace Zeitplaner.WinApp
         private System.Windows.Forms.ToolStripMenuItem farbenDToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem farbenDerAufgabenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aktuellesJahrToolStripMenuItem;
-        private FarbLegend2 _farbLegende;
+        private FarbLegende _farbLegende;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem farbenImZeitraumLöschenToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;

@@ -12,7 +12,7 @@ using System.Drawing.Printing;
 
 namespace Zeitplaner.WinApp {
 
-    public class LinkListenFenster : ContentForm, IFullEditableDataList {
+    public class LinkListenFenster : ContentForm, IFullEditableDataList, IStatusTextSender, IHelpableForm, IPrintable {
 
         /// <summary>
         /// The culture is captured once, so a later change of CurrentCulture is not followed by the

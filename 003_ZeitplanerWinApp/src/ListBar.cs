@@ -162,21 +162,21 @@ namespace Zeitplaner.WinApp
             this._toolStripBtnOther.Checked = false;
             this._toolStripBtnWartung.Checked = false;
 
-            if (this.panel1.Controls.Count == 1 && this.panel1.Controls[0] is ListBarAdressContainer)
+            if (this.panel1.Controls.Count == 1 && this.panel1.Controls[0] is ListBarAdrContainer)
             {
-                ((ListBarAdressContainer)this.panel1.Controls[0]).SelectAddressDataList(listType);
+                ((ListBarAdrContainer)this.panel1.Controls[0]).SelectAddressDataList(listType);
                 // A null group keeps whatever group the container already shows.
                 if (adrGroup != null)
                 {
-                    ((ListBarAdressContainer)this.panel1.Controls[0]).SelectedAddressGroup = adrGroup;
+                    ((ListBarAdrContainer)this.panel1.Controls[0]).SelectedAddressGroup = adrGroup;
                 }
-                ((ListBarAdressContainer)this.panel1.Controls[0]).Update();
+                ((ListBarAdrContainer)this.panel1.Controls[0]).Update();
             }
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
                 this.panel1.Controls.Clear();
-                ListBarAdressContainer container = new ListBarAdressContainer();
+                ListBarAdrContainer container = new ListBarAdrContainer();
                 container.SelectAddressDataList(listType);
 
                 if (adrGroup != null)
@@ -195,9 +195,9 @@ namespace Zeitplaner.WinApp
         private void DeselectAddressDataList()
         {
             // Does nothing when the address container is not shown.
-            if (this.panel1.Controls.Count == 1 && this.panel1.Controls[0] is ListBarAdressContainer)
+            if (this.panel1.Controls.Count == 1 && this.panel1.Controls[0] is ListBarAdrContainer)
             {
-                ((ListBarAdressContainer)this.panel1.Controls[0]).DeselectCurrentDataList();
+                ((ListBarAdrContainer)this.panel1.Controls[0]).DeselectCurrentDataList();
             }
         }
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Zeitplaner.Business.Adressen;
 using Zeitplaner.Business;
@@ -9,6 +10,7 @@ namespace Zeitplaner.WinApp
     public partial class ListBarAdrContainer : UserControl , IListBarContainer
     {
         public event EventHandler<BaseItemEventArgs<AddressGroup>> SelectedAddressGroupChanged;
+        public event EventHandler<AdressContainerEventArgs> ChangeAdressDataList;
 
         
         public ListBarAdrContainer()
@@ -37,7 +39,33 @@ namespace Zeitplaner.WinApp
        
         #endregion
 
+        /// <summary>
+        /// Hebt die Liste hervor wie ein Klick, ohne ChangeAdressDataList auszulösen; None hebt
+        /// keine hervor.
+        /// </summary>
+        public void SelectAddressDataList(AddressDataListType listType)
+        {
+            DeselectCurrentDataList();
+            if (listType == AddressDataListType.AddressBook)
+            {
+                _lblAddressBook.BorderStyle = BorderStyle.Fixed3D;
+                _lblAddressBook.BackColor = Color.Gold;
+            }
+        }
+
+        public void DeselectCurrentDataList()
+        {
+            _lblAddressBook.BorderStyle = BorderStyle.None;
+            _lblAddressBook.BackColor = Color.LightGray;
+        }
+
         #region Events
+        private void _lblAddressBook_Click(object sender, EventArgs e)
+        {
+            if (this.ChangeAdressDataList != null) this.ChangeAdressDataList(this, new AdressContainerEventArgs(AddressDataListType.AddressBook));
+            SelectAddressDataList(AddressDataListType.AddressBook);
+        }
+
         private void ListBarAdrContainer_Load(object sender, EventArgs e)
         {
             // Subscribed on Load rather than in the constructor, so selection changes made before

@@ -29,6 +29,7 @@ namespace Zeitplaner.WinApp
         private void InitializeComponent()
         {
             this._addressGroupHierarchy = new Zeitplaner.WinApp.AddressGroupHierarchy();
+            this._lblAddressBook = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // _addressGroupHierarchy
@@ -40,11 +41,24 @@ namespace Zeitplaner.WinApp
             this._addressGroupHierarchy.Size = new System.Drawing.Size(150, 228);
             this._addressGroupHierarchy.TabIndex = 0;
             // 
+            // _lblAddressBook
+            // 
+            this._lblAddressBook.BackColor = System.Drawing.Color.LightGray;
+            this._lblAddressBook.Cursor = System.Windows.Forms.Cursors.Hand;
+            this._lblAddressBook.Dock = System.Windows.Forms.DockStyle.Top;
+            this._lblAddressBook.Name = "_lblAddressBook";
+            this._lblAddressBook.Size = new System.Drawing.Size(150, 31);
+            this._lblAddressBook.TabIndex = 1;
+            this._lblAddressBook.Text = "Adressbuch";
+            this._lblAddressBook.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this._lblAddressBook.Click += new System.EventHandler(this._lblAddressBook_Click);
+            // 
             // ListBarAdrContainer
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.AutoScroll = true;
             this.Controls.Add(this._addressGroupHierarchy);
+            this.Controls.Add(this._lblAddressBook);
             this.Name = "ListBarAdrContainer";
             this.Size = new System.Drawing.Size(150, 228);
             this.Load += new System.EventHandler(this.ListBarAdrContainer_Load);
@@ -55,5 +69,6 @@ namespace Zeitplaner.WinApp
         #endregion
 
         private Zeitplaner.WinApp.AddressGroupHierarchy _addressGroupHierarchy;
+        private System.Windows.Forms.Label _lblAddressBook;
     }
 }

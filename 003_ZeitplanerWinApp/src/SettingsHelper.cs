@@ -1,0 +1,26 @@
+using System;
+using log4net;
+
+namespace Zeitplaner.WinApp
+{
+    public static class SettingsHelper
+    {
+        private static readonly ILog __logger = LogManager.GetLogger(typeof(SettingsHelper));
+
+        /// <summary>
+        /// Speichert die Benutzereinstellungen. Ein Fehler (z.B. gesperrte oder beschädigte
+        /// user.config) wird nur geloggt, damit das Schließen eines Fensters nicht scheitert.
+        /// </summary>
+        public static void SaveSettingsSafe()
+        {
+            try
+            {
+                Properties.Settings.Default.Save();
+            }
+            catch (Exception ex)
+            {
+                __logger.Error("Fehler beim Speichern der Einstellungen", ex);
+            }
+        }
+    }
+}
