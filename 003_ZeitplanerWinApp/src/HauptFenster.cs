@@ -398,6 +398,7 @@ namespace Zeitplaner.WinApp
                 {
                     Cursor = Cursors.WaitCursor;
                     DataContainer.Instance.LoadZplFile(fileName, "", pwd, true, false, false);
+                    UpdateTitle();
                     AddMruFile(fileName);
                     Settings.Default.StartLastFileName = fileName;
                     SettingsHelper.SaveSettingsSafe();
@@ -678,8 +679,13 @@ namespace Zeitplaner.WinApp
         private void Registrieren()
         {
             string[] values = Eingabe("Registrieren", new[] { "Name:", "Firma:", "Lizenzschlüssel:" }, false);
-            if (values != null)
-                Registrieren(values[0], values[1], values[2]);
+            if (values == null)
+                return;
+            RegistrationCode code = Registrieren(values[0], values[1], values[2]);
+            if (code == RegistrationCode.ValidLicence)
+                MessageBox.Show(this, "Vielen Dank für Ihre Registrierung.", "Registrieren", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageDialog.ShowErrorText(this, RegistrationMessage(code));
         }
 
         internal RegistrationCode Registrieren(string name, string company, string licence)
@@ -689,11 +695,6 @@ namespace Zeitplaner.WinApp
             {
                 RegistrationInfo.SaveUserInfos(name, company, licence, "");
                 _listBar.UpdateLicence();
-                MessageBox.Show(this, "Vielen Dank für Ihre Registrierung.", "Registrieren", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            else
-            {
-                MessageDialog.ShowErrorText(this, RegistrationMessage(code));
             }
             return code;
         }
