@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace Zeitplaner.WinApp
 {
     /// <summary>
-    /// Mauszeiger der Farbwerkzeuge aus den .cur-Dateien im Ordner "cursors" neben dem Programm.
+    /// Mauszeiger der Farbwerkzeuge aus den .cur-Dateien im Ordner "cursors" neben dem Programm
+    /// (003_ZeitplanerWinApp/cursors).
     /// </summary>
     public static class CursorFactory
     {
@@ -22,7 +23,8 @@ namespace Zeitplaner.WinApp
 
         private static string CursorPath(string fileName)
         {
-            return Path.Combine(Path.Combine(Application.StartupPath, "cursors"), fileName);
+            string programPath = Path.GetDirectoryName(typeof(CursorFactory).Assembly.Location);
+            return Path.Combine(Path.Combine(programPath, "cursors"), fileName);
         }
 
         /// <summary>

@@ -103,6 +103,7 @@ namespace Zeitplaner.WinApp
 		{
 			this._feiertag = feiertag;
 			neu = false;
+			_isSpecialDay = feiertag is SpecialDay;
 		    if (feiertag is SpecialDay)
 		    {
                 Text = @"Besonderen Tag bearbeiten";

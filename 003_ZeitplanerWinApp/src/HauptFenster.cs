@@ -509,6 +509,21 @@ namespace Zeitplaner.WinApp
                 e.Cancel = true;
         }
 
+        /// <summary>
+        /// Der DataContainer lebt weiter: ein geschlossenes Hauptfenster meldet sich ab, sonst
+        /// setzte die nächste Änderung den Titel eines freigegebenen Fensters.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            DataContainer.Instance.DataChanged -= DataContainer_TitleChanged;
+            DataContainer.Instance.DataSaved -= DataContainer_TitleChanged;
+            DataContainer.Instance.DataCleared -= DataContainer_TitleChanged;
+            DataContainer.Instance.MruFilesChanged -= DataContainer_MruFilesChanged;
+            DataContainer.Instance.SyncFinished -= DataContainer_SyncFinished;
+            DataContainer.Instance.ZplFileChangedExternally -= DataContainer_ZplFileChangedExternally;
+            base.OnFormClosed(e);
+        }
+
         private bool AddMruFile(string fileName)
         {
             DataContainer.Instance.MruFiles.Remove(fileName);

@@ -87,7 +87,6 @@ namespace Zeitplaner.WinApp {
             Localize();
             LinkListeAnzeigen();
             _verknuepfungUpDown.OnUpDown += new EventHandler<UpDownEventArgs>(_verknuepfungUpDown_OnUpDown);
-            _linkSearch.DoLinkSearch += new EventHandler<LinkSearchData>(_linkSearch_DoLinkSearch);
 
             // Restores the saved column visibility after the first fill.
             dataGridView1.ShowHideColumns(Settings.Default.ColsLinks);
