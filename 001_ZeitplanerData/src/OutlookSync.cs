@@ -710,12 +710,12 @@ namespace Zeitplaner.Data
 					__logger.Debug("Termin prüfen: " + termin.ToString());
 					// Items whose ID or OID ends in a recurrence marker came from an expanded
 					// series and are never written back. Writing them back would create one single
-					// Outlook appointment per occurrence. This check relies on OID being non-null
-					// for every planner Termin.
+					// Outlook appointment per occurrence. A Termin made in the planner (or read
+					// from a file without OID) has no OID, which counts as empty.
 					if (termin.ID.EndsWith(OutlookRecurrenceIdEnding) ||
 						termin.ID.EndsWith(NewOutlookRecurrenceIdEnding) ||
-						termin.OID.EndsWith(OutlookRecurrenceIdEnding) ||
-						termin.OID.EndsWith(NewOutlookRecurrenceIdEnding)
+						(termin.OID ?? "").EndsWith(OutlookRecurrenceIdEnding) ||
+						(termin.OID ?? "").EndsWith(NewOutlookRecurrenceIdEnding)
 					)
 					{
 						//Wiederholte Termine werden nicht aktualisiert

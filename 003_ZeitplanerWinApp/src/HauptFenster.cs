@@ -107,6 +107,7 @@ namespace Zeitplaner.WinApp
                 Item("&Schulferien", Keys.None, (s, e) => OpenDataList(DataListType.Ferienliste))));
             _menu.Items.Add(Menu(strings.MDIParentMenuExtras,
                 Item("&Google-Kalender ...", Keys.None, (s, e) => GoogleSynchronisieren()),
+                Item("&Outlook ...", Keys.None, (s, e) => OutlookSynchronisieren()),
                 Item("&Standortprofil ...", Keys.None, (s, e) => StandortprofilBearbeiten())));
             ToolStripMenuItem fenster = Menu(strings.MDIParentMenuWindows,
                 Item("Über&lappend", Keys.None, (s, e) => LayoutMdi(MdiLayout.Cascade)),
@@ -640,6 +641,17 @@ namespace Zeitplaner.WinApp
                 Cursor = Cursors.Default;
                 ShowSyncResult("Google-Kalender", result);
             }
+        }
+
+        private void OutlookSynchronisieren()
+        {
+            if (Settings.Default.OutlookLastSyncData == null)
+                Settings.Default.OutlookLastSyncData = new OutlookSyncData();
+            Cursor = Cursors.WaitCursor;
+            CalendarSyncResultState result = new OutlookSync().DoSynchronisation(Settings.Default.OutlookLastSyncData);
+            Cursor = Cursors.Default;
+            SettingsHelper.SaveSettingsSafe();
+            ShowSyncResult("Outlook", result);
         }
 
         private void ShowSyncResult(string name, CalendarSyncResultState result)
