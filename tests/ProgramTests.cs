@@ -26,9 +26,9 @@ namespace Zeitplaner.Tests
 
         public void Dispose()
         {
+            DataContainer.Instance.ClearDataLists(true, true);
             _main.Close();
             _main.Dispose();
-            DataContainer.Instance.ClearDataLists(true, false);
         }
 
         private static T Field<T>(object owner, string name)

@@ -42,6 +42,7 @@ namespace Zeitplaner.WinApp
         /// </summary>
         public GoogleFarbMappingHierarchie()
         {
+            InitializeComponent();
             ((BaseList<Farbe>)DataContainer.Instance.Farben).DataListChanged += new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
             treeView1.Nodes["verknuepfungen"].Text = "Google Farben mit zugeordneten Zeitplaner Farben";
         }

@@ -340,6 +340,23 @@ namespace Zeitplaner.WinApp
                 OpenAnsicht?.Invoke(this, new AnsichtEventArgs(Ansicht.TagesAnsicht, datum, false));
         }
 
+        /// <summary>
+        /// Die Pfeiltasten blättern (das Fenster wertet sie in KeyDown aus), statt den Fokus zu
+        /// bewegen.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.Left:
+                case Keys.Right:
+                case Keys.Up:
+                case Keys.Down:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
         #endregion
 
         #region Drucken

@@ -206,8 +206,10 @@ namespace Zeitplaner.WinApp
             this.ClientSize = new System.Drawing.Size(592, 313);
             this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.jahresWandKalender1);
+            this.KeyPreview = true;
             this.Name = "JahresWandKalenderFenster";
             this.Text = "Jahreswandkalender";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WandKalenderFenster_KeyDown);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
