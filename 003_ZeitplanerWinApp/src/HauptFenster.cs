@@ -43,6 +43,7 @@ namespace Zeitplaner.WinApp
             DataContainer.Instance.ZplFileChangedExternally += DataContainer_ZplFileChangedExternally;
             new MruFileReader(FileNames.MruFiles).Read();
             UpdateMruMenu();
+            MruFileChecker.CheckExistingMruFiles(Settings.Default.MRUDelLocalFiles, Settings.Default.MRUDelRemoteFiles);
             UpdateTitle();
         }
 
@@ -547,7 +548,10 @@ namespace Zeitplaner.WinApp
 
         private void DataContainer_MruFilesChanged(object sender, EventArgs e)
         {
-            UpdateMruMenu();
+            if (InvokeRequired)
+                BeginInvoke(new Action(UpdateMruMenu));
+            else
+                UpdateMruMenu();
         }
 
         private void DataContainer_TitleChanged(object sender, EventArgs e)
