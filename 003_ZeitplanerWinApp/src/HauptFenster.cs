@@ -58,7 +58,7 @@ namespace Zeitplaner.WinApp
             StartPosition = FormStartPosition.CenterScreen;
 
             _menu = new MenuStrip();
-            _menu.Items.Add(Menu(strings.MDIParentMenuFile,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuFile,
                 Item(strings.MDIParentMenuFileNew, Keys.Control | Keys.N, (s, e) => NewFile()),
                 Item(strings.MDIParentMenuFileOpen, Keys.Control | Keys.O, (s, e) => OpenFile()),
                 Item(strings.MDIParentMenuFileSave, Keys.Control | Keys.S, (s, e) => SaveFile()),
@@ -66,7 +66,7 @@ namespace Zeitplaner.WinApp
                 Item(strings.MDIParentMenuFileClose, Keys.None, (s, e) => CloseZplFile()),
                 new ToolStripSeparator(),
                 _mruMenuItem = new ToolStripMenuItem("&Zuletzt geöffnete Dateien"),
-                Menu(strings.MDIParentMenuFileImport,
+                Untermenue(strings.MDIParentMenuFileImport,
                     Item("&Schulferien aus ICS-Datei ...", Keys.None, (s, e) => ShowDialog(new ImportIcsFerienDialog())),
                     Item("Zeitplaner &3.x-Datei ...", Keys.None, (s, e) => ShowDialog(new ImportZpl3xDialog()))),
                 new ToolStripSeparator(),
@@ -74,7 +74,7 @@ namespace Zeitplaner.WinApp
                 Item(strings.MDIParentMenuFilePrint, Keys.Control | Keys.P, (s, e) => Print(false)),
                 new ToolStripSeparator(),
                 Item(strings.MDIParentMenuFileExit, Keys.Alt | Keys.F4, (s, e) => Close())));
-            _menu.Items.Add(Menu(strings.MDIParentMenuEdit,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuEdit,
                 Item("&Rückgängig", Keys.Control | Keys.Z, (s, e) => Edit(c => c.Undo())),
                 Item("&Wiederholen", Keys.Control | Keys.Y, (s, e) => Edit(c => c.Redo())),
                 new ToolStripSeparator(),
@@ -84,7 +84,7 @@ namespace Zeitplaner.WinApp
                 Item("&Löschen", Keys.None, (s, e) => Edit(c => c.Delete())),
                 new ToolStripSeparator(),
                 Item("Alles &markieren", Keys.Control | Keys.A, (s, e) => Edit(c => c.SelectAll()))));
-            _menu.Items.Add(Menu(strings.MDIParentMenuViews,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuViews,
                 Item("&Jahresansicht", Keys.None, (s, e) => OpenAnsichtsFenster(Ansicht.JahresAnsicht, DateTime.Today, false)),
                 Item("Jahres&wandkalender", Keys.None, (s, e) => OpenAnsichtsFenster(Ansicht.JahresWandKalender, DateTime.Today, false)),
                 new ToolStripSeparator(),
@@ -96,7 +96,7 @@ namespace Zeitplaner.WinApp
                 Item("&Mehr anzeigen", Keys.Control | Keys.Add, (s, e) => AnsichtBefehl(a => a.AnsichtPlus())),
                 Item("W&eniger anzeigen", Keys.Control | Keys.Subtract, (s, e) => AnsichtBefehl(a => a.AnsichtMinus())),
                 Item("&Aktualisieren", Keys.F5, (s, e) => AnsichtBefehl(a => a.AnsichtAktualisieren(this, EventArgs.Empty)))));
-            _menu.Items.Add(Menu(strings.MDIParentMenuData,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuData,
                 Item("&Neu ...", Keys.Control | Keys.Insert, (s, e) => EditData(true, false)),
                 Item("&Bearbeiten ...", Keys.Control | Keys.E, (s, e) => EditData(false, false)),
                 Item("&Löschen", Keys.Control | Keys.Delete, (s, e) => EditData(false, true)),
@@ -106,17 +106,17 @@ namespace Zeitplaner.WinApp
                 Item("Lin&ks", Keys.None, (s, e) => OpenDataList(DataListType.Linkliste)),
                 Item("F&eiertage", Keys.None, (s, e) => OpenDataList(DataListType.Feiertagsliste)),
                 Item("&Schulferien", Keys.None, (s, e) => OpenDataList(DataListType.Ferienliste))));
-            _menu.Items.Add(Menu(strings.MDIParentMenuExtras,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuExtras,
                 Item("&Google-Kalender ...", Keys.None, (s, e) => GoogleSynchronisieren()),
                 Item("&Outlook ...", Keys.None, (s, e) => OutlookSynchronisieren()),
                 Item("&Standortprofil ...", Keys.None, (s, e) => StandortprofilBearbeiten())));
-            ToolStripMenuItem fenster = Menu(strings.MDIParentMenuWindows,
+            ToolStripMenuItem fenster = Untermenue(strings.MDIParentMenuWindows,
                 Item("Über&lappend", Keys.None, (s, e) => LayoutMdi(MdiLayout.Cascade)),
                 Item("&Nebeneinander", Keys.None, (s, e) => LayoutMdi(MdiLayout.TileVertical)),
                 Item("&Untereinander", Keys.None, (s, e) => LayoutMdi(MdiLayout.TileHorizontal)));
             _menu.Items.Add(fenster);
             _menu.MdiWindowListItem = fenster;
-            _menu.Items.Add(Menu(strings.MDIParentMenuHelp,
+            _menu.Items.Add(Untermenue(strings.MDIParentMenuHelp,
                 Item("&Hilfe", Keys.F1, (s, e) => ShowHelp()),
                 Item("Nach &Updates suchen ...", Keys.None, (s, e) => CheckForUpdate()),
                 Item("&Registrieren ...", Keys.None, (s, e) => Registrieren()),
@@ -149,7 +149,7 @@ namespace Zeitplaner.WinApp
             MdiChildActivate += HauptFenster_MdiChildActivate;
         }
 
-        private static ToolStripMenuItem Menu(string text, params ToolStripItem[] items)
+        private static ToolStripMenuItem Untermenue(string text, params ToolStripItem[] items)
         {
             ToolStripMenuItem menu = new ToolStripMenuItem(text);
             menu.DropDownItems.AddRange(items);
