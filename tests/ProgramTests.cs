@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,12 +9,13 @@ using Xunit;
 using Zeitplaner.Business;
 using Zeitplaner.Data;
 using Zeitplaner.WinApp;
+using Zeitplaner.WinApp.Properties;
 
 namespace Zeitplaner.Tests
 {
     /// <summary>
     /// The program's start: the main window as Program creates it, its navigation bar, the file
-    /// menu's save and open, and the licence state without a key.
+    /// menu's save and open, the save of the user settings, and the licence state without a key.
     /// </summary>
     public class ProgramTests : IDisposable
     {
@@ -84,6 +87,29 @@ namespace Zeitplaner.Tests
             {
                 DataContainer.Instance.ClearDataLists(false, false);
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SavingTheSettingsKeepsTheDefaultsOfUntouchedSettings()
+        {
+            // Mono's settings provider keeps the path of the user.config in UserLocalFullPath.
+            string userConfig = (string)typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider").GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            File.Delete(userConfig);
+            Settings.Default.Reload();
+            try
+            {
+                Settings.Default.ConfirmActions = 8191;
+                SettingsHelper.SaveSettingsSafe();
+
+                Settings.Default.Reload();
+                Assert.Equal(8191, Settings.Default.ConfirmActions);
+                Assert.Equal(Color.FromArgb(216, 213, 252), Settings.Default.KalBackColor);
+            }
+            finally
+            {
+                File.Delete(userConfig);
+                Settings.Default.Reload();
             }
         }
 

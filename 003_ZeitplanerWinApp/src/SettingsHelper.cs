@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using log4net;
 
 namespace Zeitplaner.WinApp
@@ -15,6 +16,9 @@ namespace Zeitplaner.WinApp
         {
             try
             {
+                // Monos Settings-Provider schreibt nicht gesetzte Eigenschaften leer in die user.config
+                foreach (SettingsProperty p in Properties.Settings.Default.Properties)
+                    Properties.Settings.Default[p.Name] = Properties.Settings.Default[p.Name];
                 Properties.Settings.Default.Save();
             }
             catch (Exception ex)
