@@ -252,7 +252,9 @@ namespace Zeitplaner.WinApp
         {
             foreach (Label l in _entered)
             {
-                l.BorderStyle = BorderStyle.None;
+                // The entered label keeps its border: under Mono each border change recreates its
+                // window, which raises Leave and Enter again.
+                if (l != sender) l.BorderStyle = BorderStyle.None;
             }
             _entered.Clear();
 
@@ -271,7 +273,8 @@ namespace Zeitplaner.WinApp
         private void _lblDay_MouseLeave(object sender, EventArgs e)
         {
             Label lb = sender as Label;
-            if (lb != null)
+            // A Leave while the pointer is still inside comes from the window being recreated.
+            if (lb != null && !lb.Bounds.Contains(lb.Parent.PointToClient(Control.MousePosition)))
             {
                 if (lb.BorderStyle != BorderStyle.Fixed3D)
                 {

@@ -283,7 +283,9 @@ namespace Zeitplaner.WinApp
         {
             foreach (Label l in this._entered)
             {
-                l.BorderStyle = BorderStyle.None;
+                // The entered label keeps its border: under Mono each border change recreates its
+                // window, which raises Leave and Enter again.
+                if (l != sender) l.BorderStyle = BorderStyle.None;
             }
             this._entered.Clear();
 
@@ -306,7 +308,8 @@ namespace Zeitplaner.WinApp
         private void _lblFarben_MouseLeave(object sender, EventArgs e)
         {
             Label lbl = sender as Label;
-            if (lbl != null)
+            // A Leave while the pointer is still inside comes from the window being recreated.
+            if (lbl != null && !lbl.Bounds.Contains(lbl.Parent.PointToClient(Control.MousePosition)))
             {
                 if (lbl.BorderStyle != BorderStyle.Fixed3D)
                 {

@@ -107,7 +107,9 @@ namespace Zeitplaner.WinApp
             // Clears every hover border still set before marking the newly entered label.
             foreach (System.Windows.Forms.Label lbl in this._entered)
             {
-                lbl.BorderStyle = BorderStyle.None;
+                // The entered label keeps its border: under Mono each border change recreates its
+                // window, which raises Leave and Enter again.
+                if (lbl != sender) lbl.BorderStyle = BorderStyle.None;
             }
             this._entered.Clear();
 
@@ -127,7 +129,8 @@ namespace Zeitplaner.WinApp
         private void _lblDay_MouseLeave(object sender, EventArgs e)
         {
             Label lbl = sender as Label;
-            if (lbl != null)
+            // A Leave while the pointer is still inside comes from the window being recreated.
+            if (lbl != null && !lbl.Bounds.Contains(lbl.Parent.PointToClient(Control.MousePosition)))
             {
                 // Leaves the active label's Fixed3D border intact.
                 if (lbl.BorderStyle != System.Windows.Forms.BorderStyle.Fixed3D)
