@@ -112,10 +112,11 @@ namespace Zeitplaner.WinApp
             // _gbPresentation
             //
             _gbPresentation.Name = "_gbPresentation";
-            _gbPresentation.Controls.Add(_rdColor);
+            // Die Chooser liegen vor den Optionsfeldern, die unter Mono nicht schrumpfen (104×24).
             _gbPresentation.Controls.Add(_colorChooser);
-            _gbPresentation.Controls.Add(_rdHatch);
+            _gbPresentation.Controls.Add(_rdColor);
             _gbPresentation.Controls.Add(_hatchChooser);
+            _gbPresentation.Controls.Add(_rdHatch);
             _gbPresentation.Controls.Add(_cbShowInLegend);
             _gbPresentation.Controls.Add(_cbShowAsChoice);
             _gbPresentation.Location = new System.Drawing.Point(12, 4);

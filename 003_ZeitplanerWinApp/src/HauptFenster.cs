@@ -613,7 +613,7 @@ namespace Zeitplaner.WinApp
                 TextBox[] boxes = new TextBox[labels.Length];
                 for (int i = 0; i < labels.Length; i++)
                 {
-                    form.Controls.Add(new Label { Text = labels[i], Left = 10, Top = 10 + 50 * i, Width = 360, Height = 18 });
+                    form.Controls.Add(new Label { Text = labels[i], Left = 10, Top = 2 + 50 * i, Width = 360, Height = 28 });
                     boxes[i] = new TextBox { Left = 10, Top = 30 + 50 * i, Width = 360 };
                     form.Controls.Add(boxes[i]);
                 }
