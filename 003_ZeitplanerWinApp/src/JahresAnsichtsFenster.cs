@@ -1092,7 +1092,8 @@ namespace Zeitplaner.WinApp
             this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton1.Text = "toolStripButton1";
+            this.toolStripButton1.Text = "Mauszeiger";
+            this.toolStripButton1.Click += new System.EventHandler(this.mauszeigerToolStripMenuItem_Click);
             // 
             // toolStripButton2
             // 
@@ -1101,7 +1102,8 @@ namespace Zeitplaner.WinApp
             this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton2.Name = "toolStripButton2";
             this.toolStripButton2.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton2.Text = "toolStripButton2";
+            this.toolStripButton2.Text = "Farbe hinzufügen";
+            this.toolStripButton2.Click += new System.EventHandler(this.farbeHinzufügenToolStripMenuItem_Click);
             // 
             // toolStripButton3
             // 
@@ -1110,7 +1112,8 @@ namespace Zeitplaner.WinApp
             this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton3.Name = "toolStripButton3";
             this.toolStripButton3.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton3.Text = "toolStripButton3";
+            this.toolStripButton3.Text = "Farbe löschen";
+            this.toolStripButton3.Click += new System.EventHandler(this.farbeLöschenToolStripMenuItem_Click);
             // 
             // toolStripButton4
             // 
@@ -1119,7 +1122,8 @@ namespace Zeitplaner.WinApp
             this.toolStripButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton4.Name = "toolStripButton4";
             this.toolStripButton4.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton4.Text = "toolStripButton4";
+            this.toolStripButton4.Text = "Neue Farbe";
+            this.toolStripButton4.Click += new System.EventHandler(this.neueFarbeToolStripMenuItem_Click);
             // 
             // toolStripButton5
             // 
@@ -1128,7 +1132,8 @@ namespace Zeitplaner.WinApp
             this.toolStripButton5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton5.Name = "toolStripButton5";
             this.toolStripButton5.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton5.Text = "toolStripButton5";
+            this.toolStripButton5.Text = "Alle Farben löschen";
+            this.toolStripButton5.Click += new System.EventHandler(this.alleFarbenLöschenToolStripMenuItem_Click);
             // 
             // _jahresAnsicht
             // 
