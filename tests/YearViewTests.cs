@@ -167,6 +167,46 @@ namespace Zeitplaner.Tests
         }
 
         [Fact]
+        public void ToolButtonPaintsTheLegendsDayColourValueAndTheLegendCountsAtOnce()
+        {
+            Farbe urlaub = new Farbe("Urlaub");
+            Dc.Farben.Add(urlaub);
+            TagesfarbenValue halb = new TagesfarbenValue { Name = "halber Tag", Value = 0.5, DrawingType = TagesFarbenDrawingType.HalfBar };
+            TagesfarbenValueGroup gruppe = new TagesfarbenValueGroup { GroupName = "Urlaub" };
+            gruppe.TagesfarbenValues.Add(halb);
+            Dc.TagesfarbenValueGroups.Add(gruppe);
+            DateTime[] tage = { new DateTime(DateTime.Today.Year, 3, 2), new DateTime(DateTime.Today.Year, 3, 3) };
+            InMainWindow(main =>
+            {
+                JahresAnsichtsFenster fenster = (JahresAnsichtsFenster)main.OpenAnsichtsFenster(Ansicht.JahresAnsicht, DateTime.Today, false);
+                JahresAnsicht ansicht = Find<JahresAnsicht>(fenster, "_jahresAnsicht");
+                ansicht.Refresh();
+                FarbLegende legende = Find<FarbLegende>(fenster, "_farbLegende");
+                Func<string> legendenText = () => (string)typeof(FarbFieldLegend).GetField("_text", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(legende.Controls.Find("panel2", true).Single().Controls.OfType<FarbFieldLegend>().Single());
+                Assert.Equal("Urlaub [0]", legendenText());
+
+                Find<ComboBox>(legende, "_ddlTagesfarbenValue").SelectedItem = halb;
+                ((ToolStripButton)typeof(JahresAnsichtsFenster).GetField("toolStripButton2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenster)).PerformClick();
+                Raise(legende.Controls.Find("panel2", true).Single().Controls.OfType<FarbFieldLegend>().Single(), "OnClick", EventArgs.Empty);
+                foreach (DateTime tag in tage)
+                {
+                    Point punkt = PointOfDay(fenster, ansicht, tag);
+                    Raise(ansicht, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, punkt.X, punkt.Y, 0));
+                }
+
+                Assert.Equal("Urlaub [2]", legendenText());
+                foreach (DateTime tag in tage)
+                {
+                    ITagesFarbe farbe = (ITagesFarbe)Dc.Tage[Kalender.KalenderTagesNr(tag)].Farben.Single();
+                    Assert.Same(urlaub, farbe.Farbe);
+                    Assert.Equal(0.5, farbe.Value);
+                    Assert.Equal(TagesFarbenDrawingType.HalfBar, farbe.DrawingType);
+                }
+            });
+        }
+
+        [Fact]
         public void WallCalendarKeysPageAndEscapeClosesTheWindow()
         {
             InMainWindow(main =>

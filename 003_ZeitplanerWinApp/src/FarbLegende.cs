@@ -20,7 +20,6 @@ namespace Zeitplaner.WinApp
 
         public event EventHandler<BaseItemEventArgs<Farbe>> OnMouseEnterFarbField;
         public event EventHandler OnMouseExitFarbField;
-        // Die Legende hat (noch) keine Auswahl für Tagesfarbwerte und löst dies daher nicht aus.
         public event EventHandler<BaseItemEventArgs<TagesfarbenValue>> SelectedTagesfarbenValueChanged;
 
         private void NotifySelectedFarbeChanged()
@@ -48,6 +47,8 @@ namespace Zeitplaner.WinApp
         private Button _btnScrollLeft;
         private ImageList imageList1;
         private ToolTip toolTip1;
+        private Label label3;
+        private ComboBox _ddlTagesfarbenValue;
 
         //Für's spätere konfigurieren
         int borderLeft = 30;
@@ -92,7 +93,10 @@ namespace Zeitplaner.WinApp
         private void LegendeJahresAnsicht_Load(object sender, EventArgs e)
         {
             CreateLegendFarbFields();
+            TagesfarbenValuesAnzeigen();
             DataContainer.Instance.Farben.DataListChanged += Farben_FarbListeChanged;
+            DataContainer.Instance.Tage.TagesDatenChanged += Tage_TagesDatenChanged;
+            DataContainer.Instance.TagesfarbenValueGroups.DataListChanged += TagesfarbenValueGroups_DataListChanged;
             Helper.OptionsChanged += Helper_OptionsChanged;
             _selectedColorField.SelectedFarbeClicked += _selectedColorField_SelectedFarbeClicked;
             this.SizeChanged += new EventHandler(FarbLegende_SizeChanged);
@@ -129,6 +133,40 @@ namespace Zeitplaner.WinApp
                 NotifySelectedFarbeChanged();
             }
             CreateLegendFarbFields();
+        }
+
+        /// <summary>
+        /// The counts of the fields depend on the day data, so painting a day rebuilds them.
+        /// </summary>
+        void Tage_TagesDatenChanged(object sender, DateListEventArgs e)
+        {
+            CreateLegendFarbFields();
+        }
+
+        void TagesfarbenValueGroups_DataListChanged(object sender, BaseItemEventArgs<TagesfarbenValueGroup> e)
+        {
+            TagesfarbenValuesAnzeigen();
+        }
+
+        /// <summary>
+        /// Fills the chooser with the defined day-colour values after a "no value" entry. A value
+        /// still defined stays selected, else "no value" is selected.
+        /// </summary>
+        private void TagesfarbenValuesAnzeigen()
+        {
+            object auswahl = _ddlTagesfarbenValue.SelectedItem;
+            _ddlTagesfarbenValue.Items.Clear();
+            _ddlTagesfarbenValue.Items.Add("kein Wert");
+            foreach (TagesfarbenValueGroup group in DataContainer.Instance.TagesfarbenValueGroups)
+                foreach (TagesfarbenValue value in group.TagesfarbenValues)
+                    _ddlTagesfarbenValue.Items.Add(value);
+            _ddlTagesfarbenValue.SelectedItem = auswahl != null && _ddlTagesfarbenValue.Items.Contains(auswahl) ? auswahl : _ddlTagesfarbenValue.Items[0];
+        }
+
+        private void _ddlTagesfarbenValue_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (SelectedTagesfarbenValueChanged != null)
+                SelectedTagesfarbenValueChanged(this, new BaseItemEventArgs<TagesfarbenValue>(_ddlTagesfarbenValue.SelectedItem as TagesfarbenValue));
         }
         #endregion
 
@@ -500,6 +538,8 @@ namespace Zeitplaner.WinApp
             // Static and singleton events are detached here, because they would otherwise keep
             // this control alive.
             DataContainer.Instance.Farben.DataListChanged -= Farben_FarbListeChanged;
+            DataContainer.Instance.Tage.TagesDatenChanged -= Tage_TagesDatenChanged;
+            DataContainer.Instance.TagesfarbenValueGroups.DataListChanged -= TagesfarbenValueGroups_DataListChanged;
             Helper.OptionsChanged -= Helper_OptionsChanged;
             _selectedColorField.SelectedFarbeClicked -= _selectedColorField_SelectedFarbeClicked;
 
@@ -537,6 +577,8 @@ namespace Zeitplaner.WinApp
             this._btnScrollRight = new System.Windows.Forms.Button();
             this._btnScrollLeft = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.label3 = new System.Windows.Forms.Label();
+            this._ddlTagesfarbenValue = new System.Windows.Forms.ComboBox();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -552,10 +594,12 @@ namespace Zeitplaner.WinApp
             this.panel1.Controls.Add(this._btnZeiger);
             this.panel1.Controls.Add(this.label2);
             this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this._ddlTagesfarbenValue);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Left;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(156, 177);
+            this.panel1.Size = new System.Drawing.Size(296, 177);
             this.panel1.TabIndex = 0;
             // 
             // _btnNewColor
@@ -674,6 +718,26 @@ namespace Zeitplaner.WinApp
             this.label1.Size = new System.Drawing.Size(101, 13);
             this.label1.TabIndex = 6;
             this.label1.Text = "Ausgewählte Farbe:";
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(152, 48);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(80, 13);
+            this.label3.TabIndex = 9;
+            this.label3.Text = "Tagesfarbwert:";
+            // 
+            // _ddlTagesfarbenValue
+            // 
+            this._ddlTagesfarbenValue.DisplayMember = "Name";
+            this._ddlTagesfarbenValue.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this._ddlTagesfarbenValue.Location = new System.Drawing.Point(152, 64);
+            this._ddlTagesfarbenValue.Name = "_ddlTagesfarbenValue";
+            this._ddlTagesfarbenValue.Size = new System.Drawing.Size(136, 21);
+            this._ddlTagesfarbenValue.TabIndex = 10;
+            this.toolTip1.SetToolTip(this._ddlTagesfarbenValue, "Wert, den die Farbwerkzeuge neuen Tagesfarben geben (Tagesfarbwerte definieren).");
+            this._ddlTagesfarbenValue.SelectedIndexChanged += new System.EventHandler(this._ddlTagesfarbenValue_SelectedIndexChanged);
             // 
             // panel2
             // 
