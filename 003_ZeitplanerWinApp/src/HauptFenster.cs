@@ -257,6 +257,12 @@ namespace Zeitplaner.WinApp
                 ansicht.CloseAnsicht += (s, e) => ((Form)s).Close();
                 fenster.FormClosing += (s, e) => e.Cancel = e.Cancel || !((IAnsichtenFenster)s).CheckForClosing();
             }
+            if (fenster is JahresAnsichtsFenster jahresAnsicht)
+                jahresAnsicht.MouseDateChanged += Ansicht_MouseDateChanged;
+            if (fenster is JahresWandKalenderFenster wandKalender)
+                wandKalender.MouseDateChanged += Ansicht_MouseDateChanged;
+            // Das Fenstermenü aktiviert das Kind (unter Mono) ohne MdiChildActivate.
+            fenster.Activated += HauptFenster_MdiChildActivate;
             fenster.Show();
             return fenster;
         }
@@ -288,6 +294,15 @@ namespace Zeitplaner.WinApp
         private void StatusSender_StatusChanged(object sender, StatusEventArgs e)
         {
             _statusLabel.Text = _statusSender.StatusText;
+        }
+
+        /// <summary>
+        /// Zeigt den Tag unter der Maus; DateTime.MaxValue (Maus hat die Ansicht verlassen) leert
+        /// die Statuszeile.
+        /// </summary>
+        private void Ansicht_MouseDateChanged(object sender, DateEventArgs e)
+        {
+            _statusLabel.Text = e.Date == DateTime.MaxValue ? string.Empty : e.Date.ToLongDateString();
         }
 
         private void ShowDialog(Form dialog)

@@ -2828,6 +2828,10 @@ namespace Zeitplaner.WinApp
 
         private void JahresAnsichtPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
+            // With Ctrl, Shift or Alt the main menu's shortcuts page (Ctrl+Right, Ctrl+Add ...), so the
+            // view acts on the plain keys only; else one press would move two steps.
+            if (e.Modifiers != Keys.None)
+                return;
             switch (e.KeyCode)
             {
                 case Keys.Up:
