@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using Xunit;
 using Zeitplaner.Business;
 using Zeitplaner.Business.CalendarCalc;
@@ -124,6 +125,16 @@ namespace Zeitplaner.Tests
             liste.DataListChanged -= (EventHandler<BaseItemEventArgs<T>>)Delegate.CreateDelegate(typeof(EventHandler<BaseItemEventArgs<T>>), m);
         }
 
+        internal static void HandlerAbmelden()
+        {
+            DataContainer c = DataContainer.Instance;
+            HandlerAbmelden(c.Feiertage, "Feiertage_FeiertagsListeChanged");
+            HandlerAbmelden(c.SpecialDays, "SpecialDays_FeiertagsListeChanged");
+            HandlerAbmelden(c.Ferientermine, "Ferientermine_FerienterminListeChanged");
+            HandlerAbmelden(c.Namenstage, "Namenstage_NamenstagsListeChanged");
+            HandlerAbmelden(c.LocationProfiles, "LocationProfiles_LocationProfileListChanged");
+        }
+
         [Fact]
         public void CalendarDataWritesListChangesBackForTheNextStart()
         {
@@ -131,8 +142,7 @@ namespace Zeitplaner.Tests
             try
             {
                 CalendarData.ReadAllCalendarData(_dir);
-                // ohne Dateien bleiben die Listen leer: DefaultData wird nirgends aufgerufen
-                Assert.Empty(c.Feiertage);
+                // ohne Dateien: die Standardfeiertage, aber keine Ferien
                 Assert.Empty(c.Ferientermine);
 
                 Feiertag f = Versioniert(new Feiertag("Neujahr"));
@@ -144,11 +154,7 @@ namespace Zeitplaner.Tests
             }
             finally
             {
-                HandlerAbmelden(c.Feiertage, "Feiertage_FeiertagsListeChanged");
-                HandlerAbmelden(c.SpecialDays, "SpecialDays_FeiertagsListeChanged");
-                HandlerAbmelden(c.Ferientermine, "Ferientermine_FerienterminListeChanged");
-                HandlerAbmelden(c.Namenstage, "Namenstage_NamenstagsListeChanged");
-                HandlerAbmelden(c.LocationProfiles, "LocationProfiles_LocationProfileListChanged");
+                HandlerAbmelden();
             }
             c.ClearDataLists(true, false);
 
@@ -156,8 +162,44 @@ namespace Zeitplaner.Tests
             new FeiertagsFileReader(typeof(Feiertag), Path.Combine(_dir, FileNames.Feiertage)).Read();
             new FerienFileReader(Path.Combine(_dir, FileNames.Ferien)).Read();
 
-            Assert.Equal("Neujahr", Assert.Single(c.Feiertage).Name);
+            Assert.Equal("Neujahr", Assert.Single(c.Feiertage, t => t.CreatedBy == "anna").Name);
             Assert.Equal("Winterferien", Assert.Single(c.Ferientermine).Name);
+        }
+
+        [Fact]
+        public void FirstStartGivesTheDefaultHolidaysAndSpecialDays()
+        {
+            try
+            {
+                CalendarData.ReadAllCalendarData(_dir);
+            }
+            finally
+            {
+                HandlerAbmelden();
+            }
+
+            Assert.Equal(new DateTime(2027, 3, 29), DataContainer.Instance.Feiertage.Single(f => f.Name == "Ostermontag").FeiertagsDatum(2027));
+            // Zeitumstellung: letzter Sonntag im März und im Oktober
+            Assert.Equal(new[] { new DateTime(2027, 3, 28), new DateTime(2027, 10, 31) }, DataContainer.Instance.SpecialDays.Select(s => s.FeiertagsDatum(2027)));
+        }
+
+        [Fact]
+        public void SchoolHolidaysReloadLeavesOutAnEntryDeletedOutside()
+        {
+            Ferientermin sommer = Ferien("Sommerferien", new DateTime(2024, 7, 25), 42, true), herbst = Ferien("Herbstferien", new DateTime(2024, 10, 28), 5, false);
+            DataContainer.Instance.Ferientermine.AddRange(new[] { sommer, herbst });
+            DataContainer.Instance.Ferientermine.FileVersion = 10;
+            new FerienFileSaver(Path.Combine(_dir, FileNames.Ferien)).Save();
+            FerienFileReader leser = new FerienFileReader(Path.Combine(_dir, FileNames.Ferien));
+            leser.Read();
+
+            // von außen (zweite Instanz, Editor) gelöscht, dann wie bei FileChanged neu gelesen
+            XDocument datei = XDocument.Load(leser.FileName);
+            datei.Descendants().Where(e => (string)e.Attribute("name") == "Sommerferien").Remove();
+            datei.Save(leser.FileName);
+            leser.Read();
+
+            Assert.Equal(new[] { herbst.ID }, DataContainer.Instance.Ferientermine.Select(f => f.ID));
         }
 
         [Fact]

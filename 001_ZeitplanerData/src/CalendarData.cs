@@ -33,9 +33,13 @@ namespace Zeitplaner.Data
             // also fire as a change.
             ferienReader = new FeiertagsFileReader(typeof(Zeitplaner.Business.Feiertag), Path.Combine(appPath, FileNames.Feiertage));
             ferienReader.Read();
+            if (!File.Exists(ferienReader.FileName))
+                DefaultData.CreateDefaultHolidays();
             ferienReader.FileChanged += new EventHandler(ferienReader_FileChanged);
             sdReader = new FeiertagsFileReader(typeof(Zeitplaner.Business.SpecialDay), Path.Combine(appPath, FileNames.SpecialDays));
             sdReader.Read();
+            if (!File.Exists(sdReader.FileName))
+                DefaultData.CreateDefaultSpecialDays();
             sdReader.FileChanged += new EventHandler(sdReader_FileChanged);
             holidayReader = new FerienFileReader(Path.Combine(appPath, FileNames.Ferien));
             holidayReader.Read();

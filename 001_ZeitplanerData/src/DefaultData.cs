@@ -14,7 +14,7 @@ namespace Zeitplaner.Data
         /// <summary>
         /// Erstellt die Feiertagsliste mit den Standardfeiertagen
         /// </summary>
-        private static void CreateDefaultHolidays()
+        internal static void CreateDefaultHolidays()
         {
             DataContainer.Instance.Feiertage.Clear();
             __logger.Debug("Die Standardfeiertage werden erstellt.");
@@ -126,7 +126,7 @@ namespace Zeitplaner.Data
         /// <summary>
         /// Erstellt Standardwerte für besondere Tage (Zeitumstellung)
         /// </summary>
-        private static void CreateDefaultSpecialDays()
+        internal static void CreateDefaultSpecialDays()
         {
             // Clearing first ensures that repeated calls never duplicate the two entries.
             DataContainer.Instance.SpecialDays.Clear();

@@ -15,6 +15,11 @@ namespace Zeitplaner.Data
         public FerienFileReader(string fileName)
             : base(fileName, "Ferientermine", xmlfiletag.ferientermin, 10, false, true) { }
 
+        protected override void ClearExistingData()
+        {
+            DataContainer.Instance.Ferientermine.Clear();
+        }
+
         /// <summary>
         /// Ferien-Termin aus der Datei holen
         /// </summary>
