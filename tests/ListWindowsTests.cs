@@ -141,6 +141,63 @@ namespace Zeitplaner.Tests
             Assert.Equal(1, notified);
         }
 
+        /// <summary>
+        /// ReadAllCalendarData hängt die Speicher-Handler an, die die Seitendatei schreiben; ein
+        /// Timer füllt den modalen FeiertagsDialog aus und bestätigt ihn.
+        /// </summary>
+        [Fact]
+        public void SpecialDayListAddsAndDeletesAndTheSideFileFollows()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string datei = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrario-Software", "Zeitplaner4", FileNames.SpecialDays);
+            int version = RegistrationInfo.VersionInfo, confirm = Settings.Default.ConfirmActions;
+            RegistrationInfo.VersionInfo = 3; // Extra: Anlegen und Löschen
+            Settings.Default.ConfirmActions = confirm & ~4096; // Confirm.DeleteSpecialday aus
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (FeiertagsDialog dlg in Application.OpenForms.OfType<FeiertagsDialog>().ToList())
+                {
+                    Find<TextBox>(dlg, "_tbName").Text = "Tag X";
+                    Find<Button>(dlg, "_btnOk").PerformClick();
+                }
+            };
+            try
+            {
+                File.Delete(datei);
+                CalendarData.ReadAllCalendarData(dir);
+                FeiertagsListenFenster fenster = OpenDataList<FeiertagsListenFenster>(DataListType.SpecialDayList);
+                Assert.Equal("Besondere Tage", fenster.Text);
+                NumberedDataGridView grid = Find<NumberedDataGridView>(fenster, "dataGridView1");
+                Assert.Equal(2, grid.Rows.Count);
+
+                timer.Start();
+                fenster.CreateNewData();
+                timer.Stop();
+
+                SpecialDay neu = Assert.IsType<SpecialDay>(DataContainer.Instance.SpecialDays.Single(d => d.Name == "Tag X"));
+                Assert.Contains(neu, Tags(grid));
+                Assert.Contains("\"Tag X\"", File.ReadAllText(datei));
+
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == neu).Selected = true;
+                fenster.DeleteSelectedData();
+
+                Assert.DoesNotContain(neu, DataContainer.Instance.SpecialDays);
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.DoesNotContain("\"Tag X\"", File.ReadAllText(datei));
+            }
+            finally
+            {
+                timer.Dispose();
+                SideFilesTests.HandlerAbmelden();
+                RegistrationInfo.VersionInfo = version;
+                Settings.Default.ConfirmActions = confirm;
+                File.Delete(datei);
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void IcsImporterAddsTwoEventsAsHolidaysShapedLikeTheTemplate()
         {

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using Zeitplaner.Business;
+using Zeitplaner.Business.DataLists;
 using Zeitplaner.Data;
 using Zeitplaner.WinApp.Properties;
 
@@ -76,6 +77,10 @@ namespace Zeitplaner.WinApp
     public class FeiertagsListenFenster : ContentForm, IFullEditableDataList, IEditableDataList, IStatusTextSender, IPrintable, IHelpableForm
     {
         int _feierJahr;
+        // true: die Liste der besonderen Tage statt der Feiertage
+        readonly bool _specialDays;
+        public bool SpecialDays { get { return _specialDays; } }
+        FeiertagsListe Liste { get { return _specialDays ? DataContainer.Instance.SpecialDays : DataContainer.Instance.Feiertage; } }
 
         #region IStatusTextSender implementation -----------------------------------
         string _statusText;
@@ -94,13 +99,18 @@ namespace Zeitplaner.WinApp
         }
         #endregion //IHelpableForm implemantation ----------------------------------
 
-        public FeiertagsListenFenster()
+        public FeiertagsListenFenster() : this(false) { }
+
+        public FeiertagsListenFenster(bool specialDays)
         {
+            _specialDays = specialDays;
             InitializeComponent();
+            if (_specialDays)
+                Text = "Besondere Tage";
             WindowState = FormWindowState.Maximized;
             // The window starts with dates computed for the current year.
             _feierJahr = DateTime.Now.Year;
-            DataContainer.Instance.Feiertage.DataListChanged += feiertage_Changed;
+            Liste.DataListChanged += feiertage_Changed;
             _dataListYearChooser.YearChanged += _dataListYearChooser_YearChanged;
             // The menu items are disabled outside the extended edition. Feiertag_Anlegen and
             // Feiertag_Loeschen check again because they can also be reached through
@@ -149,7 +159,7 @@ namespace Zeitplaner.WinApp
             int count = 0;
             // The list is rebuilt from scratch on every call, and the count starts again at zero.
             dataGridView1.Rows.Clear();
-            foreach (Feiertag feiertag in DataContainer.Instance.Feiertage)
+            foreach (Feiertag feiertag in Liste)
             {
                 string datTxt;
                 DateTime date = feiertag.FeiertagsDatum(_feierJahr);
@@ -211,7 +221,7 @@ namespace Zeitplaner.WinApp
             //nur in der ExtraVersion
             if (RegistrationInfo.IsExtraVersion)
             {
-                FeiertagsDialog dlg = new FeiertagsDialog();
+                FeiertagsDialog dlg = new FeiertagsDialog(_specialDays);
                 dlg.ShowDialog();
                 // A form shown with ShowDialog is not disposed when it closes, so it is disposed
                 // here.
@@ -238,7 +248,10 @@ namespace Zeitplaner.WinApp
             if (dataGridView1.SelectedRows.Count > 0 && RegistrationInfo.IsExtraVersion)
             {
                 Feiertag feiertag = (Feiertag)(dataGridView1.SelectedRows[0].Tag);
-                DataHelper.DeleteFeiertag(this, feiertag);
+                if (_specialDays)
+                    DataHelper.DeleteSpecialDay(this, feiertag);
+                else
+                    DataHelper.DeleteFeiertag(this, feiertag);
             }
         }
         #region IFullEditableDataList implementation -------------------------------------
@@ -295,7 +308,7 @@ namespace Zeitplaner.WinApp
         /// </summary>
         private void FeiertagsListenFenster_FormClosing(object sender, FormClosingEventArgs e)
         {
-            DataContainer.Instance.Feiertage.DataListChanged -= feiertage_Changed;
+            Liste.DataListChanged -= feiertage_Changed;
             _dataListYearChooser.YearChanged -= _dataListYearChooser_YearChanged;
             int setWert = dataGridView1.GetShownColumns();
             if (setWert != Settings.Default.ColsFeiertage)

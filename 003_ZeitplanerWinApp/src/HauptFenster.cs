@@ -105,6 +105,7 @@ namespace Zeitplaner.WinApp
                 Item("&Kategorien", Keys.None, (s, e) => OpenDataList(DataListType.Kategorieliste)),
                 Item("Lin&ks", Keys.None, (s, e) => OpenDataList(DataListType.Linkliste)),
                 Item("F&eiertage", Keys.None, (s, e) => OpenDataList(DataListType.Feiertagsliste)),
+                Item("Besondere &Tage", Keys.None, (s, e) => OpenDataList(DataListType.SpecialDayList)),
                 Item("&Schulferien", Keys.None, (s, e) => OpenDataList(DataListType.Ferienliste))));
             _menu.Items.Add(Untermenue(strings.MDIParentMenuExtras,
                 Item("&Google-Kalender ...", Keys.None, (s, e) => GoogleSynchronisieren()),
@@ -222,7 +223,12 @@ namespace Zeitplaner.WinApp
                 case DataListType.Linkliste:
                     return OpenOrActivate(() => new LinkListenFenster());
                 case DataListType.Feiertagsliste:
-                    return OpenOrActivate(() => new FeiertagsListenFenster());
+                case DataListType.SpecialDayList:
+                    bool specialDays = dataListType == DataListType.SpecialDayList;
+                    FeiertagsListenFenster liste = Array.Find(MdiChildren, c => c is FeiertagsListenFenster && !c.IsDisposed && ((FeiertagsListenFenster)c).SpecialDays == specialDays) as FeiertagsListenFenster
+                        ?? ShowChild(new FeiertagsListenFenster(specialDays));
+                    liste.Activate();
+                    return liste;
                 case DataListType.Ferienliste:
                     return OpenOrActivate(() => new FerienListenFenster());
                 default:
