@@ -450,6 +450,13 @@ namespace Zeitplaner.Data
 
         void _googleAccounts_SyncTimerElapsed(object sender, EventArgs e)
         {
+            // Google-Synchronisierung nur mit der Lizenz "Extra mit Google Sync" (VersionInfo 4 und höher)
+            if (Instance.VersionInfo < 4)
+            {
+                __logger.Warn("Keine Synchronisierung mit Google möglich, da die Lizenz sie nicht enthält");
+                return;
+            }
+
             if (!Instance.CheckEditorAccounts())
             {
                 __logger.Warn("Keine Synchronisierung mit Google möglich, da Sie keine Änderungen an dieser Datei vornehmen dürfen");

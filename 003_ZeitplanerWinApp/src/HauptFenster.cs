@@ -592,10 +592,13 @@ namespace Zeitplaner.WinApp
         }
 
         /// <summary>
-        /// Nach einer automatischen Synchronisierung wird gespeichert, wenn das Konto es verlangt
+        /// Nach einer automatischen Synchronisierung werden Änderungen angezeigt und es wird
+        /// gespeichert, wenn das Konto es verlangt
         /// </summary>
         private void DataContainer_SyncFinished(object sender, SyncEventArgs e)
         {
+            if (e.IdsChanged || (e.Result & CalendarSyncResultState.ChangesSaved) != 0)
+                BeginInvoke(new Action(SyncDatenAnzeigen));
             if (e.SaveAfterSync && !string.IsNullOrEmpty(DataContainer.Instance.ZplFileName))
                 BeginInvoke(new Action(() => SaveFile()));
         }
@@ -657,6 +660,12 @@ namespace Zeitplaner.WinApp
 
         private void GoogleSynchronisieren()
         {
+            if (!RegistrationInfo.IsExtraGoogleSyncVersion)
+            {
+                MessageBox.Show(this, "Die Synchronisierung mit Google-Kalender steht nur in der Version \"Extra mit Google Sync\" zur Verfügung.",
+                    "Lizenzfehler", MessageBoxButtons.OK);
+                return;
+            }
             using (GoogleCalendarSyncDialog dialog = new GoogleCalendarSyncDialog())
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK || !dialog.ExecDoSync)
@@ -664,25 +673,48 @@ namespace Zeitplaner.WinApp
                 Cursor = Cursors.WaitCursor;
                 CalendarSyncResultState result = new GoogleSync(Settings.Default.GoogleExecAsync).DoSynchronisation(dialog.GoogleSyncData);
                 Cursor = Cursors.Default;
+                SyncDatenAnzeigen();
                 ShowSyncResult("Google-Kalender", result);
             }
         }
 
         private void OutlookSynchronisieren()
         {
-            if (Settings.Default.OutlookLastSyncData == null)
-                Settings.Default.OutlookLastSyncData = new OutlookSyncData();
+            using (OutlookSyncDialog dialog = new OutlookSyncDialog())
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+            }
             Cursor = Cursors.WaitCursor;
             CalendarSyncResultState result = new OutlookSync().DoSynchronisation(Settings.Default.OutlookLastSyncData);
             Cursor = Cursors.Default;
             SettingsHelper.SaveSettingsSafe();
+            SyncDatenAnzeigen();
             ShowSyncResult("Outlook", result);
         }
 
+        /// <summary>
+        /// Erfolg (auch mit übernommenen Änderungen) als Hinweis, sonst die Fehler des Ergebnisses
+        /// </summary>
         private void ShowSyncResult(string name, CalendarSyncResultState result)
         {
-            MessageBox.Show(this, string.Format("Synchronisierung mit {0} beendet: {1}", name, result), name,
-                MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if ((result & ~CalendarSyncResultState.ChangesSaved) == CalendarSyncResultState.None)
+                MessageBox.Show(this, string.Format("Synchronisierung mit {0} beendet.", name), name,
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageDialog.ShowErrorText(this, string.Format("Synchronisierung mit {0} beendet: {1}", name, result));
+        }
+
+        /// <summary>
+        /// Synchronisierte Termine und Aufgaben in die Tage eintragen, damit die Ansichten sie
+        /// zeigen, und die Datei als geändert melden
+        /// </summary>
+        private static void SyncDatenAnzeigen()
+        {
+            DataContainer.Instance.TerminVerbindungenErneuern();
+            DataContainer.Instance.AufgabenVerbindungenErneuern();
+            DataContainer.Instance.ChangedAll();
+            DataContainer.Instance.NotifyDataChanged();
         }
 
         private void StandortprofilBearbeiten()
