@@ -1,16 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Services;
 using Xunit;
 using Zeitplaner.Business;
 using Zeitplaner.Data;
 using Zeitplaner.Data.Google;
+using Zeitplaner.WinApp;
 
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// GoogleSync against the stand-ins of Google's sign-in and calendar (#6).
+    /// GoogleSync against the stand-ins of Google's sign-in and calendar (#6), and the licence it
+    /// needs from the main window's menu and the account timer (#16).
     /// </summary>
     public class GoogleSyncTests : IDisposable
     {
@@ -71,6 +76,64 @@ namespace Zeitplaner.Tests
             var actual = DataContainer.Instance.Termine.OrderBy(t => t.Start)
                 .Select(t => new object[] { t.Name, t.Start, t.Ende, t.GanzTaegig, t.Farbe.GoogleId }).ToList();
             Assert.Equal(expected, actual);
+        }
+
+        /// <summary>
+        /// Extras > Google-Kalender as the main window runs it; the timer keeps and closes every
+        /// message and sync dialog that opens (the dialog by its title).
+        /// </summary>
+        private static List<string> GoogleMenu(HauptFenster main)
+        {
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> opened = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is GoogleCalendarSyncDialog || text.DeclaringType.IsInstanceOfType(f))).ToList())
+                    {
+                        opened.Add(form is GoogleCalendarSyncDialog ? form.Text : (string)text.GetValue(form));
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                typeof(HauptFenster).GetMethod("GoogleSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            }
+            return opened;
+        }
+
+        [Fact]
+        public void WithoutTheLicenceTheMenuRefusesAndTheAccountTimerDoesNotSyncWithItBothRun()
+        {
+            int versionInfo = DataContainer.Instance.VersionInfo, registriert = RegistrationInfo.VersionInfo;
+            DateTime start = DateTime.Today.AddDays(2).AddHours(14);
+            AddTermin("Besprechung", start, start.AddHours(1), false, "5");
+            Sync(Account(true, false));
+            DataContainer.Instance.ClearDataLists(false, false);
+            GoogleAccount account = Account(false, true);
+            MethodInfo timerElapsed = typeof(DataContainer).GetMethod("_googleAccounts_SyncTimerElapsed", BindingFlags.NonPublic | BindingFlags.Instance);
+            HauptFenster main = new HauptFenster();
+            main.Show();
+            try
+            {
+                // Extraversion: alles außer Google
+                DataContainer.Instance.VersionInfo = RegistrationInfo.VersionInfo = 3;
+                Assert.Equal(new[] { "Die Synchronisierung mit Google-Kalender steht nur in der Version \"Extra mit Google Sync\" zur Verfügung." }, GoogleMenu(main));
+                timerElapsed.Invoke(DataContainer.Instance, new object[] { account, EventArgs.Empty });
+                Assert.Empty(DataContainer.Instance.Termine);
+
+                DataContainer.Instance.VersionInfo = RegistrationInfo.VersionInfo = 4;
+                Assert.Equal(new[] { "Synchronisation mit Google Kalender" }, GoogleMenu(main));
+                timerElapsed.Invoke(DataContainer.Instance, new object[] { account, EventArgs.Empty });
+                Assert.Equal("Besprechung", DataContainer.Instance.Termine.Single().Name);
+            }
+            finally
+            {
+                DataContainer.Instance.VersionInfo = versionInfo;
+                RegistrationInfo.VersionInfo = registriert;
+                DataContainer.Instance.ClearDataLists(false); // unsaved: else closing would ask to save
+                main.Close();
+            }
         }
 
         [Theory]

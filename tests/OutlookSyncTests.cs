@@ -1,14 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 using Zeitplaner.Business;
+using Zeitplaner.Business.CalendarCalc;
 using Zeitplaner.Data;
+using Zeitplaner.WinApp;
+using Zeitplaner.WinApp.Properties;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// OutlookSync against the stand-in of Outlook (#9).
+    /// OutlookSync against the stand-in of Outlook (#9), and Extras > Outlook with its options
+    /// dialog (#16).
     /// </summary>
     public class OutlookSyncTests : IDisposable
     {
@@ -66,6 +73,75 @@ namespace Zeitplaner.Tests
             Assert.Equal(erwartet, Termine());
             Aufgabe bericht = DataContainer.Instance.Aufgaben.Single();
             Assert.Equal(new object[] { "Bericht", montag, montag.AddDays(4) }, new object[] { bericht.Name, bericht.Start, bericht.Ende });
+        }
+
+        /// <summary>
+        /// Extras > Outlook as the main window runs it: the timer ticks the dialog's boxes for one
+        /// direction, all dates, confirms it, and keeps and closes the result message.
+        /// </summary>
+        private static string OutlookMenu(HauptFenster main, bool export)
+        {
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> messages = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form is OutlookSyncDialog && form.Visible)
+                        {
+                            Func<string, CheckBox> box = name => (CheckBox)form.Controls.Find(name, true).Single();
+                            box("_cbExportTermine").Checked = box("_cbExportAufgaben").Checked = export;
+                            box("_cbImportTermine").Checked = box("_cbImportAufgaben").Checked = !export;
+                            box("_cbAllTime").Checked = true;
+                            ((Button)form.Controls.Find("_btnOk", true).Single()).PerformClick();
+                        }
+                        else if (text.DeclaringType.IsInstanceOfType(form))
+                        {
+                            messages.Add((string)text.GetValue(form));
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                typeof(HauptFenster).GetMethod("OutlookSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            }
+            return messages.Single();
+        }
+
+        [Fact]
+        public void TheOptionsDialogExportsAndImportsAndTheDayLinksHoldTheEntries()
+        {
+            OutlookSyncData gespeichert = Settings.Default.OutlookLastSyncData;
+            HauptFenster main = new HauptFenster();
+            main.Show();
+            try
+            {
+                DateTime tag = new DateTime(2024, 6, 3, 9, 0, 0);
+                DataContainer.Instance.Termine.Add(new Termin { Name = "Zahnarzt", Start = tag, Ende = tag.AddHours(1) });
+                DataContainer.Instance.Termine.Add(new Termin { Name = "Chor", Start = tag.AddDays(2).AddHours(10), Ende = tag.AddDays(2).AddHours(12) });
+                DataContainer.Instance.Aufgaben.Add(new Aufgabe { Name = "Bericht", Start = tag, Ende = tag.AddDays(4) });
+                Assert.Equal("Synchronisierung mit Outlook beendet.", OutlookMenu(main, true));
+
+                DataContainer.Instance.ClearDataLists(false);
+                Assert.Equal("Synchronisierung mit Outlook beendet.", OutlookMenu(main, false));
+
+                Assert.Equal(new[] { "Zahnarzt", "Chor" }, DataContainer.Instance.Termine.OrderBy(t => t.Start).Select(t => t.Name));
+                Assert.Equal("Bericht", DataContainer.Instance.Aufgaben.Single().Name);
+                KalenderTag montag = DataContainer.Instance.Tage[Kalender.KalenderTagesNr(tag)];
+                Assert.Equal("Zahnarzt", montag.Termine.Single().Name);
+                Assert.Equal("Bericht", montag.Aufgaben.Single().Name);
+                Assert.Equal("Chor", DataContainer.Instance.Tage[Kalender.KalenderTagesNr(tag.AddDays(2))].Termine.Single().Name);
+                Assert.EndsWith(" *", main.Text);
+            }
+            finally
+            {
+                Settings.Default.OutlookLastSyncData = gespeichert;
+                SettingsHelper.SaveSettingsSafe();
+                DataContainer.Instance.ClearDataLists(false); // unsaved: else closing would ask to save
+                main.Close();
+            }
         }
 
         [Fact]
