@@ -84,6 +84,29 @@ namespace Zeitplaner.Tests
             Assert.Throws<CryptographicException>(() => Dc.LoadZplFile(new ZplFileReaderArguments(FileName, false, false, false, "falsch")));
         }
 
+        // ein Bild, dessen Dokumenttyp eine Formel hat, wird gespeichert und geladen, die Formel berechnet
+        [Fact]
+        public void ImageWithAFormulaFieldLoadsBackWithTheFormulaComputed()
+        {
+            var zahl = new NumberFieldType { ID = "z", Name = "Breite" };
+            var formel = new FormulaFieldType { ID = "f", Name = "Doppelt", Formula = "[z]*2" };
+            var foto = new DocumentType { Name = "Foto" };
+            foto.FieldDefinitions.AddRange(new BaseFieldType[] { zahl, formel });
+            var bild = new WartungsImage { ContentType = foto };
+            Fld(bild, zahl, "21");
+            Fld(bild, formel, "");
+            var pumpe = new WartungsObject { Name = "Pumpe" };
+            pumpe.Bilder.Add(bild);
+            Dc.DocumentTypes.Add(foto);
+            Dc.WartungsObjekte.Add(pumpe);
+            Dc.SaveZplFile(FileName, false);
+            Dc.ClearDataLists(true, false);
+
+            Assert.True(Dc.LoadZplFile(FileName));
+            BaseField geladen = Dc.WartungsObjekte.Single().Bilder.Single().Fields.Single(f => f.BaseFieldType.ID == "f");
+            Assert.Equal("42", geladen.GetFieldValue(CultureInfo.InvariantCulture));
+        }
+
         [Fact]
         public void FileChangedAfterSavingIsRefusedByTheHashCheck()
         {

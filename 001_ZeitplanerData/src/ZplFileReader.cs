@@ -2556,7 +2556,7 @@ namespace Zeitplaner.Data
                                         BaseFieldType ft = doc.ContentType.FieldDefinitions.Find(x => x.ID == typeId);
                                         FieldType t = ft.FieldType;
 
-                                        BaseField f = BaseField.CreateField(t, null);
+                                        BaseField f = BaseField.CreateField(t, new CalculatorFactory(doc));
                                         f.BaseFieldType = ft;
                                         f.Name = (reader.GetAttribute(xmlfileattr.name));
                                         f.SetFieldValue(reader.GetAttribute("Value"), _fileCulture);
