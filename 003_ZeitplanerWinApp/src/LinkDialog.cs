@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Zeitplaner.Business;
 using Zeitplaner.Data;
@@ -41,6 +42,21 @@ namespace Zeitplaner.WinApp
         protected override bool NameExistiert(string name)
         {
             return DataContainer.Instance.Links.CheckForExistingName(name, _link);
+        }
+
+        /// <summary>
+        /// ein Link ohne Ziel wird wie einer ohne Namen abgelehnt; die Datei liest ihn nicht wieder ein
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK && string.IsNullOrEmpty(_tbLinkValue.Text))
+            {
+                MessageDialog.ShowErrorText(this, "Bitte geben Sie ein Linkziel ein.");
+                e.Cancel = true;
+                _tbLinkValue.Focus();
+                return;
+            }
+            base.OnClosing(e);
         }
 
         protected override void Speichern()
