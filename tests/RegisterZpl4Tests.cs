@@ -1,12 +1,17 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
+using Zeitplaner.WinApp;
 
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// Runs the registration tool's own Main; .ci/run points MONO_REGISTRY_PATH at a temporary folder.
+    /// Runs the registration tool's own Main, and the tool as the program starts it after a valid key;
+    /// .ci/run points MONO_REGISTRY_PATH at a temporary folder.
     /// </summary>
     public class RegisterZpl4Tests
     {
@@ -44,6 +49,29 @@ namespace Zeitplaner.Tests
                 RunMain("A", "B", "C", "WP-2");
                 Assert.Equal("WP-2", Registry.GetValue(Key(), "Wp", null));
                 Assert.EndsWith(@"\4.0", Key());
+            }
+        }
+
+        [Fact]
+        public void SaveUserInfosOfTheProgramStartsTheToolWhichStoresTheValues()
+        {
+            lock (ProgramType)
+            {
+                DeleteKey();
+                // Under the test runner Application.StartupPath is the runner's folder; the tool
+                // comes from the tests' output (ProjectReference) as it lies beside the program.
+                string tool = Path.Combine(Application.StartupPath, "Zeitplaner4Registrierung.exe");
+                if (tool != ProgramType.Assembly.Location)
+                    File.Copy(ProgramType.Assembly.Location, tool, true);
+
+                Assert.True(RegistrationInfo.SaveUserInfos("Erika Muster", "Muster GmbH", "SN-3", "WP-3"));
+                // the tool runs as its own process; Wp is written last
+                for (int i = 0; i < 300 && Registry.GetValue(Key(), "Wp", null) == null; i++)
+                    Thread.Sleep(50);
+                Assert.Equal("Erika Muster", Registry.GetValue(Key(), "Name", null));
+                Assert.Equal("Muster GmbH", Registry.GetValue(Key(), "Company", null));
+                Assert.Equal("SN-3", Registry.GetValue(Key(), "SN", null));
+                Assert.Equal("WP-3", Registry.GetValue(Key(), "Wp", null));
             }
         }
 

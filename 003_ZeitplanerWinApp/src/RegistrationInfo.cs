@@ -212,7 +212,7 @@ namespace Zeitplaner.WinApp
             try
             {
                 //Aufruf des Programms
-                Process process = Process.Start(Application.StartupPath + "\\Zeitplaner4Registrierung", string.Format("{0} {1} {2} {3}", QuoteArgument(name), QuoteArgument(company), QuoteArgument(licence), QuoteArgument(wpLic)));
+                Process process = Process.Start(Path.Combine(Application.StartupPath, "Zeitplaner4Registrierung.exe"), string.Format("{0} {1} {2} {3}", QuoteArgument(name), QuoteArgument(company), QuoteArgument(licence), QuoteArgument(wpLic)));
             }
             catch (Exception ex)
             {
