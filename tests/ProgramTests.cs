@@ -118,6 +118,7 @@ namespace Zeitplaner.Tests
         {
             Assert.NotEqual(RegistrationCode.ValidLicence, RegistrationInfo.CheckSavedLicence());
             Assert.False(RegistrationInfo.IsStandardVersion);
+            Assert.Equal(248, Field<Label>(Field<Panel>(_main.Controls.OfType<ListBar>().Single(), "panel1").Controls.OfType<ListBarAnsichtContainer>().Single(), "_lblStunden").Top); // below Wochenansicht
 
             Assert.NotEqual(RegistrationCode.ValidLicence, _main.Registrieren("Erika", "Muster GmbH", "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY"));
             Assert.False(RegistrationInfo.IsStandardVersion);

@@ -333,10 +333,10 @@ namespace Zeitplaner.WinApp
                 _viewPanelMinus = 96;
             }
 
-            // This check runs independently of the one above, so both shifts add up. For example,
-            // with the extra edition but not business extra, Stunden is at 280, Day at 344 - 32 =
-            // 312, Terminliste at 344, panel2 is 376 high, and _viewPanelMinus is 32.
-            if (!RegistrationInfo.IsBusinessExtraVersion)
+            // Only with the extra edition: without it the block above has already moved up for
+            // planning. With the extra edition but not business extra, Stunden is at 280, Day at
+            // 344 - 32 = 312, Terminliste at 344, panel2 is 376 high, and _viewPanelMinus is 32.
+            if (RegistrationInfo.IsExtraVersion && !RegistrationInfo.IsBusinessExtraVersion)
             {
                 _lblPlanning.Visible = false;
 
