@@ -75,13 +75,14 @@ namespace Zeitplaner.Tests
         [Fact]
         public void EncryptedFileNeedsTheRightPassword()
         {
-            // leerer Container: der verschlüsselte Inhalt hängt dann nur vom Passwort ab
             Dc.ZplFilePwd = "richtig";
             Dc.SaveZplFile(FileName, false);
             Dc.CloseFile();
 
             Assert.Throws<EncryptedZplFileException>(() => Dc.LoadZplFile(FileName));
-            Assert.Throws<CryptographicException>(() => Dc.LoadZplFile(new ZplFileReaderArguments(FileName, false, false, false, "falsch")));
+            // ein falsches Passwort scheitert an der Auffüllung oder, bei etwa einem von 256, am entschlüsselten Inhalt
+            Exception ex = Record.Exception(() => Dc.LoadZplFile(new ZplFileReaderArguments(FileName, false, false, false, "falsch")));
+            Assert.True(ex is CryptographicException || ex is NoZplFileException, "falsches Passwort: " + ex);
         }
 
         // ein Bild, dessen Dokumenttyp eine Formel hat, wird gespeichert und geladen, die Formel berechnet

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using Xunit;
 using Zeitplaner.Business;
@@ -15,7 +17,8 @@ namespace Zeitplaner.Tests
 {
     /// <summary>
     /// The program's start: the main window as Program creates it, its navigation bar, the file
-    /// menu's save and open, the save of the user settings, and the licence state without a key.
+    /// menu's save and open (with the password dialog), the save of the user settings, and the licence
+    /// state without a key.
     /// </summary>
     public class ProgramTests : IDisposable
     {
@@ -42,6 +45,23 @@ namespace Zeitplaner.Tests
         private static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs action while a timer hands each modal dialog it shows to answer.
+        /// </summary>
+        private static T WithDialogs<T>(Func<T> action, Action<Form> answer)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                        answer(f);
+                };
+                timer.Start();
+                return action();
+            }
         }
 
         [Fact]
@@ -110,6 +130,48 @@ namespace Zeitplaner.Tests
             {
                 File.Delete(userConfig);
                 Settings.Default.Reload();
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordThatPassesThePaddingIsReportedAsWrongAndAskedAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zpl4");
+            try
+            {
+                DataContainer.Instance.Farben.Add(new Farbe("Urlaub"));
+                DataContainer.Instance.ZplFilePwd = "richtig";
+                DataContainer.Instance.SaveZplFile(file, false);
+                DataContainer.Instance.ClearDataLists(false, false);
+                // about one wrong password in 256 passes the padding check of the decryption
+                string falsch = Enumerable.Range(0, 10000).Select(i => "falsch" + i).First(p =>
+                {
+                    try { using (FileEncoder encoder = new FileEncoder(p)) encoder.Decrypt(file); return true; }
+                    catch (CryptographicException) { return false; }
+                });
+
+                Queue<string> answers = new Queue<string>(new[] { falsch, "richtig" });
+                List<string> prompts = new List<string>();
+                Assert.True(WithDialogs(() => _main.OpenZplFile(file), f =>
+                {
+                    if (f.Text != "Passwort")
+                    {
+                        prompts.Add(f.Text); // an error message instead of the question
+                        f.Close();
+                        return;
+                    }
+                    prompts.Add(f.Controls.OfType<Label>().Single().Text);
+                    f.Controls.OfType<TextBox>().Single().Text = answers.Dequeue();
+                    ((Button)f.AcceptButton).PerformClick();
+                }));
+                Assert.Equal(new[] { "Die Datei ist mit einem Passwort geschützt. Bitte geben Sie das Passwort ein:",
+                    "Das Passwort ist falsch. Bitte geben Sie das Passwort erneut ein:" }, prompts);
+                Assert.Equal("Urlaub", DataContainer.Instance.Farben.Single().Name);
+            }
+            finally
+            {
+                DataContainer.Instance.ClearDataLists(false, false);
+                File.Delete(file);
             }
         }
 

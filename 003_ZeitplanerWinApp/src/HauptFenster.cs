@@ -433,7 +433,8 @@ namespace Zeitplaner.WinApp
                     if (pwd == null)
                         return false;
                 }
-                catch (CryptographicException)
+                // ein falsches Passwort, das zufällig die Entschlüsselung übersteht, liefert keine Zeitplaner-Datei
+                catch (Exception ex) when (ex is CryptographicException || ex is NoZplFileException && pwd != "")
                 {
                     pwd = AskPassword("Das Passwort ist falsch. Bitte geben Sie das Passwort erneut ein:");
                     if (pwd == null)
