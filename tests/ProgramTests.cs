@@ -17,8 +17,8 @@ namespace Zeitplaner.Tests
 {
     /// <summary>
     /// The program's start: the main window as Program creates it, its navigation bar, the file
-    /// menu's save and open (with the password dialog), the save of the user settings, and the licence
-    /// state without a key.
+    /// menu's save and open (with the password dialog), the save of the user settings, the location
+    /// profile dialog, and the licence state without a key.
     /// </summary>
     public class ProgramTests : IDisposable
     {
@@ -172,6 +172,41 @@ namespace Zeitplaner.Tests
             {
                 DataContainer.Instance.ClearDataLists(false, false);
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void LocationProfileOkStoresTheProfileAndTheNextVisitEditsTheSameOne()
+        {
+            string savedId = Settings.Default.LocationProfileId;
+            int count = DataContainer.Instance.LocationProfiles.Count;
+            Queue<string> names = new Queue<string>(new[] { "Zuhause", "Büro" });
+            List<string> shown = new List<string>();
+            Action visit = () => WithDialogs(() => typeof(HauptFenster).GetMethod("StandortprofilBearbeiten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null), f =>
+            {
+                TextBox name = (TextBox)f.Controls.Find("_tbName", true).Single();
+                shown.Add(f.Text + ": " + name.Text);
+                name.Text = names.Dequeue();
+                ((Button)f.Controls.Find("_btnOk", true).Single()).PerformClick();
+            });
+            try
+            {
+                visit();
+                Zeitplaner.Business.SunMoonCalc.LocationProfile profile = DataContainer.Instance.LocationProfiles.Last();
+                Assert.Equal(count + 1, DataContainer.Instance.LocationProfiles.Count);
+                Assert.Equal("Zuhause", profile.Name);
+                Assert.Equal(profile.ID, Settings.Default.LocationProfileId);
+
+                visit();
+                Assert.Equal(new[] { "Neues Standortprofil anlegen: ", "Standortprofil bearbeiten: Zuhause" }, shown);
+                Assert.Equal(count + 1, DataContainer.Instance.LocationProfiles.Count);
+                Assert.Equal("Büro", profile.Name);
+            }
+            finally
+            {
+                DataContainer.Instance.LocationProfiles.RemoveRange(count, DataContainer.Instance.LocationProfiles.Count - count);
+                Settings.Default.LocationProfileId = savedId;
+                SettingsHelper.SaveSettingsSafe();
             }
         }
 

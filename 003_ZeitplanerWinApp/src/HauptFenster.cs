@@ -726,7 +726,13 @@ namespace Zeitplaner.WinApp
                 if (profile.ID == Settings.Default.LocationProfileId)
                     dialog = new LocationProfileDialog(profile);
             }
-            ShowDialog(dialog ?? new LocationProfileDialog());
+            dialog = dialog ?? new LocationProfileDialog();
+            ShowDialog(dialog);
+            if (dialog.DialogResult == DialogResult.OK)
+            {
+                Settings.Default.LocationProfileId = dialog.LocationProfile.ID;
+                SettingsHelper.SaveSettingsSafe();
+            }
         }
 
         private void CheckForUpdate()
