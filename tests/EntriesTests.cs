@@ -1,15 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using Zeitplaner.Business;
 using Zeitplaner.Business.CalendarCalc;
 using Zeitplaner.Business.DataLists;
+using Zeitplaner.Data;
+using Zeitplaner.WinApp;
 
 namespace Zeitplaner.Tests
 {
-    public class EntriesTests
+    public class EntriesTests : IDisposable
     {
+        public void Dispose()
+        {
+            DataContainer.Instance.ClearDataLists(true);
+        }
+
         /// <summary>
         /// legt die Serie an, wie die Aufrufer es tun: t.Fortschreibung.CreateEintraege(t, ...)
         /// </summary>
@@ -42,6 +50,29 @@ namespace Zeitplaner.Tests
                 }, monat.Select(z => z.Start));
             Assert.Same(monat[0].Fortschreibung, monat[5].Fortschreibung);
             Assert.Equal(6, monat[0].Fortschreibung.ZeitEintraege.Count);
+        }
+
+        private static T Find<T>(Control owner, string name) where T : Control
+        {
+            return (T)owner.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void AufgabenDialogWithAWeeklyFortschreibungAddsTheTaskOnEachWeek()
+        {
+            DateTime montag = new DateTime(2025, 3, 3);
+            using (AufgabenDialog dialog = new AufgabenDialog(montag))
+            {
+                dialog.Show();
+                Find<TextBox>(dialog, "_tbName").Text = "Gießen";
+                Find<ComboBox>(dialog, "_ddlFortschreibungsArt").SelectedIndex = (int)FortschreibungsArt.Weekly;
+                Find<RadioButton>(dialog, "_rdbDate").Checked = true;
+                Find<DateTimePicker>(dialog, "_dtpDate").Value = new DateTime(2025, 3, 24);
+                Find<Button>(dialog, "_btnOk").PerformClick();
+            }
+
+            Assert.Equal(new[] { 3, 10, 17, 24 }.Select(d => new DateTime(2025, 3, d)), DataContainer.Instance.Aufgaben.Select(a => a.Start).OrderBy(d => d));
+            Assert.All(DataContainer.Instance.Aufgaben, a => Assert.Equal("Gießen", a.Name));
         }
 
         [Fact]

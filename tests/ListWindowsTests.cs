@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zeitplaner.Business;
@@ -13,7 +15,8 @@ using Zeitplaner.WinApp.Properties;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// The data list windows as the main window opens them, their dialogs and the .ics import.
+    /// The data list windows as the main window opens them, their dialogs and the .ics import
+    /// dialog.
     /// </summary>
     public class ListWindowsTests : IDisposable
     {
@@ -65,6 +68,30 @@ namespace Zeitplaner.Tests
             Assert.True(dlg.IsDisposed);
         }
 
+        /// <summary>
+        /// Runs the command while a timer answers each modal message box (Mono's MessageBoxForm)
+        /// with Yes and keeps its text.
+        /// </summary>
+        private static List<string> Messages(Action command)
+        {
+            List<string> messages = new List<string>();
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => text.DeclaringType.IsInstanceOfType(f)).ToList())
+                    {
+                        messages.Add((string)text.GetValue(box));
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+                command();
+            }
+            return messages;
+        }
+
         [Fact]
         public void ColourListShowsTheColoursAndOneNewFromFarbDialog()
         {
@@ -85,6 +112,33 @@ namespace Zeitplaner.Tests
             Assert.Equal(Color.SeaGreen.ToArgb(), urlaub.BackColor.ToArgb());
             Assert.Equal(new object[] { rot, urlaub }, Tags(grid));
             Assert.Equal("2 Farben", fenster.StatusText);
+        }
+
+        [Fact]
+        public void CategoryListShowsANewCategoryFromKategorieDialogAndRefusesADuplicateName()
+        {
+            KategorieListenFenster fenster = OpenDataList<KategorieListenFenster>(DataListType.Kategorieliste);
+            NumberedDataGridView grid = Find<NumberedDataGridView>(fenster, "dataGridView1");
+
+            KategorieDialog dlg = new KategorieDialog();
+            dlg.Show();
+            Find<TextBox>(dlg, "_tbName").Text = "Arbeit";
+            PressOk(dlg);
+
+            Kategorie arbeit = DataContainer.Instance.Kategorien.Single();
+            Assert.Equal("Arbeit", arbeit.Name);
+            Assert.Equal(new object[] { arbeit }, Tags(grid));
+
+            using (KategorieDialog doppelt = new KategorieDialog())
+            {
+                doppelt.Show();
+                Find<TextBox>(doppelt, "_tbName").Text = "Arbeit";
+                Assert.Equal(new[] { "Der Name \"Arbeit\" ist bereits vergeben. Bitte geben Sie einen anderen Namen ein." },
+                    Messages(() => Find<Button>(doppelt, "_btnOk").PerformClick()));
+                Assert.True(doppelt.Visible);
+            }
+            Assert.Same(arbeit, DataContainer.Instance.Kategorien.Single());
+            Assert.Equal(new object[] { arbeit }, Tags(grid));
         }
 
         [Fact]
@@ -199,19 +253,36 @@ namespace Zeitplaner.Tests
         }
 
         [Fact]
-        public void IcsImporterAddsTwoEventsAsHolidaysShapedLikeTheTemplate()
+        public void IcsImportDialogAddsTwoEventsAsHolidaysAndRefusesABrokenDate()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ics");
-            File.WriteAllText(file, string.Join("\r\n",
-                "BEGIN:VCALENDAR", "VERSION:2.0",
-                "BEGIN:VEVENT", "SUMMARY:Sommerferien", "DTSTART;VALUE=DATE:20250714", "DTEND;VALUE=DATE:20250823", "END:VEVENT",
-                "BEGIN:VEVENT", "SUMMARY:Herbstferien", "DESCRIPTION:Niedersachsen", "DTSTART;VALUE=DATE:20251013", "DTEND;VALUE=DATE:20251026", "END:VEVENT",
-                "END:VCALENDAR", ""));
+            Func<string[], string> ics = events => string.Join("\r\n", new[] { "BEGIN:VCALENDAR", "VERSION:2.0" }.Concat(events).Concat(new[] { "END:VCALENDAR", "" }));
             try
             {
-                Ferientermin vorlage = new Ferientermin { BackColor = Color.Gold, ForeColor = Color.Navy, WithHatch = true, HatchNumber = 3 };
+                using (ImportIcsFerienDialog dlg = new ImportIcsFerienDialog())
+                {
+                    dlg.Show();
+                    Find<TextBox>(dlg, "_tbImportFileName").Text = file;
+                    File.WriteAllText(file, ics(new[] { "BEGIN:VEVENT", "SUMMARY:Osterferien", "DTSTART;VALUE=DATE:20250431", "DTEND;VALUE=DATE:20250503", "END:VEVENT" }));
 
-                Assert.Equal(ImportIcsResult.Success, new IcsImporter(file, vorlage).ImportEventsAsFerien());
+                    string fehler = Messages(() => Find<Button>(dlg, "_btnOk").PerformClick()).Single();
+                    Assert.StartsWith("In dieser Datei konnten keine Ferientermine gefunden werden.", fehler);
+                    Assert.Contains("ungültiges Datum '20250431' in DTSTART", fehler);
+                    Assert.True(dlg.Visible);
+                    Assert.Empty(DataContainer.Instance.Ferientermine);
+
+                    File.WriteAllText(file, ics(new[]
+                    {
+                        "BEGIN:VEVENT", "SUMMARY:Sommerferien", "DTSTART;VALUE=DATE:20250714", "DTEND;VALUE=DATE:20250823", "END:VEVENT",
+                        "BEGIN:VEVENT", "SUMMARY:Herbstferien", "DESCRIPTION:Niedersachsen", "DTSTART;VALUE=DATE:20251013", "DTEND;VALUE=DATE:20251026", "END:VEVENT"
+                    }));
+                    Find<RadioButton>(dlg, "_rdColor").Checked = true;
+                    Find<ColorChooser>(dlg, "_colorChooser").Farbe = Color.Gold;
+                    List<string> meldungen = Messages(() => PressOk(dlg));
+                    Assert.Equal(2, meldungen.Count);
+                    Assert.EndsWith("Sollen diese importiert werden?", meldungen[0]);
+                    Assert.StartsWith("Der Import wurde erfolgreich durchgeführt.", meldungen[1]);
+                }
 
                 Ferientermin[] ferien = DataContainer.Instance.Ferientermine.OrderBy(f => f.Start).ToArray();
                 Assert.Equal(new[] { "Sommerferien", "Herbstferien" }, ferien.Select(f => f.Name));
@@ -221,9 +292,7 @@ namespace Zeitplaner.Tests
                 Assert.All(ferien, f =>
                 {
                     Assert.Equal(Color.Gold, f.BackColor);
-                    Assert.Equal(Color.Navy, f.ForeColor);
-                    Assert.True(f.WithHatch);
-                    Assert.Equal(3, f.HatchNumber);
+                    Assert.False(f.WithHatch);
                 });
             }
             finally

@@ -4,9 +4,14 @@ using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 using Zeitplaner.Business;
 using Zeitplaner.Data;
@@ -17,8 +22,9 @@ namespace Zeitplaner.Tests
 {
     /// <summary>
     /// The program's start: the main window as Program creates it, its navigation bar, the file
-    /// menu's save and open (with the password dialog), the save of the user settings, the location
-    /// profile dialog, and the licence state without a key.
+    /// menu's new, save and open (with the password dialog), the save of the user settings, the
+    /// location profile dialog, the licence state without a key, and the help menu's info and update
+    /// check.
     /// </summary>
     public class ProgramTests : IDisposable
     {
@@ -62,6 +68,28 @@ namespace Zeitplaner.Tests
                 timer.Start();
                 return action();
             }
+        }
+
+        private object Run(string method)
+        {
+            return typeof(HauptFenster).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null);
+        }
+
+        /// <summary>
+        /// Runs the command while each modal message box (Mono's MessageBoxForm) is closed and its text kept.
+        /// </summary>
+        private static List<string> Messages(Action command)
+        {
+            List<string> messages = new List<string>();
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            WithDialogs(() => { command(); return true; }, box =>
+            {
+                if (!text.DeclaringType.IsInstanceOfType(box))
+                    return;
+                messages.Add((string)text.GetValue(box));
+                box.Close();
+            });
+            return messages;
         }
 
         [Fact]
@@ -220,6 +248,89 @@ namespace Zeitplaner.Tests
             Assert.NotEqual(RegistrationCode.ValidLicence, _main.Registrieren("Erika", "Muster GmbH", "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY"));
             Assert.False(RegistrationInfo.IsStandardVersion);
             Assert.NotEqual("ABCDE-FGHIJ-KLMNO-PQRST-UVWXY", RegistrationInfo.GetSavedLicenceNumber());
+        }
+
+        [Fact]
+        public void NewFileDropsTheDataAndTheTitleIsUnbenannt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zpl4");
+            try
+            {
+                DataContainer.Instance.Farben.Add(new Farbe("Urlaub"));
+                DataContainer.Instance.Termine.Add(new Termin { Name = "Zahnarzt", Start = new DateTime(2025, 3, 4, 9, 0, 0), Ende = new DateTime(2025, 3, 4, 10, 0, 0) });
+                DataContainer.Instance.SaveZplFile(file, false);
+                Assert.Equal("Zeitplaner - " + Path.GetFileName(file), _main.Text);
+
+                Run("NewFile");
+
+                Assert.Empty(DataContainer.Instance.Termine);
+                Assert.Empty(DataContainer.Instance.Farben);
+                Assert.Equal("", DataContainer.Instance.ZplFileName);
+                Assert.Equal("Zeitplaner - Unbenannt", _main.Text);
+            }
+            finally
+            {
+                DataContainer.Instance.ClearDataLists(false, false);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void InfoShowsTheSavedNameAndTheUnlicensedVersion()
+        {
+            // Name und Firma schreibt das Registrierungsprogramm, wie SaveUserInfos es startet; ohne Lizenzschlüssel
+            Type tool = Type.GetType("RegisterZpl4.Program, Zeitplaner4Registrierung", true);
+            tool.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "Erika Muster", "Muster GmbH", "" } });
+            try
+            {
+                string info = Messages(() => Run("ShowInfo")).Single();
+
+                Assert.Contains("Version: ???", info);
+                Assert.Contains("Registriert für: Erika Muster Muster GmbH", info);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Lanrario-Software\Zeitplaner\4.0", false);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckReadsTheVersionFileFromTheUpdateUrl()
+        {
+            TcpListener frei = new TcpListener(IPAddress.Loopback, 0);
+            frei.Start();
+            string url = string.Format("http://127.0.0.1:{0}/version.txt", ((IPEndPoint)frei.LocalEndpoint).Port);
+            frei.Stop();
+            object alt = Settings.Default["UpdateUrl"];
+            Settings.Default["UpdateUrl"] = url;
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(url.Replace("version.txt", ""));
+            try
+            {
+                Func<string, UpdateCheck> check = version =>
+                {
+                    Task serve = listener.GetContextAsync().ContinueWith(t =>
+                    {
+                        byte[] body = Encoding.ASCII.GetBytes(version);
+                        t.Result.Response.OutputStream.Write(body, 0, body.Length);
+                        t.Result.Response.Close();
+                    });
+                    UpdateCheck result = UpdateChecker.CheckForUpdate(UpdateChecker.GetCurrentUpdateVersionNumber());
+                    serve.Wait(5000);
+                    return result;
+                };
+                Assert.Equal(UpdateCheck.NoConnection, UpdateChecker.CheckForUpdate(UpdateChecker.GetCurrentUpdateVersionNumber()));
+
+                listener.Start();
+                Version installiert = new Version(new AssemblyData().FileVersion);
+                Assert.Equal(UpdateCheck.VersionIsUpToDate, check(installiert.ToString()));
+                Assert.Equal(UpdateCheck.NewUpdate, check(new Version(installiert.Major, installiert.Minor, installiert.Build, installiert.Revision + 1).ToString()));
+            }
+            finally
+            {
+                listener.Close();
+                Settings.Default["UpdateUrl"] = alt;
+            }
         }
     }
 }
