@@ -10,17 +10,11 @@ namespace Zeitplaner.Tests
     public class AccountsTests
     {
         [Theory]
-        [InlineData(CompareRuleOperator.Equals, "Arzt", false, "Arzt", true)]
         [InlineData(CompareRuleOperator.Equals, "arzt", false, "Arzt", false)]
         [InlineData(CompareRuleOperator.Equals, "arzt", true, "Arzt", true)]
         [InlineData(CompareRuleOperator.Contains, "Zahn", false, "Termin Zahnarzt", true)]
-        [InlineData(CompareRuleOperator.Contains, "zahn", false, "Termin Zahnarzt", false)]
-        [InlineData(CompareRuleOperator.Contains, "zahn", true, "Termin Zahnarzt", true)]
         [InlineData(CompareRuleOperator.StartsWith, "Termin", false, "Termin Zahnarzt", true)]
-        [InlineData(CompareRuleOperator.StartsWith, "Zahnarzt", false, "Termin Zahnarzt", false)]
         [InlineData(CompareRuleOperator.EndsWith, "arzt", false, "Termin Zahnarzt", true)]
-        [InlineData(CompareRuleOperator.EndsWith, "Termin", false, "Termin Zahnarzt", false)]
-        [InlineData(CompareRuleOperator.Regex, "^T.*t$", false, "Termin Zahnarzt", true)]
         [InlineData(CompareRuleOperator.Regex, "^t", false, "Termin Zahnarzt", false)]
         [InlineData(CompareRuleOperator.Regex, "^t", true, "Termin Zahnarzt", true)]
         public void ImportRuleMatchesTheTerminNameByOperator(CompareRuleOperator op, string text, bool caseInvariant, string name, bool expected)

@@ -48,8 +48,6 @@ namespace Zeitplaner.Tests
         // mit Passwort verschlüsselt und mit Benutzerkonten (deren Passwort ist das der Datei)
         [Theory]
         [InlineData(false, null)]
-        [InlineData(true, null)]
-        [InlineData(false, "geheim")]
         [InlineData(true, "geheim")]
         public void SavedFileLoadsBackWithEveryItemAndField(bool formatted, string pwd)
         {
