@@ -225,10 +225,7 @@ namespace Zeitplaner.WinApp
                 case DataListType.Feiertagsliste:
                 case DataListType.SpecialDayList:
                     bool specialDays = dataListType == DataListType.SpecialDayList;
-                    FeiertagsListenFenster liste = Array.Find(MdiChildren, c => c is FeiertagsListenFenster && !c.IsDisposed && ((FeiertagsListenFenster)c).SpecialDays == specialDays) as FeiertagsListenFenster
-                        ?? ShowChild(new FeiertagsListenFenster(specialDays));
-                    liste.Activate();
-                    return liste;
+                    return OpenOrActivate(() => new FeiertagsListenFenster(specialDays), f => f.SpecialDays == specialDays);
                 case DataListType.Ferienliste:
                     return OpenOrActivate(() => new FerienListenFenster());
                 default:
@@ -236,18 +233,18 @@ namespace Zeitplaner.WinApp
             }
         }
 
-        private T OpenOrActivate<T>(Func<T> create) where T : Form
+        private T OpenOrActivate<T>(Func<T> create, Predicate<T> match = null) where T : Form
         {
-            T fenster = FindChild<T>() ?? ShowChild(create());
+            T fenster = FindChild(match) ?? ShowChild(create());
             fenster.Activate();
             return fenster;
         }
 
-        private T FindChild<T>() where T : Form
+        private T FindChild<T>(Predicate<T> match = null) where T : Form
         {
             foreach (Form child in MdiChildren)
             {
-                if (child is T && !child.IsDisposed)
+                if (child is T && !child.IsDisposed && (match == null || match((T)child)))
                     return (T)child;
             }
             return null;
