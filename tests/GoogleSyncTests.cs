@@ -84,21 +84,12 @@ namespace Zeitplaner.Tests
         /// </summary>
         private static List<string> GoogleMenu(HauptFenster main)
         {
-            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             List<string> opened = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
+            Dialogs.Answer(() => typeof(HauptFenster).GetMethod("GoogleSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null), form =>
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is GoogleCalendarSyncDialog || text.DeclaringType.IsInstanceOfType(f))).ToList())
-                    {
-                        opened.Add(form is GoogleCalendarSyncDialog ? form.Text : (string)text.GetValue(form));
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                typeof(HauptFenster).GetMethod("GoogleSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-            }
+                opened.Add(form is GoogleCalendarSyncDialog ? form.Text : Dialogs.MessageText(form));
+                form.Close();
+            });
             return opened;
         }
 

@@ -68,30 +68,6 @@ namespace Zeitplaner.Tests
             Assert.True(dlg.IsDisposed);
         }
 
-        /// <summary>
-        /// Runs the command while a timer answers each modal message box (Mono's MessageBoxForm)
-        /// with Yes and keeps its text.
-        /// </summary>
-        private static List<string> Messages(Action command)
-        {
-            List<string> messages = new List<string>();
-            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => text.DeclaringType.IsInstanceOfType(f)).ToList())
-                    {
-                        messages.Add((string)text.GetValue(box));
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                command();
-            }
-            return messages;
-        }
-
         [Fact]
         public void ColourListShowsTheColoursAndOneNewFromFarbDialog()
         {
@@ -134,7 +110,7 @@ namespace Zeitplaner.Tests
                 doppelt.Show();
                 Find<TextBox>(doppelt, "_tbName").Text = "Arbeit";
                 Assert.Equal(new[] { "Der Name \"Arbeit\" ist bereits vergeben. Bitte geben Sie einen anderen Namen ein." },
-                    Messages(() => Find<Button>(doppelt, "_btnOk").PerformClick()));
+                    Dialogs.Messages(() => Find<Button>(doppelt, "_btnOk").PerformClick(), DialogResult.Yes));
                 Assert.True(doppelt.Visible);
             }
             Assert.Same(arbeit, DataContainer.Instance.Kategorien.Single());
@@ -207,15 +183,6 @@ namespace Zeitplaner.Tests
             int version = RegistrationInfo.VersionInfo, confirm = Settings.Default.ConfirmActions;
             RegistrationInfo.VersionInfo = 3; // Extra: Anlegen und Löschen
             Settings.Default.ConfirmActions = confirm & ~4096; // Confirm.DeleteSpecialday aus
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (FeiertagsDialog dlg in Application.OpenForms.OfType<FeiertagsDialog>().ToList())
-                {
-                    Find<TextBox>(dlg, "_tbName").Text = "Tag X";
-                    Find<Button>(dlg, "_btnOk").PerformClick();
-                }
-            };
             try
             {
                 File.Delete(datei);
@@ -225,9 +192,11 @@ namespace Zeitplaner.Tests
                 NumberedDataGridView grid = Find<NumberedDataGridView>(fenster, "dataGridView1");
                 Assert.Equal(2, grid.Rows.Count);
 
-                timer.Start();
-                fenster.CreateNewData();
-                timer.Stop();
+                Dialogs.Answer(fenster.CreateNewData, dlg =>
+                {
+                    Find<TextBox>(dlg, "_tbName").Text = "Tag X";
+                    Find<Button>(dlg, "_btnOk").PerformClick();
+                });
 
                 SpecialDay neu = Assert.IsType<SpecialDay>(DataContainer.Instance.SpecialDays.Single(d => d.Name == "Tag X"));
                 Assert.Contains(neu, Tags(grid));
@@ -243,7 +212,6 @@ namespace Zeitplaner.Tests
             }
             finally
             {
-                timer.Dispose();
                 SideFilesTests.HandlerAbmelden();
                 RegistrationInfo.VersionInfo = version;
                 Settings.Default.ConfirmActions = confirm;
@@ -265,7 +233,7 @@ namespace Zeitplaner.Tests
                     Find<TextBox>(dlg, "_tbImportFileName").Text = file;
                     File.WriteAllText(file, ics(new[] { "BEGIN:VEVENT", "SUMMARY:Osterferien", "DTSTART;VALUE=DATE:20250431", "DTEND;VALUE=DATE:20250503", "END:VEVENT" }));
 
-                    string fehler = Messages(() => Find<Button>(dlg, "_btnOk").PerformClick()).Single();
+                    string fehler = Dialogs.Messages(() => Find<Button>(dlg, "_btnOk").PerformClick(), DialogResult.Yes).Single();
                     Assert.StartsWith("In dieser Datei konnten keine Ferientermine gefunden werden.", fehler);
                     Assert.Contains("ungültiges Datum '20250431' in DTSTART", fehler);
                     Assert.True(dlg.Visible);
@@ -278,7 +246,7 @@ namespace Zeitplaner.Tests
                     }));
                     Find<RadioButton>(dlg, "_rdColor").Checked = true;
                     Find<ColorChooser>(dlg, "_colorChooser").Farbe = Color.Gold;
-                    List<string> meldungen = Messages(() => PressOk(dlg));
+                    List<string> meldungen = Dialogs.Messages(() => PressOk(dlg), DialogResult.Yes);
                     Assert.Equal(2, meldungen.Count);
                     Assert.EndsWith("Sollen diese importiert werden?", meldungen[0]);
                     Assert.StartsWith("Der Import wurde erfolgreich durchgeführt.", meldungen[1]);

@@ -81,32 +81,23 @@ namespace Zeitplaner.Tests
         /// </summary>
         private static string OutlookMenu(HauptFenster main, bool export)
         {
-            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             List<string> messages = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
+            Dialogs.Answer(() => typeof(HauptFenster).GetMethod("OutlookSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null), form =>
             {
-                timer.Tick += (s, e) =>
+                if (form is OutlookSyncDialog)
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (form is OutlookSyncDialog && form.Visible)
-                        {
-                            Func<string, CheckBox> box = name => (CheckBox)form.Controls.Find(name, true).Single();
-                            box("_cbExportTermine").Checked = box("_cbExportAufgaben").Checked = export;
-                            box("_cbImportTermine").Checked = box("_cbImportAufgaben").Checked = !export;
-                            box("_cbAllTime").Checked = true;
-                            ((Button)form.Controls.Find("_btnOk", true).Single()).PerformClick();
-                        }
-                        else if (text.DeclaringType.IsInstanceOfType(form))
-                        {
-                            messages.Add((string)text.GetValue(form));
-                            form.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                typeof(HauptFenster).GetMethod("OutlookSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-            }
+                    Func<string, CheckBox> box = name => (CheckBox)form.Controls.Find(name, true).Single();
+                    box("_cbExportTermine").Checked = box("_cbExportAufgaben").Checked = export;
+                    box("_cbImportTermine").Checked = box("_cbImportAufgaben").Checked = !export;
+                    box("_cbAllTime").Checked = true;
+                    ((Button)form.Controls.Find("_btnOk", true).Single()).PerformClick();
+                }
+                else if (Dialogs.MessageText(form) != null)
+                {
+                    messages.Add(Dialogs.MessageText(form));
+                    form.Close();
+                }
+            });
             return messages.Single();
         }
 

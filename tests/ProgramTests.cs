@@ -53,43 +53,9 @@ namespace Zeitplaner.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>
-        /// Runs action while a timer hands each modal dialog it shows to answer.
-        /// </summary>
-        private static T WithDialogs<T>(Func<T> action, Action<Form> answer)
-        {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
-                        answer(f);
-                };
-                timer.Start();
-                return action();
-            }
-        }
-
         private object Run(string method)
         {
             return typeof(HauptFenster).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null);
-        }
-
-        /// <summary>
-        /// Runs the command while each modal message box (Mono's MessageBoxForm) is closed and its text kept.
-        /// </summary>
-        private static List<string> Messages(Action command)
-        {
-            List<string> messages = new List<string>();
-            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            WithDialogs(() => { command(); return true; }, box =>
-            {
-                if (!text.DeclaringType.IsInstanceOfType(box))
-                    return;
-                messages.Add((string)text.GetValue(box));
-                box.Close();
-            });
-            return messages;
         }
 
         [Fact]
@@ -180,7 +146,7 @@ namespace Zeitplaner.Tests
 
                 Queue<string> answers = new Queue<string>(new[] { falsch, "richtig" });
                 List<string> prompts = new List<string>();
-                Assert.True(WithDialogs(() => _main.OpenZplFile(file), f =>
+                Assert.True(Dialogs.Answer(() => _main.OpenZplFile(file), f =>
                 {
                     if (f.Text != "Passwort")
                     {
@@ -210,7 +176,7 @@ namespace Zeitplaner.Tests
             int count = DataContainer.Instance.LocationProfiles.Count;
             Queue<string> names = new Queue<string>(new[] { "Zuhause", "Büro" });
             List<string> shown = new List<string>();
-            Action visit = () => WithDialogs(() => typeof(HauptFenster).GetMethod("StandortprofilBearbeiten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null), f =>
+            Action visit = () => Dialogs.Answer(() => typeof(HauptFenster).GetMethod("StandortprofilBearbeiten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null), f =>
             {
                 TextBox name = (TextBox)f.Controls.Find("_tbName", true).Single();
                 shown.Add(f.Text + ": " + name.Text);
@@ -283,7 +249,7 @@ namespace Zeitplaner.Tests
             tool.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "Erika Muster", "Muster GmbH", "" } });
             try
             {
-                string info = Messages(() => Run("ShowInfo")).Single();
+                string info = Dialogs.Messages(() => Run("ShowInfo")).Single();
 
                 Assert.Contains("Version: ???", info);
                 Assert.Contains("Registriert für: Erika Muster Muster GmbH", info);
