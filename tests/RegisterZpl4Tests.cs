@@ -34,6 +34,27 @@ namespace Zeitplaner.Tests
             Registry.LocalMachine.DeleteSubKeyTree(sub, false);
         }
 
+        // Mono's registry keeps a key it has read in memory and does not see later writes of
+        // another process, so each look at the tool's values runs in a fresh AppDomain.
+        private static string[] ValuesInFreshDomain()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Registry", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(ReadValues);
+                return (string[])domain.GetData("values");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadValues()
+        {
+            AppDomain.CurrentDomain.SetData("values", Array.ConvertAll(new[] { "Name", "Company", "SN", "Wp" }, name => (string)Registry.GetValue(Key(), name, null)));
+        }
+
         [Fact]
         public void MainStoresNameCompanyLicenceAndWpUnderTheVersionKey()
         {
@@ -66,12 +87,13 @@ namespace Zeitplaner.Tests
 
                 Assert.True(RegistrationInfo.SaveUserInfos("Erika Muster", "Muster GmbH", "SN-3", "WP-3"));
                 // the tool runs as its own process; Wp is written last
-                for (int i = 0; i < 300 && Registry.GetValue(Key(), "Wp", null) == null; i++)
+                string[] values = ValuesInFreshDomain();
+                for (int i = 0; i < 300 && values[3] == null; i++)
+                {
                     Thread.Sleep(50);
-                Assert.Equal("Erika Muster", Registry.GetValue(Key(), "Name", null));
-                Assert.Equal("Muster GmbH", Registry.GetValue(Key(), "Company", null));
-                Assert.Equal("SN-3", Registry.GetValue(Key(), "SN", null));
-                Assert.Equal("WP-3", Registry.GetValue(Key(), "Wp", null));
+                    values = ValuesInFreshDomain();
+                }
+                Assert.Equal(new[] { "Erika Muster", "Muster GmbH", "SN-3", "WP-3" }, values);
             }
         }
 
