@@ -14,8 +14,8 @@ namespace Zeitplaner.Tests
 {
     /// <summary>
     /// Year view and its dialogs as the program joins them: the appointment dialog with a
-    /// recurrence, the year view's colour tool, the wall calendar's keys, the Google colour
-    /// mapping tree and deleting the colours of a span of days.
+    /// recurrence, the year view's colour tool, the year view's and wall calendar's keys, the
+    /// Google colour mapping tree and deleting the colours of a span of days.
     /// </summary>
     public class YearViewTests : IDisposable
     {
@@ -102,8 +102,9 @@ namespace Zeitplaner.Tests
         }
 
         /// <summary>
-        /// A key press as the message loop delivers it to the focused control: PreProcessMessage,
-        /// then the window procedure, for key down and (if the window is still open) key up.
+        /// A key press as the message loop delivers it to the focused control: PreviewKeyDown and
+        /// PreProcessMessage, then the window procedure, for key down and (if the window is still
+        /// open) key up.
         /// </summary>
         private static void Press(Control target, Keys key)
         {
@@ -113,7 +114,7 @@ namespace Zeitplaner.Tests
                 if (target.IsDisposed)
                     return;
                 Message m = Message.Create(target.Handle, msg, (IntPtr)key, IntPtr.Zero);
-                if (!target.PreProcessMessage(ref m))
+                if (target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                     wndProc.Invoke(target, new object[] { m });
             }
         }
@@ -207,10 +208,19 @@ namespace Zeitplaner.Tests
         }
 
         [Fact]
-        public void WallCalendarKeysPageAndEscapeClosesTheWindow()
+        public void YearViewAndWallCalendarKeysPageAndEscapeClosesTheWindow()
         {
             InMainWindow(main =>
             {
+                // Ctrl+Right runs the main menu's shortcut only, Ctrl+Down the view's own year step
+                JahresAnsichtsFenster jahr = (JahresAnsichtsFenster)main.OpenAnsichtsFenster(Ansicht.JahresAnsicht, DateTime.Today, false);
+                JahresAnsicht ansicht = Find<JahresAnsicht>(jahr, "_jahresAnsicht");
+                List<DateTime> starts = new List<DateTime>();
+                ansicht.DateSpanChanged += (s, e) => starts.Add(e.Start);
+                foreach (Keys key in new[] { Keys.Right, Keys.Down, Keys.Right })
+                    Press(ansicht, Keys.Control | key);
+                Assert.Equal(new[] { starts[0], starts[0].AddMonths(12), starts[0].AddMonths(13) }, starts);
+
                 JahresWandKalenderFenster fenster = (JahresWandKalenderFenster)main.OpenAnsichtsFenster(Ansicht.JahresWandKalender, new DateTime(2025, 3, 15), false);
                 Control kalender = fenster.Controls.OfType<JahresWandKalender>().Single();
 
@@ -220,7 +230,7 @@ namespace Zeitplaner.Tests
                 Assert.Equal(new DateTime(2025, 3, 15), fenster.Date);
                 Press(kalender, Keys.Escape);
                 Assert.True(fenster.IsDisposed);
-                Assert.Empty(main.MdiChildren);
+                Assert.DoesNotContain(fenster, main.MdiChildren);
             });
         }
 

@@ -2649,6 +2649,10 @@ namespace Zeitplaner.WinApp
 
         private void UpdateCurrentMousePosition()
         {
+            // Without a handle the view is not on screen. PointToClient would create one, under Mono
+            // outside its parent window, and the view stayed blank once shown (Fortschreibung ">").
+            if (!IsHandleCreated)
+                return;
             Point point = this.PointToClient(Control.MousePosition);
             MouseEventArgs args = new MouseEventArgs(
                 MouseButtons.None, 0, point.X, point.Y, 0);
@@ -2828,9 +2832,9 @@ namespace Zeitplaner.WinApp
 
         private void JahresAnsichtPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            // With Ctrl, Shift or Alt the main menu's shortcuts page (Ctrl+Right, Ctrl+Add ...), so the
-            // view acts on the plain keys only; else one press would move two steps.
-            if (e.Modifiers != Keys.None)
+            // The main menu's shortcuts (Ctrl+Left/Right/Add/Subtract) page already; else one press would move two steps.
+            if (e.KeyData == (Keys.Control | Keys.Left) || e.KeyData == (Keys.Control | Keys.Right)
+                || e.KeyData == (Keys.Control | Keys.Add) || e.KeyData == (Keys.Control | Keys.Subtract))
                 return;
             switch (e.KeyCode)
             {
