@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -117,6 +118,8 @@ namespace Zeitplaner.WinApp
                 Item("&Untereinander", Keys.None, (s, e) => LayoutMdi(MdiLayout.TileHorizontal)));
             _menu.Items.Add(fenster);
             _menu.MdiWindowListItem = fenster;
+            // Mono aktiviert das gewählte Kind erst nach diesem Ereignis, oft ohne Activated.
+            fenster.DropDownItemClicked += (s, e) => BeginInvoke((MethodInvoker)(() => HauptFenster_MdiChildActivate(this, EventArgs.Empty)));
             _menu.Items.Add(Untermenue(strings.MDIParentMenuHelp,
                 Item("&Hilfe", Keys.F1, (s, e) => ShowHelp()),
                 Item("Nach &Updates suchen ...", Keys.None, (s, e) => CheckForUpdate()),
@@ -132,6 +135,8 @@ namespace Zeitplaner.WinApp
             _toolStrip.Items.Add(new ToolStripButton("Drucken", null, (s, e) => Print(false)));
 
             _statusStrip = new StatusStrip();
+            // Unter Mono schrumpft die Statusleiste ohne Text, und die Ansicht springt.
+            _statusStrip.AutoSize = false;
             _statusLabel = new ToolStripStatusLabel();
             _statusStrip.Items.Add(_statusLabel);
 
@@ -282,13 +287,15 @@ namespace Zeitplaner.WinApp
                 _statusSender.StatusChanged -= StatusSender_StatusChanged;
                 _statusSender = null;
             }
-            JahresAnsichtsFenster jahresAnsicht = ActiveMdiChild as JahresAnsichtsFenster;
+            // Unter Mono ist ActiveMdiChild bei Activated noch das vorige Kind.
+            Form aktiv = sender is Form kind && kind.MdiParent == this ? kind : ActiveMdiChild;
+            JahresAnsichtsFenster jahresAnsicht = aktiv as JahresAnsichtsFenster;
             if (jahresAnsicht != null)
             {
                 _mergedToolStrip = jahresAnsicht.ToolStrip;
                 ToolStripManager.Merge(_mergedToolStrip, _toolStrip);
             }
-            _statusSender = ActiveMdiChild as IStatusTextSender;
+            _statusSender = aktiv as IStatusTextSender;
             _statusLabel.Text = _statusSender != null ? _statusSender.StatusText : string.Empty;
             if (_statusSender != null)
                 _statusSender.StatusChanged += StatusSender_StatusChanged;
@@ -305,6 +312,9 @@ namespace Zeitplaner.WinApp
         /// </summary>
         private void Ansicht_MouseDateChanged(object sender, DateEventArgs e)
         {
+            // Nach einem Fensterwechsel kann die verdeckte Ansicht noch Mausereignisse melden.
+            if (((Control)sender).FindForm() != ActiveMdiChild)
+                return;
             _statusLabel.Text = e.Date == DateTime.MaxValue ? string.Empty : e.Date.ToLongDateString();
         }
 
@@ -700,7 +710,17 @@ namespace Zeitplaner.WinApp
                 MessageBox.Show(this, string.Format("Synchronisierung mit {0} beendet.", name), name,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
-                MessageDialog.ShowErrorText(this, string.Format("Synchronisierung mit {0} beendet: {1}", name, result));
+            {
+                // Nur gesetzte Bits, je ein Name; ToString() nennt unter Mono auch die Namen für 0.
+                List<string> flags = new List<string>();
+                foreach (CalendarSyncResultState flag in Enum.GetValues(typeof(CalendarSyncResultState)))
+                {
+                    string flagName = Enum.GetName(typeof(CalendarSyncResultState), flag);
+                    if (flag != CalendarSyncResultState.None && (result & flag) == flag && !flags.Contains(flagName))
+                        flags.Add(flagName);
+                }
+                MessageDialog.ShowErrorText(this, string.Format("Synchronisierung mit {0} beendet: {1}", name, string.Join(", ", flags)));
+            }
         }
 
         /// <summary>
@@ -781,7 +801,7 @@ namespace Zeitplaner.WinApp
             RegistrationCode code = RegistrationInfo.CheckLicence(licence);
             if (code == RegistrationCode.ValidLicence)
             {
-                RegistrationInfo.SaveUserInfos(name, company, licence, "");
+                RegistrationInfo.SaveUserInfos(name, company, licence, RegistrationInfo.GetSavedWpLicence());
                 _listBar.UpdateLicence();
             }
             return code;
