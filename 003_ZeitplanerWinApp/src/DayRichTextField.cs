@@ -226,7 +226,7 @@ namespace Zeitplaner.WinApp
         /// </summary>
         private void UpdateText()
         {
-            KalenderTag tag = TagesTexte.Tag(_date);
+            KalenderTag tag = _date == DateTime.MaxValue.Date ? null : TagesTexte.Tag(_date);
 
             if (_showCurrentDay && _date == DateTime.Today)
                 _rand.BackColor = Color.Red;
@@ -242,6 +242,9 @@ namespace Zeitplaner.WinApp
             _richTextBox.Clear();
             _richTextBox.BackColor = backColor;
             _richTextBox.ForeColor = _fontColor;
+            // DateTime.MaxValue: kein Tag (Maus außerhalb der Tage), das Feld bleibt leer.
+            if (_date == DateTime.MaxValue.Date)
+                return;
 
             if (_startText.Length > 0)
                 AppendLine(_startText, false, Color.Empty);
