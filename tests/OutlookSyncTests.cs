@@ -77,20 +77,26 @@ namespace Zeitplaner.Tests
 
         /// <summary>
         /// Extras > Outlook as the main window runs it: the timer ticks the dialog's boxes for one
-        /// direction, all dates, confirms it, and keeps and closes the result message.
+        /// direction (none for null), all dates, confirms it, and keeps and closes each message;
+        /// a dialog still open after that is cancelled.
         /// </summary>
-        private static string OutlookMenu(HauptFenster main, bool export)
+        private static List<string> OutlookMenu(HauptFenster main, bool? export)
         {
             List<string> messages = new List<string>();
+            bool confirmed = false;
             Dialogs.Answer(() => typeof(HauptFenster).GetMethod("OutlookSynchronisieren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null), form =>
             {
-                if (form is OutlookSyncDialog)
+                if (form is OutlookSyncDialog && confirmed)
+                    ((Button)form.Controls.Find("_btnCancel", true).Single()).PerformClick();
+                else if (form is OutlookSyncDialog)
                 {
+                    confirmed = true;
                     Func<string, CheckBox> box = name => (CheckBox)form.Controls.Find(name, true).Single();
-                    box("_cbExportTermine").Checked = box("_cbExportAufgaben").Checked = export;
-                    box("_cbImportTermine").Checked = box("_cbImportAufgaben").Checked = !export;
+                    box("_cbExportTermine").Checked = box("_cbExportAufgaben").Checked = export == true;
+                    box("_cbImportTermine").Checked = box("_cbImportAufgaben").Checked = export == false;
                     box("_cbAllTime").Checked = true;
-                    ((Button)form.Controls.Find("_btnOk", true).Single()).PerformClick();
+                    // after this tick, as the next one answers a refusal's message
+                    form.BeginInvoke((Action)(() => ((Button)form.Controls.Find("_btnOk", true).Single()).PerformClick()));
                 }
                 else if (Dialogs.MessageText(form) != null)
                 {
@@ -98,7 +104,7 @@ namespace Zeitplaner.Tests
                     form.Close();
                 }
             });
-            return messages.Single();
+            return messages;
         }
 
         [Fact]
@@ -109,14 +115,18 @@ namespace Zeitplaner.Tests
             main.Show();
             try
             {
+                // OK with nothing ticked is refused, and after Cancel no sync has run
+                Assert.Equal(new[] { "Bitte wählen Sie aus, ob Termine importiert oder exportiert werden sollen." }, OutlookMenu(main, null));
+                Assert.False(main.Text.EndsWith(" *"));
+
                 DateTime tag = new DateTime(2024, 6, 3, 9, 0, 0);
                 DataContainer.Instance.Termine.Add(new Termin { Name = "Zahnarzt", Start = tag, Ende = tag.AddHours(1) });
                 DataContainer.Instance.Termine.Add(new Termin { Name = "Chor", Start = tag.AddDays(2).AddHours(10), Ende = tag.AddDays(2).AddHours(12) });
                 DataContainer.Instance.Aufgaben.Add(new Aufgabe { Name = "Bericht", Start = tag, Ende = tag.AddDays(4) });
-                Assert.Equal("Synchronisierung mit Outlook beendet.", OutlookMenu(main, true));
+                Assert.Equal(new[] { "Synchronisierung mit Outlook beendet." }, OutlookMenu(main, true));
 
                 DataContainer.Instance.ClearDataLists(false);
-                Assert.Equal("Synchronisierung mit Outlook beendet.", OutlookMenu(main, false));
+                Assert.Equal(new[] { "Synchronisierung mit Outlook beendet." }, OutlookMenu(main, false));
 
                 Assert.Equal(new[] { "Zahnarzt", "Chor" }, DataContainer.Instance.Termine.OrderBy(t => t.Start).Select(t => t.Name));
                 Assert.Equal("Bericht", DataContainer.Instance.Aufgaben.Single().Name);

@@ -100,6 +100,7 @@ namespace Zeitplaner.WinApp
             // ImportExportTimeSpan
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
+            AutoSize = true; // grows to the scaled pickers (Mono's larger font)
             Controls.Add(_cbAllTime);
             Controls.Add(_lblStart);
             Controls.Add(_dtpStart);

@@ -96,6 +96,11 @@ namespace Zeitplaner.WinApp {
                 data.ImportAllTermine = data.ImportAllAufgaben = data.ExportAllTermine = data.ExportAllAufgaben = _termineTimeSpan.AllTime;
                 data.ImportTerminStart = data.ImportAufgabenStart = data.ExportTerminStart = data.ExportAufgabenStart = _termineTimeSpan.Start;
                 data.ImportTerminEnd = data.ImportAufgabenEnd = data.ExportTerminEnd = data.ExportAufgabenEnd = _termineTimeSpan.End;
+                if (data.IsEmptyData) {
+                    MessageDialog.ShowErrorNothingSelectedToSync(this);
+                    e.Cancel = true;
+                    return;
+                }
             }
             base.OnClosing(e);
         }
