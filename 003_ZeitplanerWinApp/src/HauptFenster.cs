@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using log4net;
@@ -712,13 +713,9 @@ namespace Zeitplaner.WinApp
             else
             {
                 // Nur gesetzte Bits, je ein Name; ToString() nennt unter Mono auch die Namen für 0.
-                List<string> flags = new List<string>();
-                foreach (CalendarSyncResultState flag in Enum.GetValues(typeof(CalendarSyncResultState)))
-                {
-                    string flagName = Enum.GetName(typeof(CalendarSyncResultState), flag);
-                    if (flag != CalendarSyncResultState.None && (result & flag) == flag && !flags.Contains(flagName))
-                        flags.Add(flagName);
-                }
+                IEnumerable<string> flags = Enum.GetValues(typeof(CalendarSyncResultState)).Cast<CalendarSyncResultState>().Distinct()
+                    .Where(flag => flag != CalendarSyncResultState.None && (result & flag) == flag)
+                    .Select(flag => Enum.GetName(typeof(CalendarSyncResultState), flag));
                 MessageDialog.ShowErrorText(this, string.Format("Synchronisierung mit {0} beendet: {1}", name, string.Join(", ", flags)));
             }
         }
