@@ -115,7 +115,9 @@ namespace Zeitplaner.Tests
             main.Show();
             try
             {
-                // OK with nothing ticked is refused, and after Cancel no sync has run
+                // OK with nothing ticked is refused, and after Cancel no sync has run (the data are
+                // cleared with notification first, which marks them unchanged)
+                DataContainer.Instance.ClearDataLists(false);
                 Assert.Equal(new[] { "Bitte wählen Sie aus, ob Termine importiert oder exportiert werden sollen." }, OutlookMenu(main, null));
                 Assert.False(main.Text.EndsWith(" *"));
 
