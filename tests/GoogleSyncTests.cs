@@ -122,6 +122,8 @@ namespace Zeitplaner.Tests
             {
                 DataContainer.Instance.VersionInfo = versionInfo;
                 RegistrationInfo.VersionInfo = registriert;
+                // the timer sync's SyncFinished queued SyncDatenAnzeigen: run it here, not in a later test
+                Application.DoEvents();
                 DataContainer.Instance.ClearDataLists(false); // unsaved: else closing would ask to save
                 main.Close();
             }
