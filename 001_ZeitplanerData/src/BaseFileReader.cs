@@ -109,7 +109,10 @@ namespace Zeitplaner.Data {
             FileInfo info = new FileInfo(e.FullPath);
             // A zero-length file, such as one just truncated by a writer, raises no event.
             if (info.Length > 0) {
-                NotifyFileChanged(ChangeFileName);
+                // Mono raises one write's events on several threads at once; reloads run one by one.
+                lock (this) {
+                    NotifyFileChanged(ChangeFileName);
+                }
             }
         }
 
