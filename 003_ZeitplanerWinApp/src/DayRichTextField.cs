@@ -226,7 +226,9 @@ namespace Zeitplaner.WinApp
         /// </summary>
         private void UpdateText()
         {
-            KalenderTag tag = _date == DateTime.MaxValue.Date ? null : TagesTexte.Tag(_date);
+            // DateTime.MaxValue: kein Tag (Maus außerhalb der Tage), das Feld bleibt leer.
+            bool keinTag = _date == DateTime.MaxValue.Date;
+            KalenderTag tag = keinTag ? null : TagesTexte.Tag(_date);
 
             if (_showCurrentDay && _date == DateTime.Today)
                 _rand.BackColor = Color.Red;
@@ -242,8 +244,7 @@ namespace Zeitplaner.WinApp
             _richTextBox.Clear();
             _richTextBox.BackColor = backColor;
             _richTextBox.ForeColor = _fontColor;
-            // DateTime.MaxValue: kein Tag (Maus außerhalb der Tage), das Feld bleibt leer.
-            if (_date == DateTime.MaxValue.Date)
+            if (keinTag)
                 return;
 
             if (_startText.Length > 0)
