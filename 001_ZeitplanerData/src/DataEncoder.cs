@@ -23,7 +23,7 @@ namespace Zeitplaner.Data
 
 		public string Encrypt(string textToEncrypt)
 		{
-			textToEncrypt += _additionString.Substring(0, 251 - textToEncrypt.Length);
+			textToEncrypt += _additionString.Substring(0, Math.Max(251 - textToEncrypt.Length, _startaddString.Length));
 			MemoryStream msEncrypt = new MemoryStream();
 			byte[] data = Encoding.UTF8.GetBytes(textToEncrypt);
 			ICryptoTransform encryptor = myAlg.CreateEncryptor();
