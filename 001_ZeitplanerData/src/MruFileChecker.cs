@@ -37,6 +37,7 @@ namespace Zeitplaner.Data {
         private static void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             if (e.Error != null) {
                 __logger.Error("Fehler beim Löschen nicht vorhandener Mru-Dateiverweise.", e.Error);
+                return;
             }
             bool notify = (bool)e.Result;
             if (notify) {
