@@ -75,6 +75,36 @@ namespace Zeitplaner.Tests
             Assert.Equal(new object[] { "Bericht", montag, montag.AddDays(4) }, new object[] { bericht.Name, bericht.Start, bericht.Ende });
         }
 
+        [Fact]
+        public void ImportedSeriesOccurrencesAreNeverWrittenBackOverTheSeries()
+        {
+            DateTime montag = new DateTime(2024, 3, 4, 9, 30, 0);
+            var serie = (Outlook.AppointmentItem)new Outlook.ApplicationClass().CreateItem(Outlook.OlItemType.olAppointmentItem);
+            serie.Subject = "Teamrunde";
+            serie.Start = montag;
+            serie.End = montag.AddHours(1);
+            serie.GetRecurrencePattern().PatternEndDate = new DateTime(2024, 3, 25);
+            serie.Save();
+            OutlookSyncData import = Import();
+            import.ImportSync = true;
+            Assert.Equal(CalendarSyncResultState.None, new OutlookSync().DoSynchronisation(import));
+            Assert.Equal(4, DataContainer.Instance.Termine.Count);
+
+            // die Serie wird in Outlook geändert, der nächste Import aktualisiert ihre Vorkommen
+            serie.Location = "Raum 2";
+            serie.Save();
+            Assert.Equal(CalendarSyncResultState.None, new OutlookSync().DoSynchronisation(import));
+            Assert.All(DataContainer.Instance.Termine, t => Assert.Equal("Raum 2", t.Ort));
+
+            // das erste Vorkommen wird im Zeitplaner geändert; der Export lässt die Serie unberührt
+            Termin erster = DataContainer.Instance.Termine.OrderBy(t => t.Start).First();
+            erster.Name = "Teamrunde verlegt";
+            erster.SetChanged();
+            OutlookSyncData export = new OutlookSyncData { ExportTermine = true, ExportAllTermine = true, ExportAllDayTermine = true };
+            Assert.Equal(CalendarSyncResultState.None, new OutlookSync().DoSynchronisation(export));
+            Assert.Equal("Teamrunde", serie.Subject);
+        }
+
         /// <summary>
         /// Extras > Outlook as the main window runs it: the timer ticks the dialog's boxes for one
         /// direction (none for null), all dates, confirms it, and keeps and closes each message;

@@ -239,7 +239,7 @@ namespace Zeitplaner.Data
 
 						//ab jetzt Datumsweise durchgehen.
 						int recurrenceCount = 0;
-						// Candidate dates come from stepping by the pattern interval, not from the
+						// Candidate dates come from stepping by the pattern, not from the
 						// real weekdays. GetOccurrence throws on any date that is not a real
 						// occurrence, and that exception is swallowed below.
 						for (DateTime currentDate = StartDate; currentDate <= EndDate; currentDate = GetNextOccuranceDate(currentDate, recurrencePattern))
@@ -254,9 +254,8 @@ namespace Zeitplaner.Data
 								count++;
 								ReportProgress("Termin", curPos, count);
 
-								// The first occurrence is passed as 0, so it gets no suffix and
-								// shares the bare series EntryID. Later occurrences are numbered
-								// 1, 2, and so on.
+								// The first occurrence is passed as 0 and later occurrences are
+								// numbered 1, 2, and so on.
 								ImportTermin(outlookOccuranceTermin, data, recurrenceCount);
 
 								recurrenceCount++;
@@ -324,11 +323,11 @@ namespace Zeitplaner.Data
 					return (date.AddDays(interval));
 				case OlRecurrenceType.olRecursMonthly:
 					return (date.AddMonths(interval));
-				// A weekly series is stepped by the interval in days, not weeks. Candidate dates
-				// that are not real occurrences are filtered out by the GetOccurrence exception in
-				// the caller.
+				// A weekly series is stepped one day at a time, since it can recur on several
+				// weekdays. Candidate dates that are not real occurrences are filtered out by the
+				// GetOccurrence exception in the caller.
 				case OlRecurrenceType.olRecursWeekly:
-					return (date.AddDays(interval));
+					return (date.AddDays(1));
 				case OlRecurrenceType.olRecursYearly:
 					return (date.AddYears(interval));
 				default:
@@ -620,10 +619,13 @@ namespace Zeitplaner.Data
 				//Contacts durchgehen
 				int count = oContacts.Items.Count;
 				int curPos = 0;
-				foreach (ContactItem outlookContact in oContacts.Items)
+				foreach (object outlookItem in oContacts.Items)
 				{
 					curPos++;
 					ReportProgress("Kontakt", curPos, count);
+					ContactItem outlookContact = outlookItem as ContactItem;
+					if (outlookContact == null)
+						continue;
 					__logger.Debug("Kontakt prüfen: " + outlookContact.ToString());				
 					//Personenelement erstellen
 					Person p = new Person();
@@ -1005,8 +1007,11 @@ namespace Zeitplaner.Data
 			{
 				__logger.Debug("Termin im Zeitplaner wird mit Daten aus Outlook aktualisiert");
 				// Updates reuse -1 for the recurrence number and skip the import rules. A series
-				// occurrence therefore gets the bare EntryID as its OID again.
+				// occurrence keeps its existing OID, so its recurrence marker stays.
+				string oid = t.OID;
 				SetTerminValues(t, outlookTermin, -1 , false);
+				if (outlookTermin.IsRecurring && !String.IsNullOrEmpty(oid))
+					t.OID = oid;
 				SaveTerminId(t.ID); //sicherheitshalber
 			}
 			else
@@ -1212,9 +1217,9 @@ namespace Zeitplaner.Data
 
 			// Each occurrence shares the series EntryID, so a marker and the running occurrence
 			// number are appended to keep the OIDs apart. For example, occurrence 3 gets EntryID +
-			// "serie3serie". Number 0 and -1 (single items, or an update through SyncImportTermin)
-			// keep the bare EntryID.
-			if (recurrenceNumber > 0)
+			// "serie3serie". Number -1 (single items, or an update through SyncImportTermin)
+			// keeps the bare EntryID.
+			if (recurrenceNumber >= 0)
 				t.OID = t.OID + NewOutlookRecurrenceIdEnding + recurrenceNumber + NewOutlookRecurrenceIdEnding;
 
 			t.Created = outlookTermin.CreationTime;
@@ -2048,8 +2053,11 @@ namespace Zeitplaner.Data
 
 		private ContactItem FindOutlookContact(Person p)
 		{
-			foreach (ContactItem outlookContact in oContacts.Items)
+			foreach (object outlookItem in oContacts.Items)
 			{
+				ContactItem outlookContact = outlookItem as ContactItem;
+				if (outlookContact == null)
+					continue;
 				//Suche in EntryIDs oder Suche vorhandenen Kontakt anhand von Vor- und Nachname
 				if ((outlookContact.EntryID == p.ID) ||
 					(outlookContact.FirstName == p.FirstName &&
