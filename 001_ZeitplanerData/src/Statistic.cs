@@ -266,7 +266,7 @@ namespace Zeitplaner.Data
                     counter += t.Dauer.TotalMinutes;
             }
 
-            return Math.Round(counter / 24, 2);
+            return Math.Round(counter / 60, 2);
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace Zeitplaner.Data
                     counter += t.Dauer.TotalMinutes;
             }
 
-            return Math.Round(counter / 24, 2);
+            return Math.Round(counter / 60, 2);
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Zeitplaner.Data
                     counter += t.Dauer.TotalMinutes;
             }
 
-            return Math.Round(counter / 24, 2);
+            return Math.Round(counter / 60, 2);
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace Zeitplaner.Data
                     counter += t.Dauer.TotalMinutes;
             }
 
-            return Math.Round(counter / 24, 2);
+            return Math.Round(counter / 60, 2);
         }
 
         /// <summary>
