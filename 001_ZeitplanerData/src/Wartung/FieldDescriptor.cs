@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Zeitplaner.Business.Wartung;
 
@@ -103,10 +104,12 @@ namespace Zeitplaner.Data.Wartung
         {
             CalculationSubObjectsFieldFieldType sof = _baseFieldType as CalculationSubObjectsFieldFieldType;
             ContentType cty = DataContainer.Instance.ContentTypes.FirstOrDefault(x => x.ID == sof.ObjectTypeID);
-            BaseFieldType bf = cty.FieldDefinitions.FirstOrDefault(x => x.ID == sof.CalculatedFieldID);
+            BaseFieldType bf = cty == null ? null : cty.FieldDefinitions.FirstOrDefault(x => x.ID == sof.CalculatedFieldID);
             // Output form is "CalculationType(TypeName(FieldName))", for example
             // "Sum(Pumpe(Leistung))".
-            return string.Format("{0}({1}({2}))", sof.CalculationType.ToString(), cty.Name, bf.Name);
+            return string.Format("{0}({1}({2}))", sof.CalculationType.ToString(),
+                cty != null ? cty.Name : Convert.ToString(sof.ObjectTypeID),
+                bf != null ? bf.Name : Convert.ToString(sof.CalculatedFieldID));
         }
 
         /// <summary>
@@ -122,15 +125,16 @@ namespace Zeitplaner.Data.Wartung
             string wtName = string.Empty;
             if (ccft.IsWorkingType)
             {
-                bft = ct.FieldDefinitions.FirstOrDefault(x => x.ID == ccft.CalculatedFieldID);
-                wtName = ct.Name;
+                bft = ct == null ? null : ct.FieldDefinitions.FirstOrDefault(x => x.ID == ccft.CalculatedFieldID);
+                wtName = ct != null ? ct.Name : Convert.ToString(ccft.WorkingTypeID);
             }
             else
             {
-                bft = dct.FieldDefinitions.FirstOrDefault(x => x.ID == ccft.CalculatedFieldID);
-                wtName = dct.Name;
+                bft = dct == null ? null : dct.FieldDefinitions.FirstOrDefault(x => x.ID == ccft.CalculatedFieldID);
+                wtName = dct != null ? dct.Name : Convert.ToString(ccft.DocumentTypeID);
             }
-            return string.Format("{0}({1}({2}))", ccft.CalculationType.ToString(), wtName, bft.Name);
+            return string.Format("{0}({1}({2}))", ccft.CalculationType.ToString(), wtName,
+                bft != null ? bft.Name : Convert.ToString(ccft.CalculatedFieldID));
         }
 
     }
