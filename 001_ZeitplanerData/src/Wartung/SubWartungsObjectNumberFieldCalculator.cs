@@ -88,7 +88,7 @@ namespace Zeitplaner.Data.Wartung
                     if (wo.IsChildOf(ParentWartungsObjektId))
                     {
                         BaseField field = wo.Fields.FirstOrDefault(x => x.BaseFieldType.ID == bft.ID);
-                        string strValue = field.GetFieldValue(CultureInfo.CurrentUICulture);
+                        string strValue = field != null ? field.GetFieldValue(CultureInfo.CurrentUICulture) : null;
                         if (_numberFieldType == null)
                         {
                             //Hier wird der erste wahre Wert bestimmt.
@@ -117,9 +117,9 @@ namespace Zeitplaner.Data.Wartung
                                 //Int-Wert passt nicht zum Feld-Typ. Mindestens ein Double-Wert ist darin enthalten.
                                 _valueIsInt = false;
                             }
-                            // Parsing uses the current culture, the same one the value was
+                            // Parsing uses the UI culture, the same one the value was
                             // formatted with above.
-                            double.TryParse(strValue, out dblValue);
+                            double.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out dblValue);
                         }
                         values.Add(intValue);
                         doubleValues.Add(dblValue);
