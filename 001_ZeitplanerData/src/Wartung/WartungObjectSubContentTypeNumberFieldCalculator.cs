@@ -116,7 +116,7 @@ namespace Zeitplaner.Data.Wartung
                     foreach (ContentTypeBasedObject prot in prots)
                     {
                         BaseField field = prot.Fields.FirstOrDefault(x => x.BaseFieldType.ID == bft.ID);
-                        string strValue = field.GetFieldValue(CultureInfo.CurrentUICulture);
+                        string strValue = field != null ? field.GetFieldValue(CultureInfo.CurrentUICulture) : null;
                         if (_numberFieldType == null)
                         {
                             //Hier wird der erste wahre Wert bestimmt.
@@ -138,12 +138,12 @@ namespace Zeitplaner.Data.Wartung
                         {
                             // One value that is not an int switches the whole set to decimal
                             // formatting.
-                            if (!int.TryParse(strValue, out intValue))
+                            if (!int.TryParse(strValue, NumberStyles.Integer, CultureInfo.CurrentUICulture, out intValue))
                             {
                                 //Int-Wert passt nicht zum Feld-Typ. Mindestens ein Double-Wert ist darin enthalten.
                                 _valueIsInt = false;
                             }
-                            double.TryParse(strValue, out dblValue);
+                            double.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out dblValue);
                         }
                         values.Add(intValue);
                         doubleValues.Add(dblValue);
