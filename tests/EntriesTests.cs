@@ -50,6 +50,15 @@ namespace Zeitplaner.Tests
                 }, monat.Select(z => z.Start));
             Assert.Same(monat[0].Fortschreibung, monat[5].Fortschreibung);
             Assert.Equal(6, monat[0].Fortschreibung.ZeitEintraege.Count);
+
+            // alle zwei Monate: die Vorschau einer bestehenden Serie (ChangeFortschreibung, wie
+            // FortschreibungsDataInput ihre Tage zeigt) bleibt im Raster der Serie
+            Fortschreibung zwei = new Fortschreibung { Art = FortschreibungsArt.Monthly, BenutzerTage = 2, AnWochenEnden = true, AnSamstagen = true, AnSonntagen = true };
+            zwei.Start = new DateTime(2024, 1, 15);
+            zwei.Ende = new DateTime(2024, 9, 30);
+            Termin t = new Termin { Name = "Serie", Start = new DateTime(2024, 1, 15, 10, 0, 0), Ende = new DateTime(2024, 1, 15, 11, 0, 0), Fortschreibung = zwei };
+            List<ZeitEintrag> vorschau = zwei.ChangeFortschreibung(t, new FeiertagsListe(), new FerienterminListe(), new TagesDatenListe(), zwei.Start, zwei.Ende, zwei.AnzahlEintraege, false);
+            Assert.Equal(new[] { 1, 3, 5, 7, 9 }.Select(m => new DateTime(2024, m, 15)), vorschau.Select(z => z.Start.Date));
         }
 
         private static T Find<T>(Control owner, string name) where T : Control

@@ -571,9 +571,9 @@ namespace Zeitplaner.Business
         {
             List<DateTime> d = new List<DateTime>();
             int count = 0;
-            // addPeriod starts at 1, so the first computed date is one interval after fStart.
+            // addPeriod starts at BenutzerTage, so the first computed date is one interval after fStart.
             // GetNextFortschreibungsDate then raises it by BenutzerTage on each call.
-            int addPeriod = 1;
+            int addPeriod = zeitEintrag.Fortschreibung.BenutzerTage;
             DateTime fDate = fStart.Date;
             fDate = fDate.AddMinutes(zeitEintrag.Start.TimeOfDay.TotalMinutes);
 
@@ -837,9 +837,8 @@ namespace Zeitplaner.Business
             }
             else if (f.Art == FortschreibungsArt.XLastWeekdayInMonth)
             {
-                // This rule reads this instance's Start, not f.Start. The two differ when another
-                // instance's rule is passed in.
-                tmpDate = Kalender.NextXLastWeekdayInMonth(Start, addPeriod);
+                // This rule reads f.Start, like the other X...InMonth rules.
+                tmpDate = Kalender.NextXLastWeekdayInMonth(f.Start, addPeriod);
             }
             else if (f.Art == FortschreibungsArt.Wochenfortschreibung)
             {
