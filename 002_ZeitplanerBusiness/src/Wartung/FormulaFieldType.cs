@@ -127,9 +127,9 @@ namespace Zeitplaner.Business.Wartung
         {
             foreach (var key in idsMap.Keys)
             {
-                // Replace already swaps every occurrence, so the loop ends after one pass unless
-                // the new id contains the key, in which case it never ends.
-                while (Formula.Contains(key))
+                // Replace already swaps every occurrence, so one pass is enough even when the new
+                // id contains the key.
+                if (Formula.Contains(key))
                 {
                     Formula = Formula.Replace(key, idsMap[key]);
                 }
