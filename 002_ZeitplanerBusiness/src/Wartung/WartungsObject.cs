@@ -126,11 +126,10 @@ namespace Zeitplaner.Business.Wartung
             foreach (var field in Fields)
             {
                 currentLook = field.GetFieldValue(_currentCult);
-                // A null field value ends the search as not found, even when later fields would
-                // match.
+                // A null field value is skipped; the search goes on with the later fields.
                 if (currentLook == null)
                 {
-                    return false;
+                    continue;
                 }
 
                 if (currentLook.ToUpper(_currentCult).Contains(searchValue.ToUpper(_currentCult)))
