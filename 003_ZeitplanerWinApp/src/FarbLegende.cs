@@ -112,7 +112,7 @@ namespace Zeitplaner.WinApp
         /// <param name="e"></param>
         void Helper_OptionsChanged(object sender, EventArgs e)
         {
-            ArrangeLegendFarbFields();
+            CreateLegendFarbFields();
         }
 
         void _selectedColorField_SelectedFarbeClicked(object sender, BaseItemEventArgs<Farbe> e)
@@ -334,7 +334,7 @@ namespace Zeitplaner.WinApp
         /// </summary>
         private void ArrangeLegendFarbFields()
         {
-            // Returns early while there are no fields, because SizeChanged and OptionsChanged can
+            // Returns early while there are no fields, because SizeChanged can
             // fire before the first build or after an empty one.
             if (_colorFields == null || _colorFields.Count == 0) return;
 
