@@ -64,7 +64,6 @@ namespace Zeitplaner.WinApp
         _ferienJahr++;
       else if (e.Delta > 0 && _ferienJahr > 1583)
         _ferienJahr--;
-      FerienListeAnzeigen();
     }
 
     /// <summary>
