@@ -221,6 +221,10 @@ namespace Zeitplaner.WinApp
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ((BaseList<Farbe>)DataContainer.Instance.Farben).DataListChanged -= new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
