@@ -497,13 +497,12 @@ namespace Zeitplaner.WinApp
 							int Hoehe = heigth;
 							if (size.Height > Hoehe) {
 								// Shrinks one point at a time while the text is too high, and
-								// never goes below 1 point. It then steps back up one point.
+								// never goes below 1 point. It keeps the first size that fits.
 								while (size.Height > Hoehe && aFont.Size > 1) {
 									aFont = new Font("Times New Roman", aFont.Size - 1, FontStyle.Regular);
 									size = g.MeasureString(infostr, aFont, Breite);
 									isreduced = true;
 								}
-								if (isreduced) aFont = new Font("Times New Roman", aFont.Size + 1, FontStyle.Regular);
 							} else {
 								// Grows one point at a time while the text is lower than the slot
 								// and the size is at most _maxFontSizeData. It then steps back
