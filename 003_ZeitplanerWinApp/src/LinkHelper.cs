@@ -91,8 +91,8 @@ namespace Zeitplaner.WinApp
 			Exception ex = e.Error;
 			if (ex == null)
 				return;
-			// Only Win32Exception is logged and shown to the user; every other error is thrown
-			// again on the thread that runs RunWorkerCompleted.
+			// Only Win32Exception is logged and shown to the user; every other error is only
+			// logged.
 			if (ex is Win32Exception)
 			{
 				// Dieser Fehler tritt z. B. auf, wenn die URL als Favorit nicht mehr
@@ -103,7 +103,7 @@ namespace Zeitplaner.WinApp
 				MessageDialog.ShowErrorText(null, "Fehler beim Ausführen: " + ex.Message);
 			}
 			else if (ex != null)
-				throw ex;
+				__logger.Error("Fehler beim Ausführen des Links", ex);
 		}
 	}
 }
