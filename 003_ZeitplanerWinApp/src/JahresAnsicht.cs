@@ -2252,8 +2252,6 @@ namespace Zeitplaner.WinApp
                         stringSize = g.MeasureString(dataText, _dataFont, maxwidth);
                         somethingchanged = true;
                     }
-                    if (somethingchanged)		//erste kleine font size zurücksetzen
-                        _dataFont = new Font("Times New Roman", _dataFont.Size + 1, FontStyle.Regular);
                 }
                 else
                 {
