@@ -20,7 +20,7 @@ using Zeitplaner.Data.ZplFile;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// Die Zeitplaner-Datei über DataContainer.SaveZplFile / LoadZplFile (Issue #4)
+    /// Die Zeitplaner-Datei über DataContainer.SaveZplFile / LoadZplFile
     /// </summary>
     public class DataFileTests : IDisposable
     {

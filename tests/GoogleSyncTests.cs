@@ -14,8 +14,8 @@ using Zeitplaner.WinApp;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// GoogleSync against the stand-ins of Google's sign-in and calendar (#6), and the licence it
-    /// needs from the main window's menu and the account timer (#16).
+    /// GoogleSync against the stand-ins of Google's sign-in and calendar, and the licence it
+    /// needs from the main window's menu and the account timer.
     /// </summary>
     public class GoogleSyncTests : IDisposable
     {

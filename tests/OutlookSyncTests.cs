@@ -14,8 +14,8 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// OutlookSync against the stand-in of Outlook (#9), and Extras > Outlook with its options
-    /// dialog (#16).
+    /// OutlookSync against the stand-in of Outlook, and Extras > Outlook with its options
+    /// dialog.
     /// </summary>
     public class OutlookSyncTests : IDisposable
     {

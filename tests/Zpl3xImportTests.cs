@@ -12,7 +12,7 @@ using Zeitplaner.WinApp;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// Import of an old 3.x file through ImportZpl3xDialog (issue #10): OK runs the background
+    /// Import of an old 3.x file through ImportZpl3xDialog: OK runs the background
     /// worker with the converter (stand-in stubs/Zpl3xImport), a missing old file is refused.
     /// </summary>
     public class Zpl3xImportTests : IDisposable

@@ -12,7 +12,7 @@ using Zeitplaner.Stubs.ZplOnline;
 namespace Zeitplaner.Tests
 {
     /// <summary>
-    /// ZplOnlineSync against the stand-in of Zeitplaner Online on a free loopback port (#5).
+    /// ZplOnlineSync against the stand-in of Zeitplaner Online on a free loopback port.
     /// </summary>
     public class ZplOnlineSyncTests : IDisposable
     {
