@@ -35,7 +35,7 @@ namespace Zeitplaner.Business
         private bool _fixSuns = false;
         private bool _separateWeeks = false;
         private List<ZeitEintrag> _zeitEintraege;
-        private string dp;
+        private string _parentId;
 
         #endregion
 
@@ -387,8 +387,8 @@ namespace Zeitplaner.Business
         /// </summary>
         public virtual string ParentId
         {
-            get => dp;
-            set => dp = value;
+            get => _parentId;
+            set => _parentId = value;
         }
 
         /// <summary>
