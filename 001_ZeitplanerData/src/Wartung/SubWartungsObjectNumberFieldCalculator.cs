@@ -129,10 +129,10 @@ namespace Zeitplaner.Data.Wartung
                         ICalculationField cfield = field as ICalculationField;
                         if (cfield != null)
                         {
-                            Dictionary<int, double> childMonthValues = cfield.GetYearValues();
+                            Dictionary<int, double> childYearValues = cfield.GetYearValues();
                             // Each child contributes one entry per key. Entries are collected in
                             // lists so they can be aggregated later.
-                            foreach (KeyValuePair<int, double> item in childMonthValues)
+                            foreach (KeyValuePair<int, double> item in childYearValues)
                             {
                                 if (!_yearValues.ContainsKey(item.Key))
                                 {
@@ -140,8 +140,8 @@ namespace Zeitplaner.Data.Wartung
                                 }
                                 _yearValues[item.Key].Add(item.Value);
                             }
-                            Dictionary<int, double> childYearValues = cfield.GetMonthValues();
-                            foreach (KeyValuePair<int, double> item in childYearValues)
+                            Dictionary<int, double> childMonthValues = cfield.GetMonthValues();
+                            foreach (KeyValuePair<int, double> item in childMonthValues)
                             {
                                 if (!_monthValues.ContainsKey(item.Key))
                                 {
