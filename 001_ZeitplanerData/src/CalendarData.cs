@@ -12,9 +12,9 @@ namespace Zeitplaner.Data
     /// </summary>
     public static class CalendarData
     {
-        private static FeiertagsFileReader ferienReader;
+        private static FeiertagsFileReader feiertageReader;
         private static FeiertagsFileReader sdReader;
-        private static FerienFileReader holidayReader;
+        private static FerienFileReader ferienReader;
         private static NamenstagsFileReader namensReader;
         private static LocationProfileReader locationReader;
         private static readonly ILog __logger = LogManager.GetLogger(typeof(CalendarData));
@@ -31,19 +31,19 @@ namespace Zeitplaner.Data
             _appPath = appPath;
             // Each Read happens before its FileChanged subscription, so the first load does not
             // also fire as a change.
-            ferienReader = new FeiertagsFileReader(typeof(Zeitplaner.Business.Feiertag), Path.Combine(appPath, FileNames.Feiertage));
-            ferienReader.Read();
-            if (!File.Exists(ferienReader.FileName))
+            feiertageReader = new FeiertagsFileReader(typeof(Zeitplaner.Business.Feiertag), Path.Combine(appPath, FileNames.Feiertage));
+            feiertageReader.Read();
+            if (!File.Exists(feiertageReader.FileName))
                 DefaultData.CreateDefaultHolidays();
-            ferienReader.FileChanged += new EventHandler(ferienReader_FileChanged);
+            feiertageReader.FileChanged += new EventHandler(feiertageReader_FileChanged);
             sdReader = new FeiertagsFileReader(typeof(Zeitplaner.Business.SpecialDay), Path.Combine(appPath, FileNames.SpecialDays));
             sdReader.Read();
             if (!File.Exists(sdReader.FileName))
                 DefaultData.CreateDefaultSpecialDays();
             sdReader.FileChanged += new EventHandler(sdReader_FileChanged);
-            holidayReader = new FerienFileReader(Path.Combine(appPath, FileNames.Ferien));
-            holidayReader.Read();
-            holidayReader.FileChanged += new EventHandler(holidayReader_FileChanged);
+            ferienReader = new FerienFileReader(Path.Combine(appPath, FileNames.Ferien));
+            ferienReader.Read();
+            ferienReader.FileChanged += new EventHandler(ferienReader_FileChanged);
             namensReader = new NamenstagsFileReader(Path.Combine(appPath, FileNames.Namenstage));
             namensReader.Read();
             namensReader.FileChanged += new EventHandler(namensReader_FileChanged);
@@ -87,10 +87,10 @@ namespace Zeitplaner.Data
             DataContainer.Instance.Namenstage.DataListChanged += new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Adressen.Namenstag>>(Namenstage_NamenstagsListeChanged);
         }
 
-        private static void holidayReader_FileChanged(object sender, EventArgs e)
+        private static void ferienReader_FileChanged(object sender, EventArgs e)
         {
             DataContainer.Instance.Ferientermine.DataListChanged -= new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Ferientermin>>(Ferientermine_FerienterminListeChanged);
-            holidayReader.Read();
+            ferienReader.Read();
             DataContainer.Instance.Ferientermine.NotifyDataListChanged(null);
             DataContainer.Instance.Ferientermine.DataListChanged += new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Ferientermin>>(Ferientermine_FerienterminListeChanged);
         }
@@ -103,10 +103,10 @@ namespace Zeitplaner.Data
             DataContainer.Instance.SpecialDays.DataListChanged += new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Feiertag>>(SpecialDays_FeiertagsListeChanged);
         }
 
-        private static void ferienReader_FileChanged(object sender, EventArgs e)
+        private static void feiertageReader_FileChanged(object sender, EventArgs e)
         {
             DataContainer.Instance.Feiertage.DataListChanged -= new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Feiertag>>(Feiertage_FeiertagsListeChanged);
-            ferienReader.Read();
+            feiertageReader.Read();
             DataContainer.Instance.Feiertage.NotifyDataListChanged(null);
             DataContainer.Instance.Feiertage.DataListChanged += new EventHandler<Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Feiertag>>(Feiertage_FeiertagsListeChanged);
         }
@@ -134,7 +134,7 @@ namespace Zeitplaner.Data
 
         private static void Ferientermine_FerienterminListeChanged(object sender, Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Ferientermin> e)
         {
-            holidayReader.StopWatching();
+            ferienReader.StopWatching();
             try
             {
                 (new FerienFileSaver(Path.Combine(_appPath, FileNames.Ferien))).Save();
@@ -143,7 +143,7 @@ namespace Zeitplaner.Data
             {
                 __logger.Error("Error saving location profiles", ex);
             }
-            holidayReader.StartWatching();
+            ferienReader.StartWatching();
         }
 
         private static void SpecialDays_FeiertagsListeChanged(object sender, Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Feiertag> e)
@@ -162,7 +162,7 @@ namespace Zeitplaner.Data
 
         private static void Feiertage_FeiertagsListeChanged(object sender, Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Feiertag> e)
         {
-            ferienReader.StopWatching();
+            feiertageReader.StopWatching();
             try
             {
                 (new FeiertagsFileSaver(typeof(Zeitplaner.Business.Feiertag), Path.Combine(_appPath, FileNames.Feiertage))).Save();
@@ -171,7 +171,7 @@ namespace Zeitplaner.Data
             {
                 __logger.Error("Error saving location profiles", ex);
             }
-            ferienReader.StartWatching();
+            feiertageReader.StartWatching();
         }
 
         private static void Namenstage_NamenstagsListeChanged(object sender, Zeitplaner.Business.BaseItemEventArgs<Zeitplaner.Business.Adressen.Namenstag> e)
