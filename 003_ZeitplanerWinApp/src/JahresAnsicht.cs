@@ -1541,17 +1541,17 @@ namespace Zeitplaner.WinApp
             }
             //Raster zeichnen
             Pen raster = new Pen(new SolidBrush(System.Drawing.Color.Black), 2); //Linien für Ausdruck
-            Pen Creamraster = Pens.Silver;          //Linien der Übersicht
+            Pen uebersichtsRaster = Pens.Silver;          //Linien der Übersicht
 
             int xx = 0, yy = 0;
             //Horizontal
             yy = _starty + SumMonate(_startMonat - 1);
-            g.DrawLine(Creamraster, _randl, yy, _startx + SumTage(endtagueachsen), yy);
+            g.DrawLine(uebersichtsRaster, _randl, yy, _startx + SumTage(endtagueachsen), yy);
 
             for (i = _startMonat - 1; i <= _endMonat; i++)
             {
                 yy = _starty + SumMonate(i);
-                g.DrawLine(Creamraster, _randl, yy, _startx - qx, yy);
+                g.DrawLine(uebersichtsRaster, _randl, yy, _startx - qx, yy);
             }
 
             if (e == null || _printBackgroundColors)
@@ -1561,12 +1561,12 @@ namespace Zeitplaner.WinApp
             //Tages-Rasterlinien
             //Vertikal
             xx = _startx + SumTage(_startTag - 1);
-            g.DrawLine(Creamraster, xx, _rando, xx, _starty + SumMonate(_endMonat));
+            g.DrawLine(uebersichtsRaster, xx, _rando, xx, _starty + SumMonate(_endMonat));
 
             for (i = _startTag - 1; i <= _endTag; i++)     //vertikale
             {
                 xx = _startx + SumTage(i);
-                g.DrawLine(Creamraster, xx, _rando, xx, _starty - qx);
+                g.DrawLine(uebersichtsRaster, xx, _rando, xx, _starty - qx);
             }
 
             if (e == null || _printBackgroundColors)
@@ -1628,7 +1628,7 @@ namespace Zeitplaner.WinApp
                     if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
                     {
                         xx = _startx + SumTage(j);
-                        g.DrawLine(Creamraster, xx, _starty + SumMonate(i - 1), xx, _starty + SumMonate(i)); //hori
+                        g.DrawLine(uebersichtsRaster, xx, _starty + SumMonate(i - 1), xx, _starty + SumMonate(i)); //hori
                     }
                 }
 
@@ -1791,7 +1791,7 @@ namespace Zeitplaner.WinApp
                 bool pastUndoneAufgabenExists = false;
                 bool comingDoneAufgabenExists = false;
 
-                Point[] poSssints = new Point[3];
+                Point[] dreieck = new Point[3];
                 for (i = _startMonat; i <= _endMonat; i++)
                 {
                     if (_dayOrder == YearDayOrder.WeekDayOrder)
@@ -1840,7 +1840,7 @@ namespace Zeitplaner.WinApp
                             {
                                 // During the inverted blink phase, every bar of a day that holds
                                 // the blinking color is drawn in inverted colors.
-                                bool enfOfSmestersExist =
+                                bool invertBlinkingFarbe =
                                     _blinkingFarbe != null
                                     && _blinkingInterval
                                     && farben.Contains(_blinkingFarbe);
@@ -1861,12 +1861,12 @@ namespace Zeitplaner.WinApp
                                     Brush brush2 = null;
                                     if (farben[index].WithHatch == false)
                                     {
-                                        if (enfOfSmestersExist == false) brush2 = new SolidBrush(farben[index].BackColor);
+                                        if (invertBlinkingFarbe == false) brush2 = new SolidBrush(farben[index].BackColor);
                                         else brush2 = new SolidBrush(ColorHelper.Invert(farben[index].BackColor));
                                     }
                                     else
                                     {
-                                        if (enfOfSmestersExist == false) brush2 = new HatchBrush((HatchStyle)farben[index].HatchNumber, farben[index].ForeColor, farben[index].BackColor);
+                                        if (invertBlinkingFarbe == false) brush2 = new HatchBrush((HatchStyle)farben[index].HatchNumber, farben[index].ForeColor, farben[index].BackColor);
                                         else brush2 = new HatchBrush((HatchStyle)farben[index].HatchNumber, farben[index].ForeColor, ColorHelper.Invert(farben[index].BackColor));
                                     }
                                     #region process special kind of drawing day colors
@@ -2138,27 +2138,27 @@ namespace Zeitplaner.WinApp
                                 // sides of half the cell, at most 14 px.
                                 int half1 = Math.Min(_tage[j - 1] / 2, _monate[Monat(i) - 1] / 2);
                                 half1 = Math.Min(half1, 14);
-                                poSssints[0] = new Point(_startx + SumTage(j) - half1 + 1, _starty + SumMonate(i - 1) + 1);
-                                poSssints[1] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + 1);
-                                poSssints[2] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + half1);
+                                dreieck[0] = new Point(_startx + SumTage(j) - half1 + 1, _starty + SumMonate(i - 1) + 1);
+                                dreieck[1] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + 1);
+                                dreieck[2] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + half1);
                                 if (pastUndoneTermineExists)
-                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearComingDateColor), poSssints);
+                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearComingDateColor), dreieck);
                                 else if (comingDoneTermineExists)
-                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearPastDateColor), poSssints);
+                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearPastDateColor), dreieck);
                                 else if (Settings.Default.YearShowComingDates && dt.Date >= DateTime.Now.Date)
-                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearComingDateColor), poSssints);
+                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearComingDateColor), dreieck);
                                 else if (Settings.Default.YearShowPastDates && dt.Date < DateTime.Now.Date)
-                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearPastDateColor), poSssints);
+                                    g.FillPolygon(new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.YearPastDateColor), dreieck);
                                 if (this.FarbAnsichtsArt == FarbAnsichtsArt.ManuelleFarben && aufgabenAnz > 0)
                                 {
                                     if (pastUndoneAufgabenExists)
-                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), poSssints);
+                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), dreieck);
                                     else if (comingDoneAufgabenExists)
-                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), poSssints);
+                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), dreieck);
                                     else if (Settings.Default.YearShowComingAufgaben && dt.Date >= DateTime.Now.Date)
-                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), poSssints);
+                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), dreieck);
                                     else if (Settings.Default.YearShowPastAufgaben && dt.Date < DateTime.Now.Date)
-                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), poSssints);
+                                        g.FillPolygon(new HatchBrush(HatchStyle.LightUpwardDiagonal, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), dreieck);
                                 }
                                 #endregion
                             }
@@ -2167,17 +2167,17 @@ namespace Zeitplaner.WinApp
                                 #region draw
                                 int half1 = Math.Min(_tage[j - 1] / 2, _monate[Monat(i) - 1] / 2);
                                 half1 = Math.Min(half1, 14);
-                                poSssints[0] = new Point(_startx + SumTage(j) - half1 + 1, _starty + SumMonate(i - 1) + 1);
-                                poSssints[1] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + 1);
-                                poSssints[2] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + half1);
+                                dreieck[0] = new Point(_startx + SumTage(j) - half1 + 1, _starty + SumMonate(i - 1) + 1);
+                                dreieck[1] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + 1);
+                                dreieck[2] = new Point(_startx + SumTage(j), _starty + SumMonate(i - 1) + half1);
                                 if (pastUndoneAufgabenExists)
-                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), poSssints);
+                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), dreieck);
                                 else if (comingDoneAufgabenExists)
-                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), poSssints);
+                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), dreieck);
                                 else if (Settings.Default.YearShowComingAufgaben && dt.Date >= DateTime.Now.Date)
-                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), poSssints);
+                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearComingAufgabenFarbe), dreieck);
                                 else if (Settings.Default.YearShowPastAufgaben && dt.Date < DateTime.Now.Date)
-                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), poSssints);
+                                    g.FillPolygon(new HatchBrush(HatchStyle.Percent25, Color.White, Zeitplaner.WinApp.Properties.Settings.Default.YearPastAufgabenFarbe), dreieck);
                                 #endregion
                             }
 
