@@ -339,7 +339,7 @@ namespace Zeitplaner.WinApp
 
 
 		private void DrawColorsAtDay(Graphics g, DateTime datum, Rectangle drawRect) {
-			int warntageAufTerminenAnzeige = Settings.Default.ShowWartungsDataInAnsichten;
+			int wartungsAnsicht = Settings.Default.ShowWartungsDataInAnsichten;
 			Font aFont = new Font("Times New Roman", _fontSizeData, FontStyle.Regular);
 			Brush aBrush = new SolidBrush(Color.Black);
 			int referenceNr = CalendarCalc.Kalender.KalenderTagesNr(datum);
@@ -348,7 +348,7 @@ namespace Zeitplaner.WinApp
 			// Space for the bars between the top and bottom strips. With a height of 74 and _randy
 			// 12, this is 50.
 			int maxHeight = drawRect.Height - 2 * _randy;
-			int redundantheightbyDivision;
+			int balkenHoehe;
 			int yPos;
 			int heigth;
 			int differences;
@@ -380,11 +380,11 @@ namespace Zeitplaner.WinApp
 				// Integer split of maxHeight, with the remainder handed out one pixel per bar from
 				// the top. For 50 pixels and 3 bars, the heights are 17, 17 and 16. The bars then
 				// fill maxHeight exactly.
-				redundantheightbyDivision = (int)Math.Floor(maxHeight / (double)numberOfBars);
-				differences = maxHeight - redundantheightbyDivision * numberOfBars;
+				balkenHoehe = (int)Math.Floor(maxHeight / (double)numberOfBars);
+				differences = maxHeight - balkenHoehe * numberOfBars;
 				yPos = 0;
 				for (int i = 0; i < numberOfBars; i++) {
-					heigth = redundantheightbyDivision;
+					heigth = balkenHoehe;
 
 					if (differences > 0) {
 						differences--;
@@ -476,13 +476,13 @@ namespace Zeitplaner.WinApp
 						                                                         index,
 						                                                         false, false, _showStart, _showEnd, _showLocation, _showAdr, _showPreLocationText,
 						                                                         _prelocationText, _twolines, _showDuration, _showCategory, _showAttendees,
-						                                                         warntageAufTerminenAnzeige);
+						                                                         wartungsAnsicht);
 					} else {
 						infostr = DataInformation.AufgabenAtDateWithFarbeToString(_date, selectedFarbList[i],
 						                                                          index,
 						                                                          false, false, _showStart, _showEnd, _showLocation, _showAdr, _showPreLocationText,
 						                                                          _prelocationText, _twolines, _showDuration, _showCategory, _showAttendees,
-						                                                          warntageAufTerminenAnzeige);
+						                                                          wartungsAnsicht);
 					}
 					if (!String.IsNullOrEmpty(infostr)) {
 
