@@ -37,7 +37,7 @@ namespace Zeitplaner.WinApp
 			this.WindowState = FormWindowState.Maximized;
 
 			DataContainer.Instance.Kategorien.DataListChanged += DatenlisteAktualisieren;
-			this._kategorieListenSuche.DoKategorieSearch += _kategorieListenSuche_DoFarbSearch;
+			this._kategorieListenSuche.DoKategorieSearch += _kategorieListenSuche_DoKategorieSearch;
 			this._dataListDateSpanChooser.DateSpanValidChanged += _dataListDateSpanChooser_DateSpanValidChanged;
 
 			this._dataListDateSpanChooser.DataName = "Kategorien";
@@ -55,7 +55,7 @@ namespace Zeitplaner.WinApp
 			KategorieListeAnzeigen();
 		}
 
-		private void _kategorieListenSuche_DoFarbSearch(object sender, KategorieSearchData e)
+		private void _kategorieListenSuche_DoKategorieSearch(object sender, KategorieSearchData e)
 		{
 			this._kategorieSearchArgs = e;
 			this.CheckSortedColumnForRowMoving();
@@ -267,7 +267,7 @@ namespace Zeitplaner.WinApp
 		{
 			// Eventhandler abmelden
 			DataContainer.Instance.Kategorien.DataListChanged -= DatenlisteAktualisieren;
-			this._kategorieListenSuche.DoKategorieSearch -= _kategorieListenSuche_DoFarbSearch;
+			this._kategorieListenSuche.DoKategorieSearch -= _kategorieListenSuche_DoKategorieSearch;
 			this._dataListDateSpanChooser.DateSpanValidChanged -= _dataListDateSpanChooser_DateSpanValidChanged;
 
 			int val = dataGridView1.GetShownColumns();
