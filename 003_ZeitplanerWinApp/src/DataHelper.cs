@@ -310,7 +310,7 @@ namespace Zeitplaner.WinApp
         {
             if (DataUsage.IsAddressBookItemUsed(item) == true)
             {
-                MessageDialog.ShowAddressboolItemIsUsed(owner);
+                MessageDialog.ShowAddressbookItemIsUsed(owner);
             }
             else
             {

@@ -105,7 +105,7 @@ namespace Zeitplaner.WinApp
             ShowInfo(owner, "Adresse löschen", "Die Adresse wird noch von einer Person, einer Organisation oder einem Termin verwendet und kann daher nicht gelöscht werden.");
         }
 
-        public static void ShowAddressboolItemIsUsed(IWin32Window owner)
+        public static void ShowAddressbookItemIsUsed(IWin32Window owner)
         {
             ShowInfo(owner, "Adressbucheintrag löschen", "Der Adressbucheintrag ist noch einem Termin oder einer Aufgabe zugeordnet und kann daher nicht gelöscht werden.");
         }
