@@ -69,7 +69,7 @@ namespace Zeitplaner.WinApp
             get { return _jahresAnsicht.PrintBackgroundColors; }
             set { _jahresAnsicht.PrintBackgroundColors = value; }
         }
-        public TagesfarbenValue TagesfabenValue
+        public TagesfarbenValue TagesfarbenValue
         {
             get { return _jahresAnsicht.TagesfarbenValue; }
             set { _jahresAnsicht.TagesfarbenValue = value; }
@@ -251,7 +251,7 @@ namespace Zeitplaner.WinApp
         }
         void _farbLegende_SelectedTagesfarbenValueChanged(object sender, BaseItemEventArgs<TagesfarbenValue> e)
         {
-            TagesfabenValue = e.Item;
+            TagesfarbenValue = e.Item;
         }
         /// <summary>
         /// Clears all five tool check marks, then checks the one for the new tool. A FarbTool
