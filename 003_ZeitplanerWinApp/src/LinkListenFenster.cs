@@ -192,15 +192,15 @@ namespace Zeitplaner.WinApp {
             foreach (Link l in DataContainer.Instance.Links) {
                 Nr++;
                 if (LinkContainsSearchResult(_linkSearchArgs, l) && LinkIsValidInDateSpan(_dateSpanValidArgs, l)) {
-                    string bUbeschraenkt = "";
+                    string sUnbeschraenkt = "";
                     string sStart = "";
                     string sEnde = "";
                     // Unlimited links show "Ja" and leave both date cells empty.
                     if (l.ValidInfinite) {
-                        bUbeschraenkt = "Ja";
+                        sUnbeschraenkt = "Ja";
                     }
                     else {
-                        bUbeschraenkt = "";
+                        sUnbeschraenkt = "";
                         sStart = l.StartDate.ToShortDateString();
                         sEnde = l.EndDate.ToShortDateString();
                     }
@@ -208,7 +208,7 @@ namespace Zeitplaner.WinApp {
                                                           l.Name,
                                                           l.Description,
                                                           l.LinkValue,
-                                                          bUbeschraenkt,
+                                                          sUnbeschraenkt,
                                                           sStart,
                                                           sEnde 
                                                          });
