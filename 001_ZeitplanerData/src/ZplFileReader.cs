@@ -1929,10 +1929,10 @@ namespace Zeitplaner.Data
                     }
                     else if (type == "Web")
                     {
-                        Website tel = new Website();
-                        tel.Name = reader.GetAttribute(xmlfileattr.name);
-                        tel.WebsiteAddress = reader.GetAttribute(xmlfileattr.Value);
-                        p.Websites.Add(tel);
+                        Website web = new Website();
+                        web.Name = reader.GetAttribute(xmlfileattr.name);
+                        web.WebsiteAddress = reader.GetAttribute(xmlfileattr.Value);
+                        p.Websites.Add(web);
                     }
                     else if (type == "Messenger")
                     {
@@ -2058,10 +2058,10 @@ namespace Zeitplaner.Data
                     }
                     else if (type == "Web")
                     {
-                        Website tel = new Website();
-                        tel.Name = reader.GetAttribute(xmlfileattr.name);
-                        tel.WebsiteAddress = reader.GetAttribute(xmlfileattr.Value);
-                        p.Websites.Add(tel);
+                        Website web = new Website();
+                        web.Name = reader.GetAttribute(xmlfileattr.name);
+                        web.WebsiteAddress = reader.GetAttribute(xmlfileattr.Value);
+                        p.Websites.Add(web);
                     }
                     else if (type == "FreiX")
                     {
