@@ -89,7 +89,7 @@ namespace Zeitplaner.Data.Sync
                     SyncTagesfarben(account, from, to);
                     ReportProgress("Tagesinfos synchronisieren", 5, ProgressSteps);
                     SyncTagesinfos(account, from, to);
-                    ReportProgress("Synchronisation mit Zeitplaner Online beendet", 6, ProgressSteps);
+                    ReportProgress("Synchronisation mit Zeitplaner Online beendet", ProgressSteps, ProgressSteps);
                 }
             }
             catch (UnauthorizedAccessException ex)
