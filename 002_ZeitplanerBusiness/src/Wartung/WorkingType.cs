@@ -14,7 +14,7 @@ namespace Zeitplaner.Business.Wartung
         {
 
             AllowCreateProtokolls = true;
-            CreateProtkollType = 1;
+            CreateProtkollType = (int)CreateProtkollTypes.VOR_EXECUTION;
         }
 
         /// <summary>
