@@ -54,27 +54,24 @@ namespace Zeitplaner.Data
 
 			if (zeitEintrag is Termin)
 			{
-				foreach (ZeitEintrag zz in newZeitEintraege)
+				foreach (ZeitEintrag newZeitEintrag in newZeitEintraege)
 				{
-					ZeitEintrag newZeitEintrag = zz;
 					DataContainer.Instance.Termine.Add((Termin)newZeitEintrag);
-					DataOperations.ChangeTagesFarben(newZeitEintrag, null, DataOperations.GetDates(newZeitEintrag), null, ((VerknuepfungsItem)newZeitEintrag).Farbe);
+					DataOperations.ChangeTagesFarben(newZeitEintrag, null, DataOperations.GetDates(newZeitEintrag), null, newZeitEintrag.Farbe);
 				}
 			}
 			else if (zeitEintrag is Aufgabe)
 			{
-				foreach (ZeitEintrag zz in newZeitEintraege)
+				foreach (ZeitEintrag newZeitEintrag in newZeitEintraege)
 				{
-					ZeitEintrag newZeitEintrag = zz;
 					DataContainer.Instance.Aufgaben.Add((Aufgabe)newZeitEintrag);
-					DataOperations.ChangeTagesFarben(newZeitEintrag, null, DataOperations.GetDates(newZeitEintrag), null, ((VerknuepfungsItem)newZeitEintrag).Farbe);
+					DataOperations.ChangeTagesFarben(newZeitEintrag, null, DataOperations.GetDates(newZeitEintrag), null, newZeitEintrag.Farbe);
 				}
 			}
 			else if (zeitEintrag is Aktion)
 			{
-				foreach (ZeitEintrag t in newZeitEintraege)
+				foreach (ZeitEintrag newZeitEintrag in newZeitEintraege)
 				{
-					ZeitEintrag newZeitEintrag = t;
 					DataContainer.Instance.Aktionen.Add((Aktion)newZeitEintrag);
 				}
 			}
@@ -178,9 +175,8 @@ namespace Zeitplaner.Data
 			// das zuvor geänderte ZeitEintrag wurde nun auch geändert
 			if(changeAllEintrage)
 			{
-				foreach (ZeitEintrag zz in oldZeitEintraege)
+				foreach (ZeitEintrag zeitEintragChanged in oldZeitEintraege)
 				{
-					ZeitEintrag zeitEintragChanged = zz;
 					if(changedKeys.Contains(zeitEintragChanged.Start))
 					{
 						IList<DateTime> oldZeitEintragDates = DataOperations.GetDates(zeitEintragChanged);
@@ -196,9 +192,8 @@ namespace Zeitplaner.Data
 				}
 			}
 			// alle alten ZeitEintraege, welche in der neuen Auflistung nicht drin ist, entsprechend löschen
-			foreach (ZeitEintrag zz in oldZeitEintraege)
+			foreach (ZeitEintrag zeitEintragChanged in oldZeitEintraege)
 			{
-				ZeitEintrag zeitEintragChanged = zz;
 				if(! changedKeys.Contains(zeitEintragChanged.Start))
 				{
 					if (zeitEintragChanged is Termin)
@@ -227,9 +222,8 @@ namespace Zeitplaner.Data
 
 			// neue ZeitEintraege sind nur hinzuzufügen, wenn diese keine änderung eines Eintrages des Varialblen zeitEintrag ist, wenn
 			// changeAllEintrage == false dann sind alle new ZeitEintrage des Variablen zeitEintrag neu, miteinander müssen sie somit nicht verglichen werden Start = zeitEintrag.Start
-			foreach (ZeitEintrag zz in newZeitEintraege)
+			foreach (ZeitEintrag zeitEintragChanged in newZeitEintraege)
 			{
-				ZeitEintrag zeitEintragChanged = zz;
 				if (! oldDateTimes.Contains(zeitEintragChanged.Start))
 				{
 					// falls es neue einrageg gibt, dann diese Aufnehmen 
@@ -263,41 +257,38 @@ namespace Zeitplaner.Data
 			{
 				if (zeitEintrag is Termin)
 				{
-					foreach (ZeitEintrag zz in zeitEintrag.Fortschreibung.ZeitEintraege)
+					foreach (ZeitEintrag tmpEintrag in zeitEintrag.Fortschreibung.ZeitEintraege)
 					{
-						ZeitEintrag tmpEintrag = zz;
 						if (!(start.Date > end.Date || start.Date > tmpEintrag.Start.Date || tmpEintrag.Start.Date > end.Date))
 						{
 							var t = (Termin) tmpEintrag;
 							DataContainer.Instance.Tage.TerminVerbindungenLoeschen(t);
 							DataContainer.Instance.Termine.Remove(t);
 
-							DataOperations.ChangeTagesFarben(tmpEintrag, DataOperations.GetDates(tmpEintrag), null, ((VerknuepfungsItem)tmpEintrag).Farbe, null);
+							DataOperations.ChangeTagesFarben(tmpEintrag, DataOperations.GetDates(tmpEintrag), null, tmpEintrag.Farbe, null);
 						}
 					}
 					DataContainer.Instance.Termine.NotifyTerminListeChanged(null);
 				}
 				else if (zeitEintrag is Aufgabe)
 				{
-					foreach (ZeitEintrag zz in zeitEintrag.Fortschreibung.ZeitEintraege)
+					foreach (ZeitEintrag tmpEintrag in zeitEintrag.Fortschreibung.ZeitEintraege)
 					{
-						ZeitEintrag tmpEintrag = zz;
 						if (!(start.Date > end.Date || start.Date > tmpEintrag.Start.Date || tmpEintrag.Start.Date > end.Date))
 						{
 							var t = (Aufgabe) tmpEintrag;
 							DataContainer.Instance.Tage.AufgabenVerbindungenLoeschen(t);
 							DataContainer.Instance.Aufgaben.Remove(t);
 
-							DataOperations.ChangeTagesFarben(tmpEintrag, DataOperations.GetDates(tmpEintrag), null, ((VerknuepfungsItem)tmpEintrag).Farbe, null);
+							DataOperations.ChangeTagesFarben(tmpEintrag, DataOperations.GetDates(tmpEintrag), null, tmpEintrag.Farbe, null);
 						}
 					}
 					DataContainer.Instance.Aufgaben.NotifyAufgabenListeChanged(null);
 				}
 				else if (zeitEintrag is Aktion)
 				{
-					foreach (ZeitEintrag zz in zeitEintrag.Fortschreibung.ZeitEintraege)
+					foreach (ZeitEintrag tmpEintrag in zeitEintrag.Fortschreibung.ZeitEintraege)
 					{
-						ZeitEintrag tmpEintrag = zz;
 						if (!(start.Date > end.Date || start.Date > tmpEintrag.Start.Date || tmpEintrag.Start.Date > end.Date))
 						{
 							var t = (Aktion) tmpEintrag;
