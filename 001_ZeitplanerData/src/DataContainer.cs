@@ -979,30 +979,24 @@ namespace Zeitplaner.Data
         #region Verbindungen Erneuern
         public void TerminVerbindungenErneuern()
         {
-            Termin termin;
-            foreach (var t in _termine)
+            foreach (var termin in _termine)
             {
-                termin = t;
                 Tage.TerminVerbindungenLoeschen(termin);
             }
-            foreach (var t in _termine)
+            foreach (var termin in _termine)
             {
-                termin = t;
                 Tage.TerminVerbindungenEintragen(termin);
             }
         }
 
         public void AufgabenVerbindungenErneuern()
         {
-            Aufgabe aufgabe;
-            foreach (var a in _aufgaben)
+            foreach (var aufgabe in _aufgaben)
             {
-                aufgabe = a;
                 Tage.AufgabenVerbindungenLoeschen(aufgabe);
             }
-            foreach (var a in _aufgaben)
+            foreach (var aufgabe in _aufgaben)
             {
-                aufgabe = a;
                 Tage.AufgabenVerbindungenEintragen(aufgabe);
             }
         }
@@ -1010,15 +1004,12 @@ namespace Zeitplaner.Data
 
         public void AktionsVerbindungenErneuern()
         {
-            Aktion aktion;
-            foreach (var a in _aktionen)
+            foreach (var aktion in _aktionen)
             {
-                aktion = a;
                 Tage.AktionsVerbindungenLoeschen(aktion);
             }
-            foreach (var a in _aktionen)
+            foreach (var aktion in _aktionen)
             {
-                aktion = a;
                 Tage.AktionsVerbindungenEintragen(aktion);
             }
         }
@@ -1054,76 +1045,61 @@ namespace Zeitplaner.Data
         /// </summary>
         public void RenewIds()
         {
-            BaseItem item;
             foreach (Farbe f in this.Farben)
             {
-                item = f;
-                item.RenewId();
+                f.RenewId();
             }
             foreach (Kategorie k in this.Kategorien)
             {
-                item = k;
-                item.RenewId();
+                k.RenewId();
             }
             foreach (Link l in this.Links)
             {
-                item = l;
-                item.RenewId();
+                l.RenewId();
             }
             foreach (MusicFile m in this.MusikDateien)
             {
-                item = m;
-                item.RenewId();
+                m.RenewId();
             }
             foreach (Termin t in this.Termine)
             {
-                item = t;
-                item.RenewId();
+                t.RenewId();
             }
             foreach (Aufgabe a in this.Aufgaben)
             {
-                item = a;
-                item.RenewId();
+                a.RenewId();
             }
             foreach (Notiz n in this.Notizen)
             {
-                item = n;
-                item.RenewId();
+                n.RenewId();
             }
             foreach (ToDo t in this.ToDos)
             {
-                item = t;
-                item.RenewId();
+                t.RenewId();
             }
             foreach (Person p in this.Persons)
             {
-                item = p;
-                item.RenewId();
+                p.RenewId();
             }
             foreach (Organization o in this.Organizations)
             {
-                item = o;
-                item.RenewId();
+                o.RenewId();
             }
             foreach (Address a in this.Addresses)
             {
-                item = a;
-                item.RenewId();
+                a.RenewId();
             }
             foreach (AddressGroup l in this.AddressGroups)
             {
-                item = l;
-                item.RenewId();
+                l.RenewId();
             }
             foreach (Anniversary a in this.Anniversaries)
             {
-                item = a;
-                item.RenewId();
+                a.RenewId();
             }
             foreach (WartungsObject o in this.WartungsObjekte)
             {
-                item = o;
-                item.RenewId();
+                o.RenewId();
             }
         }
         #endregion

@@ -572,16 +572,14 @@ namespace Zeitplaner.Data
                 while (reader.ReadToNextSibling(xmlfiletag.farbe));
             }
 
-            foreach (HierarchyItem i in _hierarchyItems)
+            foreach (HierarchyItem item in _hierarchyItems)
             {
-                HierarchyItem item = i;
                 Farbe sub = DataContainer.Instance.Farben.GetItemById(item.SubItem);
                 sub.SuperItem = DataContainer.Instance.Farben.GetItemById(item.SuperItem);
             }
 
-            foreach (HierarchyItem i in _googleParentItems)
+            foreach (HierarchyItem item in _googleParentItems)
             {
-                HierarchyItem item = i;
                 Farbe sub = DataContainer.Instance.Farben.GetItemById(item.SubItem);
                 sub.GoogleSuperFarbe = DataContainer.Instance.Farben.GetItemById(item.SuperItem);
             }

@@ -741,16 +741,14 @@ namespace Zeitplaner.Business
 
             foreach (ZeitEintrag oldItem in zeitEintrag.Fortschreibung.ZeitEintraege)
             {
-                ZeitEintrag tmpOldItem = oldItem;
-
                 // Old entries are kept only from the new start onward, and either up to the new
                 // end or while slots remain. In count mode they fill the slots in list order.
-                if (tmpOldItem.Start.Date >= zeitEintrag.Fortschreibung.Start &&
-                    ((!zeitEintrag.Fortschreibung.MitWiederholung && tmpOldItem.Start.Date <= zeitEintrag.Fortschreibung.Ende.Date)
+                if (oldItem.Start.Date >= zeitEintrag.Fortschreibung.Start &&
+                    ((!zeitEintrag.Fortschreibung.MitWiederholung && oldItem.Start.Date <= zeitEintrag.Fortschreibung.Ende.Date)
                      || zeitEintrag.Fortschreibung.MitWiederholung && cnt2 > 0))
                 {
                     cnt2--;
-                    zeitEintragList.Add(tmpOldItem);
+                    zeitEintragList.Add(oldItem);
                 }
             }
 
@@ -768,8 +766,7 @@ namespace Zeitplaner.Business
                 zeitEintrag.Fortschreibung.ZeitEintraege.Clear();
                 foreach (ZeitEintrag item in zeitEintragList)
                 {
-                    ZeitEintrag tmpOldItem = item;
-                    zeitEintrag.Fortschreibung.ZeitEintraege.Add(tmpOldItem);
+                    zeitEintrag.Fortschreibung.ZeitEintraege.Add(item);
                 }
             }
 
