@@ -99,9 +99,7 @@ namespace Zeitplaner.Business.DataLists
                 {
                     if (f.IsSubItem(farbe))
                     {
-                        // Every sub item found here must be a Verknuepfung, otherwise this cast
-                        // throws InvalidCastException.
-                        listEntries.Add((Verknuepfung)f);
+                        listEntries.Add(f);
                     }
                 }
 

@@ -111,8 +111,7 @@ namespace Zeitplaner.Business.DataLists
             {
                 if (z.IsSubItem(kat))
                 {
-                    // The cast throws if a sub-item is a Kategorie that is not a Verknuepfung.
-                    retList.Add((Verknuepfung)z);
+                    retList.Add(z);
                 }
             }
             return retList;

@@ -55,8 +55,7 @@ namespace Zeitplaner.Business.DataLists
             {
                 if (z.IsSubItem(link))
                 {
-                    // The cast throws if a child Link is not a Verknuepfung.
-                    retList.Add((Verknuepfung)z);
+                    retList.Add(z);
                 }
             }
             return retList;
