@@ -1099,13 +1099,13 @@ namespace Zeitplaner.Data
 		#region Exportierte Outlook Items ggf. mit Zeitplaner Items synchronisieren
 
 		#region Terme
-		private static void SyncExportTermin(Termin t, AppointmentItem termin)
+		private static void SyncExportTermin(Termin t, AppointmentItem outlookTermin)
 		{
 			//Aktuellste Version aktualisieren
-			if (termin.LastModificationTime < t.LastModified)
+			if (outlookTermin.LastModificationTime < t.LastModified)
 			{
 				__logger.Debug("Termin in Outlook wird mit Termindaten aus dem Zeitplaner aktualisiert");
-				SetOutlookTerminValues(termin, t);
+				SetOutlookTerminValues(outlookTermin, t);
 			}
 			else
 			{
@@ -1914,7 +1914,7 @@ namespace Zeitplaner.Data
 
 		private static Address FindAdress(Address importAdr)
 		{
-			Address a = DataContainer.Instance.Addresses.Find(
+			return DataContainer.Instance.Addresses.Find(
 					delegate(Address searchItem)
 					{
 						// A match can come from object equality, the same name line, or the same
@@ -1926,7 +1926,6 @@ namespace Zeitplaner.Data
 						return false;
 					}
 				);
-			return a;
 		}
 
 		private static bool BaseItemHasAdress(BaseAddressBookItem item, Address importAdr)

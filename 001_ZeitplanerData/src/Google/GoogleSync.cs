@@ -175,13 +175,11 @@ namespace Zeitplaner.Data.Google
                     new FileDataStore(fileName, true)).Result;
             }
 
-            CalendarService service = new CalendarService(new BaseClientService.Initializer()
+            return new CalendarService(new BaseClientService.Initializer()
             {
                 HttpClientInitializer = credential,
                 ApplicationName = ApplicationName,
             });
-
-            return service;
         }
 
         private void ImportGoogleSettings()

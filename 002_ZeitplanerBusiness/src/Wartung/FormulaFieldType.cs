@@ -114,8 +114,7 @@ namespace Zeitplaner.Business.Wartung
                 var foundMatches = matchRegex.Matches(Formula);
                 foreach (Match foundMatch in foundMatches)
                 {
-                    var result = foundMatch.Value.Replace("[", "").Replace("]", "");
-                    yield return result;
+                    yield return foundMatch.Value.Replace("[", "").Replace("]", "");
                 }
             }
         }

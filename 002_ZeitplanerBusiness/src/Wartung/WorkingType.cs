@@ -89,8 +89,7 @@ namespace Zeitplaner.Business.Wartung
             // original.
             foreach (var fieldType in FieldDefinitions)
             {
-                var newFieldType = fieldType.Clone();
-                copy.FieldDefinitions.Add(newFieldType);
+                copy.FieldDefinitions.Add(fieldType.Clone());
             }
 
             return copy;
