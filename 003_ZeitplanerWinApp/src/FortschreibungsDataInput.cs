@@ -226,7 +226,7 @@ namespace Zeitplaner.WinApp
           _fortChanged = false;
 
         // _updownUserDays has Minimum 1, so the stored BenutzerTage must be at least 1.
-        _updownUserDays.Value = (int)_fortschreibung.BenutzerTage;
+        _updownUserDays.Value = _fortschreibung.BenutzerTage;
         _rdbRepeat.Checked = _fortschreibung.MitWiederholung;
         _rdbDate.Checked = !_fortschreibung.MitWiederholung;
         _dtpDate.Value = _fortschreibung.Ende;

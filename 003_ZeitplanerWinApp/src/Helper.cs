@@ -273,11 +273,10 @@ namespace Zeitplaner.WinApp
         internal static bool CheckForAdminRights()
         {
             WindowsIdentity user = WindowsIdentity.GetCurrent();
-            WindowsPrincipal _WindowPrincipal = new WindowsPrincipal(user);
+            WindowsPrincipal principal = new WindowsPrincipal(user);
             // There is a difference between administrators and Administrators.
             // We are actually checking for built in Windows Administrators group here.
-            bool isAdmin = _WindowPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
-            return isAdmin;
+            return principal.IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         public static void PrintHeaderText(Graphics g, PrintPageEventArgs e, string headerText, int year)
@@ -316,7 +315,7 @@ namespace Zeitplaner.WinApp
             // Right-aligns the text to the right margin. Its bottom edge sits one quarter of the
             // bottom strip below the margin, e.g. page height 1100, margin bottom 1000 and text
             // height 12 give y = 1000 + 25 - 12 = 1013.
-            int CopyRightBottom = (int)(e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight);
+            int CopyRightBottom = e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight;
 
             g.DrawString(CopyRight, printFont, Brushes.Black, CopyRightRight, CopyRightBottom);
         }
@@ -332,7 +331,7 @@ namespace Zeitplaner.WinApp
 
 
             int ZplVersionLeft = e.MarginBounds.Left;
-            int ZplVersionBottom = (int)(e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight);
+            int ZplVersionBottom = e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight;
 
             g.DrawString(ZplVersion, printFont, Brushes.Black, ZplVersionLeft, ZplVersionBottom);
         }
@@ -357,7 +356,7 @@ namespace Zeitplaner.WinApp
             // Centres the text between the left and right margins, unlike the header, which is
             // centred on the whole page.
             int LocationHorizontalCenter = e.MarginBounds.Left + (e.MarginBounds.Width / 2) - CopyRightTextWidth/2;
-            int CopyRightBottom = (int)(e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight);
+            int CopyRightBottom = e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight;
 
             g.DrawString(pageinf, printFont, Brushes.Black, LocationHorizontalCenter, CopyRightBottom);
         }

@@ -1521,7 +1521,7 @@ namespace Zeitplaner.WinApp
                     jahreszahlkopf = " " + Jahr(i).ToString(CultureInfo.CurrentCulture).Substring(2, 2);
                 }
                 g.DrawString(DateTimeFormatInfo.CurrentInfo.MonthNames[(i - 1) % 12] + jahreszahlkopf, _monatsschrift, blackbrush,
-                            _monatsnamenAbstand, _starty + SumMonate(i) - (int)(_monate[Monat(i) - 1] / 2) - (int)(diff / 2));
+                            _monatsnamenAbstand, _starty + SumMonate(i) - _monate[Monat(i) - 1] / 2 - diff / 2);
             }
             //3) Ausgabe Monats- Tagesnamen
             string txt = "";
