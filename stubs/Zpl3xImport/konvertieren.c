@@ -6,7 +6,7 @@
  * temporary file and returns NULL (success); for a missing or unreadable file it returns a
  * static error text (the dialog only tests the pointer for NULL). The ini file and the three
  * flags are ignored.
- * Built with gcc into libZeitplanerDataImport.so (003_ZeitplanerWinApp/Zeitplaner.WinApp.csproj),
+ * Built with gcc into libZeitplanerDataImport.so (Zeitplaner.WinApp/Zeitplaner.WinApp.csproj),
  * mapped by <dllmap> in Zeitplaner.WinApp.exe.config.
  */
 #include <stdio.h>

@@ -5,7 +5,7 @@ namespace Zeitplaner.WinApp
 {
     /// <summary>
     /// Mauszeiger der Farbwerkzeuge aus den .cur-Dateien im Ordner "cursors" neben dem Programm
-    /// (003_ZeitplanerWinApp/cursors).
+    /// (Zeitplaner.WinApp/cursors).
     /// </summary>
     public static class CursorFactory
     {
