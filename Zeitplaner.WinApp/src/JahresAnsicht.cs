@@ -2250,7 +2250,6 @@ namespace Zeitplaner.WinApp
                     {
                         _dataFont = new Font("Times New Roman", _dataFont.Size - 1, FontStyle.Regular);
                         stringSize = g.MeasureString(dataText, _dataFont, maxwidth);
-                        somethingchanged = true;
                     }
                 }
                 else

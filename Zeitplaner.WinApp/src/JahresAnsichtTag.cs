@@ -501,7 +501,6 @@ namespace Zeitplaner.WinApp
 								while (size.Height > Hoehe && aFont.Size > 1) {
 									aFont = new Font("Times New Roman", aFont.Size - 1, FontStyle.Regular);
 									size = g.MeasureString(infostr, aFont, Breite);
-									isreduced = true;
 								}
 							} else {
 								// Grows one point at a time while the text is lower than the slot
