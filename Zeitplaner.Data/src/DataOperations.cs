@@ -22,7 +22,7 @@ namespace Zeitplaner.Data
         {
             // Connections are removed first so the day lists no longer hold this termin when
             // ChangeTagesFarben checks whether other entries on a day still use its colour.
-            var changedDarteList = DataContainer.Instance.Tage.TerminVerbindungenLoeschen(termin);
+            var changedDates = DataContainer.Instance.Tage.TerminVerbindungenLoeschen(termin);
             var dates = GetDates(termin);
             // With no new dates and no new colour, only the old colour markers of the termin's
             // days are taken down; nothing happens if the termin has no colour.
@@ -32,7 +32,7 @@ namespace Zeitplaner.Data
             // for example once after deleting many entries.
             if (notify)
             {
-                DataContainer.Instance.Tage.NotifyTagesDatenChanged(changedDarteList);
+                DataContainer.Instance.Tage.NotifyTagesDatenChanged(changedDates);
                 DataContainer.Instance.Termine.NotifyTerminListeChanged();
                 DataContainer.Instance.NotifyDataChanged();
             }
@@ -44,7 +44,7 @@ namespace Zeitplaner.Data
         {
             // Connections are removed first so the day lists no longer hold this aufgabe when the
             // colour check below runs.
-            var changedDarteList = DataContainer.Instance.Tage.AufgabenVerbindungenLoeschen(aufgabe);
+            var changedDates = DataContainer.Instance.Tage.AufgabenVerbindungenLoeschen(aufgabe);
             var dates = GetDates(aufgabe);
             // With no new dates and no new colour, only the old colour markers are taken down.
             ChangeTagesFarben(aufgabe, dates, null, aufgabe.Farbe, null);
@@ -52,7 +52,7 @@ namespace Zeitplaner.Data
             // With notify false the caller must raise the notifications itself.
             if (notify)
             {
-                DataContainer.Instance.Tage.NotifyTagesDatenChanged(changedDarteList);
+                DataContainer.Instance.Tage.NotifyTagesDatenChanged(changedDates);
                 DataContainer.Instance.Aufgaben.NotifyAufgabenListeChanged();
                 DataContainer.Instance.NotifyDataChanged();
             }

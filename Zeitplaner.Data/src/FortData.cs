@@ -184,10 +184,10 @@ namespace Zeitplaner.Data
 
 						zeitEintragChanged.CopyValuesForFortschreibung(zeitEintrag);
 
-						IList<DateTime> newZeitEintragzeitEintragDates = DataOperations.GetDates(zeitEintragChanged);
+						IList<DateTime> newZeitEintragDates = DataOperations.GetDates(zeitEintragChanged);
 
 						// alle Tage der einzelnen Termin wissen es
-						DataOperations.ChangeTagesFarben(zeitEintragChanged, oldZeitEintragDates, newZeitEintragzeitEintragDates, oldFarbe, zeitEintragChanged.Farbe);
+						DataOperations.ChangeTagesFarben(zeitEintragChanged, oldZeitEintragDates, newZeitEintragDates, oldFarbe, zeitEintragChanged.Farbe);
 					}
 				}
 			}

@@ -168,10 +168,10 @@ namespace Zeitplaner.Data
 
 				__logger.Debug("Ersten Termin von Outlook lesen");
 				//Ersten Termin lesen
-				AppointmentItem outlookFirstTask = (AppointmentItem)oCalendar.Items.GetFirst();
+				AppointmentItem outlookFirstTermin = (AppointmentItem)oCalendar.Items.GetFirst();
 
-				if (outlookFirstTask != null)
-					__logger.Debug("Ersten Outlook Termin erfolgreich gelesen" + outlookFirstTask.Start.ToString());
+				if (outlookFirstTermin != null)
+					__logger.Debug("Ersten Outlook Termin erfolgreich gelesen" + outlookFirstTermin.Start.ToString());
 				else
 					__logger.Debug("Es gibt offensichtlich keinen ersten Termin.");
 

@@ -1000,7 +1000,7 @@ namespace Zeitplaner.Data
         #region read alarm + agenda
 
         public const int RepeatMinutes = 15;
-        public const int PrewaringMinutes = 60;
+        public const int PreWarningMinutes = 60;
 
         private static void ReadAlarm(XmlReader reader, ZeitEintrag z)
         {
@@ -1020,7 +1020,7 @@ namespace Zeitplaner.Data
             }
             if (num <= 0)
             {
-                num = PrewaringMinutes;
+                num = PreWarningMinutes;
             }
 
             alarm.PreWarningTimeSpan = new TimeSpan(0, num, 0);

@@ -152,18 +152,18 @@ namespace Zeitplaner.Data.Google
             using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(ClientIdFileResourceName))
             {
                 string[] Scopes = ManageScopes;
-                string crWr = "RW";
+                string readWriteSuffix = "RW";
                 if (data.ReadOnly)
                 {
                     Scopes = ReadonlyScopes;
-                    crWr = "";
+                    readWriteSuffix = "";
                 }
 
                 string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 // Each account and access mode gets its own token file. The "RW" suffix keeps
                 // read-write tokens apart from read-only ones, so switching ReadOnly asks for
                 // authorization again. With fullPath true, the path is used exactly as given.
-                string fileName = Path.Combine(folderPath, String.Format(".credentials/zeitplaner4{0}{1}.json", data.GoogleAccountName, crWr));
+                string fileName = Path.Combine(folderPath, String.Format(".credentials/zeitplaner4{0}{1}.json", data.GoogleAccountName, readWriteSuffix));
 
                 // Result blocks until authorization has finished, which can include waiting for
                 // the user's consent.
@@ -356,12 +356,12 @@ namespace Zeitplaner.Data.Google
                     if (data.DeleteCancelledEvents)
                     {
                         string googleCancelEventUpdateDate = "";
-                        string lastModifiedTermin = t.Created.ToString();
+                        string terminCreated = t.Created.ToString();
                         if (item.Updated.HasValue)
                             googleCancelEventUpdateDate = item.Updated.Value.ToString();
 
                         __logger.DebugFormat("Termin im Zpl wird gelöscht: zugehörige Datumswerte: Google Item Updated {0}, zpl termin created {1}",
-                            googleCancelEventUpdateDate, lastModifiedTermin);
+                            googleCancelEventUpdateDate, terminCreated);
 
                         ReportProgress("Termin im Zeitplaner löschen", count, maxItems);
                         DataOperations.DeleteSingleTermin(foundT, false);

@@ -29,7 +29,7 @@ namespace Zeitplaner.Data.Wartung
             {
                 string fieldDescriptionText = string.Empty;
                 
-                if (_baseFieldType.FieldType == FieldType.Formel) fieldDescriptionText = GetFormularDescription();
+                if (_baseFieldType.FieldType == FieldType.Formel) fieldDescriptionText = GetFormulaDescription();
                 else if (_baseFieldType.FieldType == FieldType.BerechnungFelder) fieldDescriptionText = GetObjectsFieldsDescription();
                 else if (_baseFieldType.FieldType == FieldType.BerechnungUnterObjekteFelder) fieldDescriptionText = GetSubObjectFieldsDescription();
                 else if (_baseFieldType.FieldType == FieldType.Berechnung) fieldDescriptionText = GetWorkingTypeFieldDescription();
@@ -66,7 +66,7 @@ namespace Zeitplaner.Data.Wartung
         /// example, "[7]*2" becomes "[Menge]*2" when field 7 is named Menge. Unknown IDs stay as
         /// they are.
         /// </summary>
-        private string GetFormularDescription()
+        private string GetFormulaDescription()
         {
             FormulaFieldType ff = _baseFieldType as FormulaFieldType;
             string formula = ff.Formula;
