@@ -132,7 +132,7 @@ namespace Zeitplaner.Data
 					if (wt.SuperType != null && wt.SuperType == wo.ContentType)
 					{
 						//ok, das passt
-						if (wt.RememberType > 0) //ist hier ueberhaupt zu erinnern?
+						if (wt.RememberType > (int)WartungsTerminTyp.KeinTermin) //ist hier ueberhaupt zu erinnern?
 						{
 							DateTime last = GetLastDateTimeForWorkOnObject(wo, wt);
 							if (last != DateTime.MinValue)

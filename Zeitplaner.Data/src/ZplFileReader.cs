@@ -253,15 +253,13 @@ namespace Zeitplaner.Data
                         ReadEditors(reader);
                     else if (listname == xmlfiletag.farbliste)
                     {
-                        string ids = reader.GetAttribute("DelIds");
-                        DataContainer.Instance.Farben.DeletedFarbIdsAsString = ids;
+                        DataContainer.Instance.Farben.DeletedFarbIdsAsString = reader.GetAttribute("DelIds");
 
                         ReadFarben(reader);
                     }
                     else if (listname == xmlfiletag.kategorieliste)
                     {
-                        string ids = reader.GetAttribute("DelIds");
-                        DataContainer.Instance.Kategorien.DeletedKategorieIdsAsString = ids;
+                        DataContainer.Instance.Kategorien.DeletedKategorieIdsAsString = reader.GetAttribute("DelIds");
 
                         ReadKategorien(reader);
                     }
@@ -291,8 +289,7 @@ namespace Zeitplaner.Data
                         ReadWartungsGroups(reader);
                     else if (listname == xmlfiletag.terminliste)
                     {
-                        string ids = reader.GetAttribute("DelIds");
-                        DataContainer.Instance.Termine.DeletedTerminIdsAsString = ids;
+                        DataContainer.Instance.Termine.DeletedTerminIdsAsString = reader.GetAttribute("DelIds");
                         ReadTermine(reader);
                     }
                     else if (listname == xmlfiletag.aufgabenliste)
@@ -1653,11 +1650,11 @@ namespace Zeitplaner.Data
             an.CreatedBy = (reader.GetAttribute(xmlfileattr.createdby));
             if (reader.GetAttribute(xmlfileattr.Start) != null)
                 an.StartDate = Convert.ToDateTime(reader.GetAttribute(xmlfileattr.Start), _fileCulture);
-            if (an.StartDate < new DateTime(1753, 1, 1)) an.StartDate = Anniversary.NoDate;
+            if (an.StartDate < Anniversary.NoDate) an.StartDate = Anniversary.NoDate;
             an.Description = (reader.GetAttribute(xmlfileattr.description));
             if (reader.GetAttribute(xmlfileattr.End) != null)
                 an.EndDate = Convert.ToDateTime(reader.GetAttribute(xmlfileattr.End), _fileCulture);
-            if (an.EndDate < new DateTime(1753, 1, 1)) an.EndDate = Anniversary.NoDate;
+            if (an.EndDate < Anniversary.NoDate) an.EndDate = Anniversary.NoDate;
             if (an.EndDate.Date == new DateTime(9999, 12, 31)) an.EndDate = DateTime.MaxValue;
             an.ID = reader.GetAttribute(xmlfileattr.ID);
             if (reader.GetAttribute(xmlfileattr.lastmodified) != null)
@@ -1823,7 +1820,7 @@ namespace Zeitplaner.Data
             p.Salutation = (reader.GetAttribute(xmlfileattr.Anrede));
             if (reader.GetAttribute(xmlfileattr.BirthDate) != null)
                 p.BirthDate = Convert.ToDateTime(reader.GetAttribute(xmlfileattr.BirthDate), _fileCulture);
-            if (p.BirthDate < new DateTime(1753, 1, 1)) p.BirthDate = Person.NoDate;
+            if (p.BirthDate < Person.NoDate) p.BirthDate = Person.NoDate;
             p.FirstName = (reader.GetAttribute(xmlfileattr.FirstName));
             p.BornName = (reader.GetAttribute(xmlfileattr.BornName));
             p.Company = (reader.GetAttribute(xmlfileattr.Company));
@@ -1845,7 +1842,7 @@ namespace Zeitplaner.Data
             p.Name = (reader.GetAttribute(xmlfileattr.name));
             if (reader.GetAttribute(xmlfileattr.NameDate) != null)
                 p.NameDate = Convert.ToDateTime(reader.GetAttribute(xmlfileattr.NameDate), _fileCulture);
-            if (p.NameDate < new DateTime(1753, 1, 1)) p.NameDate = Person.NoDate;
+            if (p.NameDate < Person.NoDate) p.NameDate = Person.NoDate;
             if (reader.GetAttribute("ShowInBirthdayList") != null)
                 p.ShowInBirthdayList = Convert.ToBoolean(reader.GetAttribute("ShowInBirthdayList"), _fileCulture);
             p.NamePrefix = (reader.GetAttribute(xmlfileattr.NamePrefix));

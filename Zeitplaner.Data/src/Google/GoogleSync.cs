@@ -185,8 +185,7 @@ namespace Zeitplaner.Data.Google
         private void ImportGoogleSettings()
         {
             IncRequestCount();
-            var settingsR = _service.Settings.List();
-            var settings = settingsR.Execute();
+            var settings = _service.Settings.List().Execute();
 
             foreach (var setting in settings.Items)
             {
@@ -197,8 +196,7 @@ namespace Zeitplaner.Data.Google
         private void ImportGoogleColors(GoogleSyncData data)
         {
             IncRequestCount();
-            var colorsR = _service.Colors.Get();
-            var colors = colorsR.Execute();
+            var colors = _service.Colors.Get().Execute();
 
             var eventColors = colors.Event__;
             foreach (var eventColor in eventColors)
@@ -553,11 +551,11 @@ namespace Zeitplaner.Data.Google
                     var preWarningTimeSpan = new TimeSpan(0, 30, 0);
                     var repeatTimeSpan = new TimeSpan(0, 15, 0);
 
-                    if (t.Alarm.PreWarningTimeSpan != preWarningTimeSpan || t.Alarm.RepeatTimeSpan != repeatTimeSpan || !((Alarm)t.Alarm).IsActive)
+                    if (t.Alarm.PreWarningTimeSpan != preWarningTimeSpan || t.Alarm.RepeatTimeSpan != repeatTimeSpan || !t.Alarm.IsActive)
                     {
                         t.Alarm.PreWarningTimeSpan = preWarningTimeSpan;
                         t.Alarm.RepeatTimeSpan = repeatTimeSpan;
-                        ((Alarm)t.Alarm).IsActive = true;
+                        t.Alarm.IsActive = true;
 
                         wasChanged = true;
                     }
@@ -584,11 +582,11 @@ namespace Zeitplaner.Data.Google
 
                         var preWarningTimeSpan = new TimeSpan(0, preWarnMinutes, 0);
                         var repeatTimeSpan = new TimeSpan(0, repeatMinutes, 0);
-                        if (t.Alarm.PreWarningTimeSpan != preWarningTimeSpan || t.Alarm.RepeatTimeSpan != repeatTimeSpan || !((Alarm)t.Alarm).IsActive)
+                        if (t.Alarm.PreWarningTimeSpan != preWarningTimeSpan || t.Alarm.RepeatTimeSpan != repeatTimeSpan || !t.Alarm.IsActive)
                         {
                             t.Alarm.PreWarningTimeSpan = preWarningTimeSpan;
                             t.Alarm.RepeatTimeSpan = repeatTimeSpan;
-                            ((Alarm)t.Alarm).IsActive = true;
+                            t.Alarm.IsActive = true;
 
                             wasChanged = true;
                         }
@@ -840,7 +838,7 @@ namespace Zeitplaner.Data.Google
             }
 
             // Reminder
-            if (t.Alarm != null && ((Alarm)t.Alarm).IsActive)
+            if (t.Alarm != null && t.Alarm.IsActive)
             {
                 if (ev.Reminders == null)
                 {
