@@ -494,11 +494,11 @@ namespace Zeitplaner.Business
                     neuStart = neuStart.AddMinutes(zeitEintrag.Start.TimeOfDay.TotalMinutes);
                     ZeitEintrag newZeiteintrag = null;
                     if (zeitEintrag is Termin)
-                        newZeiteintrag = (Termin)((Termin)zeitEintrag).Clone();
+                        newZeiteintrag = (Termin)zeitEintrag.Clone();
                     else if (zeitEintrag is Aufgabe)
-                        newZeiteintrag = (Aufgabe)((Aufgabe)zeitEintrag).Clone();
+                        newZeiteintrag = (Aufgabe)zeitEintrag.Clone();
                     else if (zeitEintrag is Aktion)
-                        newZeiteintrag = (Aktion)((Aktion)zeitEintrag).Clone();
+                        newZeiteintrag = (Aktion)zeitEintrag.Clone();
                     else
                         throw new UnknownClassException(string.Format(CultureInfo.CurrentCulture, "Zeiteintrag {0} ist weder Termin noch Aufgabe noch Aktion.", zeitEintrag.ToString()));
                     
@@ -691,16 +691,16 @@ namespace Zeitplaner.Business
 
             #region creating neu ZEIT and save delta ZEitEintraege to list
             // firstDate and lastDate mark the range of the stored entries. They are used only if
-            // entries exist, which isNotNull records.
+            // entries exist, which eintraegeVorhanden records.
             DateTime firstDate = DateTime.MaxValue;
             DateTime lastDate = DateTime.MaxValue;
-            bool isNotNull = false;
+            bool eintraegeVorhanden = false;
             if(zeitEintrag.Fortschreibung != null && 
                 zeitEintrag.Fortschreibung.ZeitEintraege.Count > 0)
             {
                 firstDate = zeitEintrag.Fortschreibung.ZeitEintraege[0].Start.Date;
                 lastDate = zeitEintrag.Fortschreibung.ZeitEintraege[zeitEintrag.Fortschreibung.ZeitEintraege.Count - 1].Start.Date;
-                isNotNull = true;
+                eintraegeVorhanden = true;
             }
             foreach (DateTime item in d)
             {
@@ -708,16 +708,16 @@ namespace Zeitplaner.Business
                 // mit Wiederholung nur, wenn item außerhalb der bestehenden Einträge liegt,
                 // ODER wenn noch keine Einträge bestehen
                 if ((!zeitEintrag.Fortschreibung.MitWiederholung && (item.Date < oldStartDate || item.Date > oldEndDate))
-                 || (zeitEintrag.Fortschreibung.MitWiederholung && isNotNull && (item.Date < firstDate || item.Date > lastDate))
-                 || !isNotNull)
+                 || (zeitEintrag.Fortschreibung.MitWiederholung && eintraegeVorhanden && (item.Date < firstDate || item.Date > lastDate))
+                 || !eintraegeVorhanden)
                 {
                     ZeitEintrag newZeiteintrag = null;
                     if (zeitEintrag is Termin)
-                        newZeiteintrag = (Termin)((Termin)zeitEintrag).Clone();
+                        newZeiteintrag = (Termin)zeitEintrag.Clone();
                     else if (zeitEintrag is Aufgabe)
-                        newZeiteintrag = (Aufgabe)((Aufgabe)zeitEintrag).Clone();
+                        newZeiteintrag = (Aufgabe)zeitEintrag.Clone();
                     else if (zeitEintrag is Aktion)
-                        newZeiteintrag = (Aktion)((Aktion)zeitEintrag).Clone();
+                        newZeiteintrag = (Aktion)zeitEintrag.Clone();
                     else
                         throw new UnknownClassException(string.Format(CultureInfo.CurrentCulture, "Zeiteintrag {0} ist weder Termin noch Aufgabe noch Aktion.", zeitEintrag.ToString()));
 

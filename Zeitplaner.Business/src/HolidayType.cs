@@ -22,8 +22,8 @@ namespace Zeitplaner.Business
 		AutumnStart,
 		WinterStart,
 
-		// Other names for the same kinds, as 001 DefaultData.cs, 003 FeiertagsListenFenster.cs and
-		// 003 FeiertagsDialog.cs use them. They are aliases, so the stored ordinals stay the same.
+		// Other names for the same kinds, as DefaultData.cs, FeiertagsListenFenster.cs and
+		// FeiertagsDialog.cs use them. They are aliases, so the stored ordinals stay the same.
 		FixedDate = FixDate,
 		AbsoluteDate = FixDate,
 		EinzelnerTag = FixDate,

@@ -111,8 +111,7 @@ namespace Zeitplaner.Business.Wartung
             get
             {
                 var matchRegex = new Regex(@"\[.*?\]");
-                var foundMatches = matchRegex.Matches(Formula);
-                foreach (Match foundMatch in foundMatches)
+                foreach (Match foundMatch in matchRegex.Matches(Formula))
                 {
                     yield return foundMatch.Value.Replace("[", "").Replace("]", "");
                 }

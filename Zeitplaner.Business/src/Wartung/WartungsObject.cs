@@ -120,19 +120,19 @@ namespace Zeitplaner.Business.Wartung
         /// Case-insensitive search over field values using the given culture's upper-casing;
         /// searchValue must not be null.
         /// </summary>
-        public bool ContainsFieldValue(string searchValue, CultureInfo _currentCult)
+        public bool ContainsFieldValue(string searchValue, CultureInfo culture)
         {
-            string currentLook;
+            string fieldValue;
             foreach (var field in Fields)
             {
-                currentLook = field.GetFieldValue(_currentCult);
+                fieldValue = field.GetFieldValue(culture);
                 // A null field value is skipped; the search goes on with the later fields.
-                if (currentLook == null)
+                if (fieldValue == null)
                 {
                     continue;
                 }
 
-                if (currentLook.ToUpper(_currentCult).Contains(searchValue.ToUpper(_currentCult)))
+                if (fieldValue.ToUpper(culture).Contains(searchValue.ToUpper(culture)))
                 {
                     return true;
                 }
@@ -164,8 +164,7 @@ namespace Zeitplaner.Business.Wartung
             calculatorFactory.ContentTypeBasedObject = copy;
             foreach (var field in Fields)
             {
-                var newField = field.Clone(calculatorFactory);
-                copy.Fields.Add(newField);
+                copy.Fields.Add(field.Clone(calculatorFactory));
             }
 
             return copy;

@@ -47,8 +47,7 @@ namespace Zeitplaner.Business.Wartung
             calculatorFactory.ContentTypeBasedObject = copy;
             foreach (var field in Fields)
             {
-                var newField = field.Clone(calculatorFactory);
-                copy.Fields.Add(newField);
+                copy.Fields.Add(field.Clone(calculatorFactory));
             }
 
             return copy;

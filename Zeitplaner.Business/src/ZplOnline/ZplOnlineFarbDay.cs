@@ -41,8 +41,7 @@ namespace Zeitplaner.Business.ZplOnline
 			// sequence throws here.
 			foreach (IFarbe farbe in farben)
 			{
-				ZplOnlineTagesfarbe tf = new ZplOnlineTagesfarbe(farbe);
-				this.Tagesfarben.Add(tf);
+				this.Tagesfarben.Add(new ZplOnlineTagesfarbe(farbe));
 			}
 
 			// LastModified is sent in UTC, matching the other online objects.

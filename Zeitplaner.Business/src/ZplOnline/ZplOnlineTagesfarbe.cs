@@ -34,15 +34,15 @@ namespace Zeitplaner.Business.ZplOnline
 			this.FarbeId = farbe.ID;
 
 			// A plain IFarbe without ITagesFarbe keeps TypeOfDrawing, DrawingType and Value at 0.
-			ITagesFarbe farbe2 = farbe as ITagesFarbe;
+			ITagesFarbe tagesFarbe = farbe as ITagesFarbe;
 
-			if (farbe2 != null)
+			if (tagesFarbe != null)
 			{
 				// The enums are sent as their integer values, so renumbering them changes what the
 				// server stores.
-				this.TypeOfDrawing = (int)farbe2.TypeOfDrawing;
-				this.DrawingType = (int)farbe2.DrawingType;
-				this.Value = farbe2.Value;
+				this.TypeOfDrawing = (int)tagesFarbe.TypeOfDrawing;
+				this.DrawingType = (int)tagesFarbe.DrawingType;
+				this.Value = tagesFarbe.Value;
 			}
 		}
 
