@@ -291,12 +291,12 @@ namespace Zeitplaner.WinApp
 
             // Centres the text on the whole page, not on the margins: a page right edge of 850 and
             // a text width of 200 give x = 425 - 100 = 325.
-            int headerRight = (e.PageBounds.Right / 2 - headerTextWidth / 2);
+            int headerLeft = (e.PageBounds.Right / 2 - headerTextWidth / 2);
             // Puts the header one and a half text heights above the top margin, e.g. top margin
             // 100 and height 20 give y = 70.
             int headerTop = e.MarginBounds.Top - (int)(headerTextHeight * 1.5);
 
-            g.DrawString(headerText, printFont, Brushes.Black, headerRight, headerTop);
+            g.DrawString(headerText, printFont, Brushes.Black, headerLeft, headerTop);
         }
 
         public static void PrintCopyRightInfo(Graphics g, PrintPageEventArgs e)
@@ -324,14 +324,14 @@ namespace Zeitplaner.WinApp
         {
             string ZplVersion = $"Erstellt mit Zeitplaner Version {new AssemblyData().FileVersion}";
             Font printFont = new Font("Times New Roman", 8);
-            int CopyRightTextHeight = (int)g.MeasureString(ZplVersion, printFont).Height;
+            int ZplVersionTextHeight = (int)g.MeasureString(ZplVersion, printFont).Height;
 
 
             int PageHeight = e.PageBounds.Height - e.MarginBounds.Bottom;
 
 
             int ZplVersionLeft = e.MarginBounds.Left;
-            int ZplVersionBottom = e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight;
+            int ZplVersionBottom = e.MarginBounds.Bottom + PageHeight / 4 - ZplVersionTextHeight;
 
             g.DrawString(ZplVersion, printFont, Brushes.Black, ZplVersionLeft, ZplVersionBottom);
         }
@@ -348,17 +348,17 @@ namespace Zeitplaner.WinApp
             }
 
             Font printFont = new Font("Times New Roman", 8);
-            int CopyRightTextHeight = (int)g.MeasureString(pageinf, printFont).Height;
-            int CopyRightTextWidth = (int)g.MeasureString(pageinf, printFont).Width;
+            int PageNumberTextHeight = (int)g.MeasureString(pageinf, printFont).Height;
+            int PageNumberTextWidth = (int)g.MeasureString(pageinf, printFont).Width;
 
             int PageHeight = e.PageBounds.Height - e.MarginBounds.Bottom;
 
             // Centres the text between the left and right margins, unlike the header, which is
             // centred on the whole page.
-            int LocationHorizontalCenter = e.MarginBounds.Left + (e.MarginBounds.Width / 2) - CopyRightTextWidth/2;
-            int CopyRightBottom = e.MarginBounds.Bottom + PageHeight / 4 - CopyRightTextHeight;
+            int LocationHorizontalCenter = e.MarginBounds.Left + (e.MarginBounds.Width / 2) - PageNumberTextWidth/2;
+            int PageNumberBottom = e.MarginBounds.Bottom + PageHeight / 4 - PageNumberTextHeight;
 
-            g.DrawString(pageinf, printFont, Brushes.Black, LocationHorizontalCenter, CopyRightBottom);
+            g.DrawString(pageinf, printFont, Brushes.Black, LocationHorizontalCenter, PageNumberBottom);
         }
 
         /// <summary>

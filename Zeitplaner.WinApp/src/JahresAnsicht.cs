@@ -1495,7 +1495,7 @@ namespace Zeitplaner.WinApp
             }
             Brush blackbrush = Brushes.Black;
             // Text height used to center each month name in its row.
-            int diff = (int)g.MeasureString("Monatsnamentest", _monatsschrift).Height; //Texthöhe f. Namensausrichtung
+            int textHoehe = (int)g.MeasureString("Monatsnamentest", _monatsschrift).Height; //Texthöhe f. Namensausrichtung
 
             for (i = _startMonat; i <= _endMonat; i++)
             {
@@ -1521,7 +1521,7 @@ namespace Zeitplaner.WinApp
                     jahreszahlkopf = " " + Jahr(i).ToString(CultureInfo.CurrentCulture).Substring(2, 2);
                 }
                 g.DrawString(DateTimeFormatInfo.CurrentInfo.MonthNames[(i - 1) % 12] + jahreszahlkopf, _monatsschrift, blackbrush,
-                            _monatsnamenAbstand, _starty + SumMonate(i) - _monate[Monat(i) - 1] / 2 - diff / 2);
+                            _monatsnamenAbstand, _starty + SumMonate(i) - _monate[Monat(i) - 1] / 2 - textHoehe / 2);
             }
             //3) Ausgabe Monats- Tagesnamen
             string txt = "";
@@ -1582,7 +1582,7 @@ namespace Zeitplaner.WinApp
             //Monatsrahmen + Hintergrund
             Pen redraster = Pens.Red;   //Rahmen um Monate
             int iCWorkaround2 = 0;
-            int datum = 0;
+            int tageImMonat = 0;
             // For each month: the bold print frame, weekday/weekend backgrounds for the month's
             // own columns only, inner grid lines, then a red frame around the month.
             for (i = _startMonat; i <= _endMonat; i++)
@@ -1591,16 +1591,16 @@ namespace Zeitplaner.WinApp
                     iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                 else
                     iCWorkaround2 = 0;
-                datum = DateTime.DaysInMonth(Jahr(i), Monat(i));
+                tageImMonat = DateTime.DaysInMonth(Jahr(i), Monat(i));
                 if (e == null || _printBackgroundColors)
                 {
-                    g.DrawRectangle(raster, new Rectangle(_startx + SumTage(iCWorkaround2) + 3, _starty + SumMonate(i - 1) + 2, SumTage(iCWorkaround2 + datum) - SumTage(iCWorkaround2) - 1, _monate[Monat(i) - 1]));
+                    g.DrawRectangle(raster, new Rectangle(_startx + SumTage(iCWorkaround2) + 3, _starty + SumMonate(i - 1) + 2, SumTage(iCWorkaround2 + tageImMonat) - SumTage(iCWorkaround2) - 1, _monate[Monat(i) - 1]));
                 }
 
                 for (int j = _startTag; j <= endtagueachsen; j++)
                 {
                     // Columns before the first and after the last day of the month stay empty.
-                    if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                    if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                     {
                         int weekday = Kalender.Wochentag(j - iCWorkaround2, Monat(i), Jahr(i));
 
@@ -1625,14 +1625,14 @@ namespace Zeitplaner.WinApp
 
                 for (int j = _startTag; j <= _endTag; j++)
                 {
-                    if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                    if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                     {
                         xx = _startx + SumTage(j);
                         g.DrawLine(uebersichtsRaster, xx, _starty + SumMonate(i - 1), xx, _starty + SumMonate(i)); //hori
                     }
                 }
 
-                g.DrawRectangle(redraster, new Rectangle(_startx + SumTage(iCWorkaround2), _starty + SumMonate(i - 1), SumTage(iCWorkaround2 + datum) - SumTage(iCWorkaround2), _monate[Monat(i) - 1]));
+                g.DrawRectangle(redraster, new Rectangle(_startx + SumTage(iCWorkaround2), _starty + SumMonate(i - 1), SumTage(iCWorkaround2 + tageImMonat) - SumTage(iCWorkaround2), _monate[Monat(i) - 1]));
             }
 
             //Feiertage Färben
@@ -1642,10 +1642,10 @@ namespace Zeitplaner.WinApp
                     iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                 else
                     iCWorkaround2 = 0;
-                datum = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
+                tageImMonat = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
                 for (int j = _startTag; j <= endtagueachsen; j++)
                 {
-                    if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                    if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                     {
                         DateTime dt = new DateTime(Jahr(i), Monat(i), j - iCWorkaround2);
                         int wdKW = Kalender.Wochentag(dt);
@@ -1662,17 +1662,17 @@ namespace Zeitplaner.WinApp
                         }
 
                         //Feiertag
-                        Color brush = DataContainer.Instance.Feiertage.AnzeigeFeierFarbe(dt);
+                        Color feiertagsFarbe = DataContainer.Instance.Feiertage.AnzeigeFeierFarbe(dt);
                         // A holiday color wins over a special-day color. KeineFarbe marks that
                         // neither applies.
-                        if (brush == Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
-                            brush = DataContainer.Instance.SpecialDays.AnzeigeFeierFarbe(dt);
+                        if (feiertagsFarbe == Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
+                            feiertagsFarbe = DataContainer.Instance.SpecialDays.AnzeigeFeierFarbe(dt);
 
-                        if (brush != Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
+                        if (feiertagsFarbe != Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
                         {
                             // Fills the cell with the holiday color, then the inner area with the
                             // normal background, so the holiday shows as a colored border.
-                            g.FillRectangle(new SolidBrush(brush),
+                            g.FillRectangle(new SolidBrush(feiertagsFarbe),
                                 _startx + SumTage(j - 1) + 1,
                                 _starty + SumMonate(i - 1) + 1,
                                 _tage[j - 1] - 1,
@@ -1690,7 +1690,7 @@ namespace Zeitplaner.WinApp
                             // A vacation hatch uses the holiday color as its background when there
                             // is one, otherwise its own back color unless NoBackColor is set.
                             Color backColor = fwk;
-                            if (brush == Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
+                            if (feiertagsFarbe == Zeitplaner.WinApp.Properties.Settings.Default.KeineFarbe)
                             {
                                 if (ferientermin.NoBackColor)
                                     backColor = fwk;
@@ -1699,7 +1699,7 @@ namespace Zeitplaner.WinApp
 
                             }
                             else
-                                backColor = brush;
+                                backColor = feiertagsFarbe;
                             g.FillRectangle(new HatchBrush((HatchStyle)ferientermin.HatchNumber, ferientermin.ForeColor, backColor),
                                 _startx + SumTage(j - 1) + 1,
                                 _starty + SumMonate(i - 1) + 1,
@@ -1726,10 +1726,10 @@ namespace Zeitplaner.WinApp
                         iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                     else
                         iCWorkaround2 = 0;
-                    datum = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
+                    tageImMonat = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
                     for (int j = _startTag; j <= _endTag; j++)
                     {
-                        if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                        if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                         {
                             int wdKW = Kalender.Wochentag(j - iCWorkaround2, Monat(i), Jahr(i));
                             if (_dayOrder == YearDayOrder.WeekDayOrder && Zeitplaner.WinApp.Properties.Settings.Default.KalShowDayNumbers)
@@ -1757,21 +1757,21 @@ namespace Zeitplaner.WinApp
                             {
                                 int calw = Kalender.KW(
                                            new DateTime(Jahr(i), Monat(i), j - iCWorkaround2));
-                                int half = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Width;
-                                int halfh = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Height;
+                                int kwBreite = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Width;
+                                int kwHoehe = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Height;
                                 if (Zeitplaner.WinApp.Properties.Settings.Default.KalKwOnBorder)
                                 {
                                     g.DrawString(calw.ToString(CultureInfo.CurrentCulture),
                                                  _kwschrift, blackbrush,
                                                  _startx + SumTage(j - 1) + 1,
-                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] - halfh + 1);
+                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] - kwHoehe + 1);
                                 }
                                 else
                                 {
                                     g.DrawString(calw.ToString(CultureInfo.CurrentCulture),
                                                  _kwschrift, blackbrush,
-                                                 _startx + SumTage(j - 1) + _tage[j - 1] / 2 - half / 2 + 1 + 1,
-                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] / 2 - halfh / 2 + 1);
+                                                 _startx + SumTage(j - 1) + _tage[j - 1] / 2 - kwBreite / 2 + 1 + 1,
+                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] / 2 - kwHoehe / 2 + 1);
                                 }
                             }
                         }
@@ -1798,10 +1798,10 @@ namespace Zeitplaner.WinApp
                         iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                     else
                         iCWorkaround2 = 0;
-                    datum = DateTime.DaysInMonth(Jahr(i), Monat(i));
+                    tageImMonat = DateTime.DaysInMonth(Jahr(i), Monat(i));
                     for (int j = _startTag; j <= _endTag; j++)
                     {
-                        if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                        if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                         {
                             DateTime dt = new DateTime(Jahr(i), Monat(i), j - iCWorkaround2);
 
@@ -1993,10 +1993,10 @@ namespace Zeitplaner.WinApp
                         iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                     else
                         iCWorkaround2 = 0;
-                    datum = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
+                    tageImMonat = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
                     for (int j = _startTag; j <= _endTag; j++)
                     {
-                        if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                        if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                         {
                             int wdKW = Kalender.Wochentag(j - iCWorkaround2, Monat(i), Jahr(i));
                             if (_dayOrder == YearDayOrder.WeekDayOrder && Zeitplaner.WinApp.Properties.Settings.Default.KalShowDayNumbers)
@@ -2018,21 +2018,21 @@ namespace Zeitplaner.WinApp
                             {
                                 int calw = Kalender.KW(
                                            new DateTime(Jahr(i), Monat(i), j - iCWorkaround2));
-                                int half = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Width;
-                                int halfh = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Height;
+                                int kwBreite = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Width;
+                                int kwHoehe = (int)g.MeasureString(calw.ToString(CultureInfo.CurrentCulture), _kwschrift).Height;
                                 if (Zeitplaner.WinApp.Properties.Settings.Default.KalKwOnBorder)
                                 {
                                     g.DrawString(calw.ToString(CultureInfo.CurrentCulture),
                                                  _kwschrift, blackbrush,
                                                  _startx + SumTage(j - 1) + 1,
-                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] - halfh + 1);
+                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] - kwHoehe + 1);
                                 }
                                 else
                                 {
                                     g.DrawString(calw.ToString(CultureInfo.CurrentCulture),
                                                  _kwschrift, blackbrush,
-                                                 _startx + SumTage(j - 1) + _tage[j - 1] / 2 - half / 2 + 1 + 1,
-                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] / 2 - halfh / 2 + 1);
+                                                 _startx + SumTage(j - 1) + _tage[j - 1] / 2 - kwBreite / 2 + 1 + 1,
+                                                 _starty + SumMonate(i - 1) + _monate[Monat(i) - 1] / 2 - kwHoehe / 2 + 1);
                                 }
                             }
                         }
@@ -2046,10 +2046,10 @@ namespace Zeitplaner.WinApp
                         iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                     else
                         iCWorkaround2 = 0;
-                    datum = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
+                    tageImMonat = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
                     for (int j = _startTag; j <= _endTag; j++)
                     {
-                        if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                        if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                         {
                             DateTime dt = new DateTime(Jahr(i), Monat(i), j - iCWorkaround2);
 
@@ -2200,10 +2200,10 @@ namespace Zeitplaner.WinApp
                         iCWorkaround2 = Kalender.Wochentag(1, Monat(i), Jahr(i));
                     else
                         iCWorkaround2 = 0;
-                    datum = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
+                    tageImMonat = System.DateTime.DaysInMonth(Jahr(i), Monat(i));
                     for (int j = _startTag; j <= _endTag; j++)
                     {
-                        if (j > iCWorkaround2 && j <= iCWorkaround2 + datum)
+                        if (j > iCWorkaround2 && j <= iCWorkaround2 + tageImMonat)
                         {
                             DateTime dt = new DateTime(Jahr(i), Monat(i), j - iCWorkaround2);
                             if (Settings.Default.YearShowBirthdays && DataContainer.Instance.Persons.HasSomeoneBirthDay(dt))
@@ -2455,10 +2455,10 @@ namespace Zeitplaner.WinApp
                     iCWorkaround2 = Kalender.Wochentag(1, Monat(abszmonat), ejahr);
                 else
                     iCWorkaround2 = 0;
-                int datum = System.DateTime.DaysInMonth(ejahr, Monat(abszmonat));
+                int tageImMonat = System.DateTime.DaysInMonth(ejahr, Monat(abszmonat));
                 // The column must hold a real day of that month and lie inside the visible column
                 // range.
-                if (tag - iCWorkaround2 > 0 && tag - iCWorkaround2 <= datum && tag >= _startTag &&
+                if (tag - iCWorkaround2 > 0 && tag - iCWorkaround2 <= tageImMonat && tag >= _startTag &&
                     tag <= _endTag)
                 {
                     pos = new DateTime(ejahr, Monat(abszmonat), tag - iCWorkaround2);
@@ -2484,8 +2484,8 @@ namespace Zeitplaner.WinApp
                     iCWorkaround2 = Kalender.Wochentag(1, Monat(abszmonat), ejahr);
                 else
                     iCWorkaround2 = 0;
-                int datum = System.DateTime.DaysInMonth(ejahr, Monat(abszmonat));
-                if (tag - iCWorkaround2 > 0 && tag - iCWorkaround2 <= datum && tag >= _startTag &&
+                int tageImMonat = System.DateTime.DaysInMonth(ejahr, Monat(abszmonat));
+                if (tag - iCWorkaround2 > 0 && tag - iCWorkaround2 <= tageImMonat && tag >= _startTag &&
                     tag <= _endTag)
                 {
                     pos = new DateTime(ejahr, Monat(abszmonat), tag - iCWorkaround2);

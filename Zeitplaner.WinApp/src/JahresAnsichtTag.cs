@@ -490,7 +490,7 @@ namespace Zeitplaner.WinApp
 						// previous bar ended with.
 						if (_autoSizeDataFont) {
 							// AutoFont feststellen
-							bool isreduced = false;
+							bool vergroessert = false;
 							// The wrap width is 5 pixels narrower than the drawing rectangle.
 							int Breite = drawRect.Width - 2 * _randx - 5;
 							SizeF size = g.MeasureString(infostr, aFont, Breite); // nicht die ganze Breite!
@@ -509,9 +509,9 @@ namespace Zeitplaner.WinApp
 								while (size.Height < Hoehe && aFont.Size <= this._maxFontSizeData) {
 									aFont = new Font("Times New Roman", aFont.Size + 1, FontStyle.Regular);
 									size = g.MeasureString(infostr, aFont, Breite);
-									isreduced = true;
+									vergroessert = true;
 								}
-								if (isreduced) aFont = new Font("Times New Roman", aFont.Size - 1, FontStyle.Regular);
+								if (vergroessert) aFont = new Font("Times New Roman", aFont.Size - 1, FontStyle.Regular);
 							}
 						} // istautosize
 
