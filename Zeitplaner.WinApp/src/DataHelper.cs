@@ -93,16 +93,16 @@ namespace Zeitplaner.WinApp
             // Da eine Fortschreibung evt. an verschiedenen Tagen hängt, und um den Code zu vereinfachen,
             // werden Aufgaben mit Fortschreibung bei Multiselect ignoriert, d.h. sie werden nicht gelöscht,
             // weder die einzelnen, noch die mit Fortschreibung insgesamt.
-            bool fortinAufgabenFrist = false;
+            bool fortinAufgaben = false;
             foreach (Aufgabe aufgabe in aufgaben)
             {
                 if (aufgabe.Fortschreibung != null)
                 {
-                    fortinAufgabenFrist = true;
+                    fortinAufgaben = true;
                 }
             }
             string additionaltext = "";
-            if (fortinAufgabenFrist == true)
+            if (fortinAufgaben == true)
             {
                 additionaltext = "Hinweis:\nMindestens eine Aufgabe ist Teil einer Fortschreibung. Sie löschen hiermit nur die ausgewählten Aufgaben.\nZum Löschen aller oder mehrerer Aufgaben einer Fortschreibung müssen Sie Aufgaben mit Fortschreibung einzeln auswählen.";
             }
@@ -632,13 +632,13 @@ namespace Zeitplaner.WinApp
         /// </summary>
         internal static void DeleteWartungsObjects(System.Windows.Forms.IWin32Window owner, List<WartungsObject> wobjs)
         {
-            int anzTermAufg = 0;
+            int anzahlObjekte = 0;
             if (wobjs != null)
             {
-                anzTermAufg = wobjs.Count;
+                anzahlObjekte = wobjs.Count;
             }
 
-            DeleteWartungsObjektDialog dlg = new DeleteWartungsObjektDialog(null, anzTermAufg);
+            DeleteWartungsObjektDialog dlg = new DeleteWartungsObjektDialog(null, anzahlObjekte);
             if (dlg.ShowDialog(owner) == System.Windows.Forms.DialogResult.OK)
             {
                 // The same Termine and Aufgaben choice from the single dialog applies to every

@@ -427,11 +427,11 @@ namespace Zeitplaner.WinApp
             // For unlimited entries, 2000 serves as a sample year. Otherwise the start year is
             // used. The entry is rejected if its computed date leaves that year, e.g. "N days
             // after" a late-December day with count 30.
-            int dauer = 2000;
+            int pruefJahr = 2000;
             if (!f.Unbegrenzt)
-                dauer = f.Startjahr;
+                pruefJahr = f.Startjahr;
 
-            return (f.FeiertagsDatum(dauer).Year == dauer);
+            return (f.FeiertagsDatum(pruefJahr).Year == pruefJahr);
 		}
 
 		#region OnClosing

@@ -291,25 +291,25 @@ namespace Zeitplaner.WinApp
       _dtpDate.MinDate = _dtpStart.Value.Date;
     }
 
-    private void DisableControlsForExistingFortschreibung(bool disable)
+    private void DisableControlsForExistingFortschreibung(bool enable)
     {
       // The type combo stays editable only from version 4 on with FortChangeFortArt set. Otherwise
       // it follows the argument like the other controls.
       if(DataContainer.Instance.VersionInfo < 4 || !Properties.Settings.Default.FortChangeFortArt)
       {
-        this._ddlFortschreibungsArt.Enabled = disable;
+        this._ddlFortschreibungsArt.Enabled = enable;
       }
-      this._cbColor.Enabled = disable;
-      this._ddlColor.Enabled = disable;
-      this._cbWorkingDay.Enabled = disable;
-      this._cbWorkingFreeDay.Enabled = disable;
-      this._cbWeekends.Enabled = disable;
-      this._cbFerien.Enabled = disable;
-      this._cbSaturdays.Enabled = disable;
-      this._cbSundays.Enabled = disable;
-      this._updownUserDays.Enabled = disable;
-      this._lblUserDays.Enabled = disable;
-      this.wochenfortDataInput1.DisableControlsForExistingFortschreibung(disable);
+      this._cbColor.Enabled = enable;
+      this._ddlColor.Enabled = enable;
+      this._cbWorkingDay.Enabled = enable;
+      this._cbWorkingFreeDay.Enabled = enable;
+      this._cbWeekends.Enabled = enable;
+      this._cbFerien.Enabled = enable;
+      this._cbSaturdays.Enabled = enable;
+      this._cbSundays.Enabled = enable;
+      this._updownUserDays.Enabled = enable;
+      this._lblUserDays.Enabled = enable;
+      this.wochenfortDataInput1.DisableControlsForExistingFortschreibung(enable);
     }
 
     private void EnableDisableDataControls()
@@ -705,7 +705,7 @@ namespace Zeitplaner.WinApp
     private void GetFortDates()
     {
       IList<DateTime> fortDates = new List<DateTime>();
-      bool dividedByZero = false;
+      bool eingabeUngueltig = false;
 
       // Fortschreibungsfarbe ermitteln
       Farbe fortfarbe = null;
@@ -755,7 +755,7 @@ namespace Zeitplaner.WinApp
         }
         catch(Exception)
         {
-          dividedByZero = true;
+          eingabeUngueltig = true;
         }
         foreach(ZeitEintrag z in zeiten)
         {
@@ -768,7 +768,7 @@ namespace Zeitplaner.WinApp
         }
       }
       listBox1.Items.Clear();
-      if(dividedByZero)
+      if(eingabeUngueltig)
       {
         listBox1.Items.Add("Diese Eingabe ");
         listBox1.Items.Add("ist ungültig!");

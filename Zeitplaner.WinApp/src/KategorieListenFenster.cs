@@ -414,7 +414,7 @@ namespace Zeitplaner.WinApp
 
 			// Wenn ein Datenbereich angegeben wurde im DataListDateSpanChooser, kann auch kein Up-Down
 			// benutzt werden. Das muss ebenfalls gechecked werden
-			bool dateRangeIsInfinite =
+			bool noSearchOrFilterActive =
 			  (_dateSpanValidArgs == null || _dateSpanValidArgs.IsValidInfinite) &&
 			  (_kategorieSearchArgs == null || (
 				string.IsNullOrEmpty(_kategorieSearchArgs.Description) &&
@@ -422,7 +422,7 @@ namespace Zeitplaner.WinApp
 
 			// A search term hides entries just as a date span does, and either one breaks the
 			// row-to-index match.
-			_verknuepfungUpDown.SetUpDownEnabled(_isSortedForRowMoving && dateRangeIsInfinite);
+			_verknuepfungUpDown.SetUpDownEnabled(_isSortedForRowMoving && noSearchOrFilterActive);
 		}
 
 		#region IPrintable Member

@@ -423,13 +423,13 @@ namespace Zeitplaner.WinApp {
             }
 
             // UpDown für moving wird auch nur bei nicht geänderten suchdaten und zeitspanne freigegeben
-            bool searchOrFilterActive = ((_dateSpanValidArgs == null || _dateSpanValidArgs.IsValidInfinite) && (_linkSearchArgs == null || (String.IsNullOrEmpty(_linkSearchArgs.Description) &&
+            bool noSearchOrFilterActive = ((_dateSpanValidArgs == null || _dateSpanValidArgs.IsValidInfinite) && (_linkSearchArgs == null || (String.IsNullOrEmpty(_linkSearchArgs.Description) &&
                                         String.IsNullOrEmpty(_linkSearchArgs.Name) && String.IsNullOrEmpty(_linkSearchArgs.LinkValue))));
 
             // Row moving is allowed only when grid order equals list order and every link is
             // shown. Otherwise the index arithmetic in _verknuepfungUpDown_OnUpDown would address
             // the wrong rows.
-            _verknuepfungUpDown.SetUpDownEnabled(_isSortedForRowMoving && searchOrFilterActive);
+            _verknuepfungUpDown.SetUpDownEnabled(_isSortedForRowMoving && noSearchOrFilterActive);
         }
 
         public void Drucken(PrintDocument document) {

@@ -143,16 +143,16 @@ namespace Zeitplaner.WinApp
         /// Der Wert wird direkt zu Enabled: false sperrt das Schema einer bestehenden
         /// Fortschreibung, der Zeitraum bleibt änderbar.
         /// </summary>
-        public void DisableControlsForExistingFortschreibung(bool disable)
+        public void DisableControlsForExistingFortschreibung(bool enable)
         {
-            _gbDays.Enabled = disable;
-            _lblMoveDays.Enabled = disable;
-            _nudMoveDays.Enabled = disable;
-            _cbSeparateWeeks.Enabled = disable;
-            _cbFixSaturday.Enabled = disable;
-            _cbFixSundays.Enabled = disable;
-            _cbNurBeiFarbe.Enabled = disable;
-            _ddlFarbe.Enabled = disable && _cbNurBeiFarbe.Checked;
+            _gbDays.Enabled = enable;
+            _lblMoveDays.Enabled = enable;
+            _nudMoveDays.Enabled = enable;
+            _cbSeparateWeeks.Enabled = enable;
+            _cbFixSaturday.Enabled = enable;
+            _cbFixSundays.Enabled = enable;
+            _cbNurBeiFarbe.Enabled = enable;
+            _ddlFarbe.Enabled = enable && _cbNurBeiFarbe.Checked;
         }
 
         private void Value_Changed(object sender, EventArgs e)
