@@ -760,8 +760,7 @@ namespace Zeitplaner.WinApp
                     wt.WartungsObjekt = null;
                     // The converted entry is a new instance of the base type and replaces the
                     // WartungsTermin, so it no longer counts as maintenance data.
-                    Termin t = wt.ChangeToTermin();
-                    DataContainer.Instance.Termine.Add(t);
+                    DataContainer.Instance.Termine.Add(wt.ChangeToTermin());
                 }
             }
 
@@ -774,8 +773,7 @@ namespace Zeitplaner.WinApp
                     // Zugehöriges Wartungsobjekt entfernen, 
                     // sonst kann das Objekt nicht gelöscht werden:
                     wa.WartungsObjekt = null;
-                    Aufgabe a = wa.ChangeToAufgabe();
-                    DataContainer.Instance.Aufgaben.Add(a);
+                    DataContainer.Instance.Aufgaben.Add(wa.ChangeToAufgabe());
                 }
             }
             // The object itself is removed last, after no remaining Termin or Aufgabe in the lists

@@ -182,23 +182,15 @@ namespace Zeitplaner.WinApp
 			_comboMonth.Items.AddRange(DateTimeFormatInfo.CurrentInfo.MonthNames);
 			_comboMonth.SelectedIndex = 0;
 
-		    Feiertag f;
-
 		    if (_isSpecialDay)
 		    {
-                foreach (Feiertag f2 in DataContainer.Instance.SpecialDays)
-                {
-                    f = f2;
+                foreach (Feiertag f in DataContainer.Instance.SpecialDays)
                     _comboBasicDay.Items.Add(f);
-                }
 		    }
 		    else
 		    {
-                foreach (Feiertag f2 in DataContainer.Instance.Feiertage)
-                {
-                    f = f2;
+                foreach (Feiertag f in DataContainer.Instance.Feiertage)
                     _comboBasicDay.Items.Add(f);
-                }
 		    }
             // With no entries nothing is selected, so the reference day read later is null.
             if (_comboBasicDay.Items.Count > 0)

@@ -289,15 +289,11 @@ namespace Zeitplaner.WinApp
         #region IPrintable implementation -----------------------------------------------
         public void Drucken(PrintDocument document)
         {
-            DataGridViewPrinter dataGridPrinter 
-                = new DataGridViewPrinter(dataGridView1, document, "Feiertage");
-            dataGridPrinter.Drucken();
+            new DataGridViewPrinter(dataGridView1, document, "Feiertage").Drucken();
         }
         public PrintPageEventHandler DruckVorschau(PrintDocument document)
         {
-            DataGridViewPrinter dataGridPrinter
-                = new DataGridViewPrinter(dataGridView1, document, "Feiertage");
-            return dataGridPrinter.DruckVorschau();
+            return new DataGridViewPrinter(dataGridView1, document, "Feiertage").DruckVorschau();
         }
         #endregion //IPrintable implementation ------------------------------------------
 

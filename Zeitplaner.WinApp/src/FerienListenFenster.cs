@@ -225,13 +225,11 @@ namespace Zeitplaner.WinApp
 
     #region Drucken
     public void Drucken(System.Drawing.Printing.PrintDocument document) {
-      DataGridViewPrinter printer = new DataGridViewPrinter(dataGridView1, document, "Ferien");
-      printer.Drucken();
+      new DataGridViewPrinter(dataGridView1, document, "Ferien").Drucken();
     }
 
     public System.Drawing.Printing.PrintPageEventHandler DruckVorschau(System.Drawing.Printing.PrintDocument document) {
-      DataGridViewPrinter printer = new DataGridViewPrinter(dataGridView1, document, "Ferien");
-      return printer.DruckVorschau();
+      return new DataGridViewPrinter(dataGridView1, document, "Ferien").DruckVorschau();
     }
     #endregion
 

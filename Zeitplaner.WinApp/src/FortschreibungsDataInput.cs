@@ -378,7 +378,7 @@ namespace Zeitplaner.WinApp
           // Only objects created on this path are registered. The CostumRepeatDaily branch below
           // replaces an existing object without adding it to the list.
           _fortschreibung = new Fortschreibung();
-          ((List<Fortschreibung>)DataContainer.Instance.Fortschreibungen).Add(_fortschreibung);
+          DataContainer.Instance.Fortschreibungen.Add(_fortschreibung);
         }
         else if(_ddlFortschreibungsArt.SelectedIndex == (int)FortschreibungsArt.CostumRepeatDaily)
         {

@@ -165,8 +165,7 @@ namespace Zeitplaner.WinApp {
                 }
                 // Prüfung ob Zeitplanerdatei noch in Benutzung
                 if (Zeitplaner.Data.DataContainer.Instance.CheckZplFileIsInUse()) {
-                    string editor = Zeitplaner.Data.DataContainer.Instance.GetCurrentZplFileEditor();
-                    MessageDialog.ShowErrorZplFileIsInUse(this, editor);
+                    MessageDialog.ShowErrorZplFileIsInUse(this, Zeitplaner.Data.DataContainer.Instance.GetCurrentZplFileEditor());
                     e.Cancel = true;
                     return;
                 }

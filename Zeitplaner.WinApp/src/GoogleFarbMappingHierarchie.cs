@@ -43,7 +43,7 @@ namespace Zeitplaner.WinApp
         public GoogleFarbMappingHierarchie()
         {
             InitializeComponent();
-            ((BaseList<Farbe>)DataContainer.Instance.Farben).DataListChanged += new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
+            DataContainer.Instance.Farben.DataListChanged += new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
             treeView1.Nodes["verknuepfungen"].Text = "Google Farben mit zugeordneten Zeitplaner Farben";
         }
 
@@ -184,7 +184,7 @@ namespace Zeitplaner.WinApp
                                 f.GoogleSuperFarbe = f2;
                                 __logger.Debug(string.Format(
                                         System.Globalization.CultureInfo.CurrentCulture, "Die Farbe {0} wurde der Farbe {1} untergeordnet.", f.ToString(), f2.ToString()));
-                                ((BaseList<Farbe>)DataContainer.Instance.Farben).NotifyDataListChanged(f);
+                                DataContainer.Instance.Farben.NotifyDataListChanged(f);
                                 // The list notification rebuilds this tree through
                                 // Farben_FarbListeChanged.
                                 DataContainer.Instance.NotifyDataChanged();
@@ -195,7 +195,7 @@ namespace Zeitplaner.WinApp
                             f.GoogleSuperFarbe = null;
                             __logger.Debug(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture, "Die Farbe {0} besitzt keine übergeordnete Farbe mehr.", f));
-                            ((BaseList<Farbe>)DataContainer.Instance.Farben).NotifyDataListChanged(f);
+                            DataContainer.Instance.Farben.NotifyDataListChanged(f);
                             DataContainer.Instance.NotifyDataChanged();
                         }
                     }
@@ -223,7 +223,7 @@ namespace Zeitplaner.WinApp
         {
             if (disposing)
             {
-                ((BaseList<Farbe>)DataContainer.Instance.Farben).DataListChanged -= new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
+                DataContainer.Instance.Farben.DataListChanged -= new EventHandler<BaseItemEventArgs<Farbe>>(Farben_FarbListeChanged);
             }
             if (disposing && (components != null))
             {

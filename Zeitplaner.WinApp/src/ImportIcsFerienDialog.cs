@@ -157,8 +157,7 @@ namespace Zeitplaner.WinApp
                 string s = importer.GetErrorData();
                 if (r == ImportIcsResult.Success)
                 {
-                    string d = importer.GetTerminData();
-                    string expl = d + "\nSollen diese importiert werden?";
+                    string expl = importer.GetTerminData() + "\nSollen diese importiert werden?";
                     DialogResult answ = MessageBox.Show(this, expl, "Ausgelesene Ferientermine", MessageBoxButtons.YesNo);
                     // Answering No keeps the dialog open, so the user can change the file or the
                     // display and try again.

@@ -835,8 +835,7 @@ namespace Zeitplaner.WinApp
                 __logger.Warn("Fehler beim Drucken", e);
                 // After a failed print job, the controller is told that the job ended so its state
                 // is closed out.
-                PrintEventArgs ev = new PrintEventArgs();
-                document.PrintController.OnEndPrint(document, ev);
+                document.PrintController.OnEndPrint(document, new PrintEventArgs());
             }
             document.PrintPage -= JahresansichtDrucken;
         }

@@ -241,7 +241,7 @@ namespace Zeitplaner.WinApp
 				brush1 = Brushes.Red;
 			}
 
-			Ferientermin ferienTermin = (Ferientermin)DataContainer.Instance.Ferientermine.FerienTerminAtDate(_date);
+			Ferientermin ferienTermin = DataContainer.Instance.Ferientermine.FerienTerminAtDate(_date);
 
 			if (ferienTermin != null) {
 
@@ -789,7 +789,7 @@ namespace Zeitplaner.WinApp
 		void AddLinkMenuItem(ZeitEintrag z) {
 			if (z.Link != null) {
 				ToolStripMenuItem menuitem = new ToolStripMenuItem(z.Link.Name);
-				menuitem.Tag = z.Link as Link;
+				menuitem.Tag = z.Link;
 				menuitem.Click += new EventHandler(menu_Click);
 				linkAusführenToolStripMenuItem.DropDownItems.Add(menuitem);
 			}

@@ -430,14 +430,12 @@ namespace Zeitplaner.WinApp
 		public void Drucken(System.Drawing.Printing.PrintDocument document)
 		{
 			// The grid is printed as currently filtered and sorted.
-			DataGridViewPrinter zdp = new DataGridViewPrinter(this.dataGridView1, document, "Kategorien");
-			zdp.Drucken();
+			new DataGridViewPrinter(this.dataGridView1, document, "Kategorien").Drucken();
 		}
 
 		public PrintPageEventHandler DruckVorschau(System.Drawing.Printing.PrintDocument document)
 		{
-			DataGridViewPrinter zdp = new DataGridViewPrinter(this.dataGridView1, document, "Kategorien");
-			return zdp.DruckVorschau();
+			return new DataGridViewPrinter(this.dataGridView1, document, "Kategorien").DruckVorschau();
 		}
 
 		#endregion

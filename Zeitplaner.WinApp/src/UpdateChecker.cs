@@ -77,8 +77,7 @@ namespace Zeitplaner.WinApp
                 request.Timeout = 10000;
                 request.UserAgent = "Zeitplaner4 Versionsabfrage";
                 response = (HttpWebResponse)request.GetResponse();
-                Encoding encode = System.Text.Encoding.GetEncoding(1252); // Windows-1252 
-                reader = new StreamReader(response.GetResponseStream(), encode);
+                reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(1252)); // Windows-1252
                 content = reader.ReadToEnd();
             }
             catch (Exception exception)
