@@ -1345,7 +1345,7 @@ namespace Zeitplaner.WinApp
                         localFillHeigth = iTagesFarbe.CalculateBarHeight(yStep);
                         // clear background in weekend color
                         Brush weekendBrush;
-                        if (Kalender.Wochentag(datum) < 5)
+                        if (Kalender.Wochentag(datum) < (int)TagDerWoche.Samstag)
                             weekendBrush = Brushes.White;
                         else
                             weekendBrush = new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.KalBackColorWeekend);
@@ -1413,7 +1413,7 @@ namespace Zeitplaner.WinApp
             else
             {   //Wochenende Farbe ausgeben, wenn sonst nichts vorhanden ist
                 Brush weekendBrush;
-                if (Kalender.Wochentag(datum) < 5)
+                if (Kalender.Wochentag(datum) < (int)TagDerWoche.Samstag)
                     weekendBrush = Brushes.White;
                 else
                     weekendBrush = new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.KalBackColorWeekend);
@@ -1605,7 +1605,7 @@ namespace Zeitplaner.WinApp
 
                         // Kalender.Wochentag counts from Monday = 0, so 5 and 6 are Saturday and
                         // Sunday.
-                        if (weekday == 5 || weekday == 6)	//-->Markieren von Samstag und Sonntag
+                        if (weekday == (int)TagDerWoche.Samstag || weekday == (int)TagDerWoche.Sonntag)	//-->Markieren von Samstag und Sonntag
                         {
                             Brush Wtg = new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.KalBackColorWeekend);
                             xx = _startx + SumTage(j - 1);
@@ -1878,7 +1878,7 @@ namespace Zeitplaner.WinApp
                                         localFillHeigth = iTagesFarbe.CalculateBarHeight(yStep);
                                         // clear background in weekend color
                                         Brush weekendBrush;
-                                        if (Kalender.Wochentag(dt) < 5)
+                                        if (Kalender.Wochentag(dt) < (int)TagDerWoche.Samstag)
                                             weekendBrush = Brushes.White;
                                         else
                                             weekendBrush = new SolidBrush(Zeitplaner.WinApp.Properties.Settings.Default.KalBackColorWeekend);

@@ -412,7 +412,7 @@ namespace Zeitplaner.WinApp
 						// den HintergrundWochentag zeichen
 						Brush bg = null;
 						// Index values below 5 get white, and the rest get the weekend colour.
-						if (CalendarCalc.Kalender.Wochentag(_date) < 5)
+						if (CalendarCalc.Kalender.Wochentag(_date) < (int)CalendarCalc.TagDerWoche.Samstag)
 							bg = Brushes.White;
 						else
 							bg = new SolidBrush(Settings.Default.KalBackColorWeekend);
@@ -530,7 +530,7 @@ namespace Zeitplaner.WinApp
 				// den normalen HintergrundWochentag zeichen
 				Brush bg = null;
 				// With no bars, the inner area gets only the weekday background.
-				if (CalendarCalc.Kalender.Wochentag(datum) < 5)
+				if (CalendarCalc.Kalender.Wochentag(datum) < (int)CalendarCalc.TagDerWoche.Samstag)
 					bg = new SolidBrush(Color.White);
 				else
 					bg = new SolidBrush(Settings.Default.KalBackColorWeekend);
