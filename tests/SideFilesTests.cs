@@ -203,6 +203,27 @@ namespace Zeitplaner.Tests
         }
 
         [Fact]
+        public void MruListSavedOnAnotherThreadIsSavedAgainHere()
+        {
+            MruFileSaver saver = new MruFileSaver(FileNames.MruFiles, 10);
+            try
+            {
+                DataContainer.Instance.MruFiles.Insert(0, "a.zpl4");
+                System.Threading.Thread thread = new System.Threading.Thread(saver.Save);
+                thread.Start();
+                thread.Join();
+                DataContainer.Instance.MruFiles.Insert(0, "b.zpl4");
+                saver.Save();
+                Assert.Equal(new[] { "b.zpl4", "a.zpl4" }, XDocument.Load(saver.FileName).Root.Elements("File").Select(e => (string)e.Attribute("Name")));
+            }
+            finally
+            {
+                DataContainer.Instance.MruFiles.RemoveAll(f => f == "a.zpl4" || f == "b.zpl4");
+                File.Delete(saver.FileName);
+            }
+        }
+
+        [Fact]
         public void ColourStatisticCountsPaintedDaysOfTheYear()
         {
             Farbe rot = new Farbe("rot"), blau = new Farbe("blau"), dunkelrot = new Farbe("dunkelrot") { SuperItem = rot };

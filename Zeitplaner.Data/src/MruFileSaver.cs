@@ -36,14 +36,19 @@ namespace Zeitplaner.Data {
 
         /// <summary>
         /// A named mutex is shared across processes. WaitOne(0) does not wait, so while another
-        /// holder has it this save is skipped. Any exception, including one from base.Save, is
-        /// logged and not rethrown.
+        /// holder has it this save is skipped; it is released after the save. Any exception,
+        /// including one from base.Save, is logged and not rethrown.
         /// </summary>
         public override void Save() {
             System.Threading.Mutex mutex = new System.Threading.Mutex(false, "ZeitplanerMruSaver40-0DxD0BF0-FyEB-49C0-AEF4-Az01E3EDA95D");
             try {
                 if (mutex.WaitOne(0, false)) {
-                    base.Save();
+                    try {
+                        base.Save();
+                    }
+                    finally {
+                        mutex.ReleaseMutex();
+                    }
                 }
                 else {
                     __logger.Warn("Mru file could not be saved because blocked by mutex.");
@@ -51,6 +56,9 @@ namespace Zeitplaner.Data {
             }
             catch (Exception ex) {
                 __logger.Warn("Mru file could not be saved because error waiting for mutex.", ex);
+            }
+            finally {
+                mutex.Close();
             }
         }
     }
