@@ -71,6 +71,10 @@ namespace Zeitplaner.Tests
 
             Click(Field<Label>(container, "_lblFarben"));
             Assert.Same(fenster, _main.MdiChildren.Single());
+
+            // back to the views: the data section's container is released
+            Field<ToolStripButton>(bar, "_toolStripBtnView").PerformClick();
+            Assert.True(container.IsDisposed);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 namespace Zeitplaner.WinApp
 {
     using System;
+    using System.Collections;
     using System.Windows.Forms;
     using Zeitplaner.Business.Adressen;
     using Zeitplaner.Business;
@@ -113,6 +114,7 @@ namespace Zeitplaner.WinApp
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
                 // Replacing the content drops the other section's container and its selection
                 // state.
+                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarAnsichtContainer container = new ListBarAnsichtContainer();
                 container.ChangeAnsicht += new EventHandler<AnsichtEventArgs>(container_ChangeAnsicht);
@@ -141,6 +143,7 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
+                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarDataContainer container = new ListBarDataContainer();
                 container.ChangeDataList += new EventHandler<DataListTypeEventArgs>(container_ChangeDataList);
@@ -175,6 +178,7 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
+                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarAdrContainer container = new ListBarAdrContainer();
                 container.SelectAddressDataList(listType);
@@ -214,6 +218,7 @@ namespace Zeitplaner.WinApp
             this._toolStripBtnWartung.Checked = false;
 
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
+            foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
             this.panel1.Controls.Clear();
             ListBarEmailContainer container = new ListBarEmailContainer();
             this.panel1.Controls.Add(container);
@@ -229,6 +234,7 @@ namespace Zeitplaner.WinApp
             this._toolStripBtnWartung.Checked = false;
 
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
+            foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
             this.panel1.Controls.Clear();
             ListBarOtherContainer container = new ListBarOtherContainer();
             this.panel1.Controls.Add(container);
@@ -253,6 +259,7 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
+                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarWartungContainer container = new ListBarWartungContainer();
                 container.ChangeWartungsDataList += new EventHandler<WartungsListTypeEventArgs>(container_ChangeWartungsDataList);
