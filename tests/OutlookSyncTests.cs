@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zeitplaner.Business;
+using Zeitplaner.Business.Adressen;
 using Zeitplaner.Business.CalendarCalc;
 using Zeitplaner.Data;
 using Zeitplaner.WinApp;
@@ -175,6 +176,33 @@ namespace Zeitplaner.Tests
                 DataContainer.Instance.ClearDataLists(false); // unsaved: else closing would ask to save
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void ANewerContactUpdatesThePersonWithoutRepeatingItsEntries()
+        {
+            var kontakt = (Outlook.ContactItem)new Outlook.ApplicationClass().CreateItem(Outlook.OlItemType.olContactItem);
+            kontakt.FirstName = "Eva";
+            kontakt.MiddleName = "Maria";
+            kontakt.LastName = "Berg";
+            kontakt.Email1Address = "eva@berg.de";
+            kontakt.HomeTelephoneNumber = "0301234";
+            kontakt.PersonalHomePage = "berg.de";
+            kontakt.IMAddress = "eva.berg";
+            kontakt.Save();
+            AddressGroup gruppe = new AddressGroup { Name = "Outlook" };
+            DataContainer.Instance.AddressGroups.Add(gruppe);
+            OutlookSyncData import = new OutlookSyncData { ImportContacts = true, ImportSync = true, AdrGroupId = gruppe.ID };
+            Assert.Equal(CalendarSyncResultState.None, new OutlookSync().DoSynchronisation(import));
+
+            // der Kontakt wird in Outlook geändert; der nächste Import übernimmt die Änderung
+            kontakt.Title = "Dr.";
+            kontakt.Save();
+            Assert.Equal(CalendarSyncResultState.None, new OutlookSync().DoSynchronisation(import));
+
+            Person eva = DataContainer.Instance.Persons.Single();
+            Assert.Equal("Dr.", eva.Title);
+            Assert.Equal(new object[] { 1, 1, 1, 1, 1 }, new object[] { eva.FurtherFirstNames.Count, eva.Emails.Count, eva.Telephones.Count, eva.Websites.Count, eva.Messenger.Count });
         }
 
         [Fact]

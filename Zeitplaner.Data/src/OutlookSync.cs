@@ -1082,8 +1082,7 @@ namespace Zeitplaner.Data
 			{
 				__logger.Debug("Person im Zeitplaner wird mit Kontaktdaten aus Outlook aktualisiert");
 				// setAllValues true adds emails, phones and addresses to the existing lists
-				// without clearing them first. Each update can therefore add duplicates, except
-				// for addresses, which are checked.
+				// without clearing them first; an entry the person already has is not added again.
 				SetPersonValues(p, contact, true);
 				SaveKontaktId(p.ID);//sicherheitshalber
 			}
@@ -1669,7 +1668,7 @@ namespace Zeitplaner.Data
 			//Person
 			p.LastName = contact.LastName;
 			p.FirstName = contact.FirstName;
-			if (!String.IsNullOrEmpty(contact.MiddleName))
+			if (!String.IsNullOrEmpty(contact.MiddleName) && !p.FurtherFirstNames.Contains(contact.MiddleName))
 				p.FurtherFirstNames.Add(contact.MiddleName);
 			if (contact.Birthday != OutlookEmptyDate)
 				p.BirthDate = contact.Birthday;
@@ -1704,21 +1703,21 @@ namespace Zeitplaner.Data
 
 				p.Created = contact.CreationTime;
 				p.Title = contact.Title;
-				if (!String.IsNullOrEmpty(contact.Email1Address))
+				if (!String.IsNullOrEmpty(contact.Email1Address) && !p.Emails.Exists(delegate(EmailAddress e) { return e.MailAddress == contact.Email1Address; }))
 				{
 					EmailAddress ea = new EmailAddress(p);
 					ea.MailAddress = contact.Email1Address;
 					ea.MailName = contact.Email1DisplayName;
 					p.Emails.Add(ea);
 				}
-				if (!String.IsNullOrEmpty(contact.Email2Address))
+				if (!String.IsNullOrEmpty(contact.Email2Address) && !p.Emails.Exists(delegate(EmailAddress e) { return e.MailAddress == contact.Email2Address; }))
 				{
 					EmailAddress ea = new EmailAddress(p);
 					ea.MailAddress = contact.Email2Address;
 					ea.MailName = contact.Email2DisplayName;
 					p.Emails.Add(ea);
 				}
-				if (!String.IsNullOrEmpty(contact.Email3Address))
+				if (!String.IsNullOrEmpty(contact.Email3Address) && !p.Emails.Exists(delegate(EmailAddress e) { return e.MailAddress == contact.Email3Address; }))
 				{
 					EmailAddress ea = new EmailAddress(p);
 					ea.MailAddress = contact.Email3Address;
@@ -1727,64 +1726,64 @@ namespace Zeitplaner.Data
 				}
 
 
-				if (!String.IsNullOrEmpty(contact.HomeTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.HomeTelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.HomeTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.HomeTelephoneNumber);
 					tel.TelUsage = TelUsage.PRIVAT;
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.Home2TelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.Home2TelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.Home2TelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.Home2TelephoneNumber);
 					tel.TelUsage = TelUsage.PRIVAT;
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.OtherTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.OtherTelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.OtherTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.OtherTelephoneNumber);
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.BusinessTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.BusinessTelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.BusinessTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.BusinessTelephoneNumber);
 					tel.TelUsage = TelUsage.ARBEIT;
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.Business2TelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.Business2TelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.Business2TelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.Business2TelephoneNumber);
 					tel.TelUsage = TelUsage.ARBEIT;
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.CallbackTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.CallbackTelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.CallbackTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.CallbackTelephoneNumber);
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.CarTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.CarTelephoneNumber) && !p.Telephones.Exists(delegate(Telefon t) { return t.Number == contact.CarTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.CarTelephoneNumber);
 					p.Telephones.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.MobileTelephoneNumber))
+				if (!String.IsNullOrEmpty(contact.MobileTelephoneNumber) && !p.MobilePhones.Exists(delegate(Telefon t) { return t.Number == contact.MobileTelephoneNumber; }))
 				{
 					Telefon tel = new Telefon(contact.MobileTelephoneNumber);
 					p.MobilePhones.Add(tel);
 				}
 
 
-				if (!String.IsNullOrEmpty(contact.HomeFaxNumber))
+				if (!String.IsNullOrEmpty(contact.HomeFaxNumber) && !p.FaxNumbers.Exists(delegate(Telefon t) { return t.Number == contact.HomeFaxNumber; }))
 				{
 					Telefon tel = new Telefon(contact.HomeFaxNumber);
 					tel.TelUsage = TelUsage.PRIVAT;
 					p.FaxNumbers.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.OtherFaxNumber))
+				if (!String.IsNullOrEmpty(contact.OtherFaxNumber) && !p.FaxNumbers.Exists(delegate(Telefon t) { return t.Number == contact.OtherFaxNumber; }))
 				{
 					Telefon tel = new Telefon(contact.OtherFaxNumber);
 					p.FaxNumbers.Add(tel);
 				}
-				if (!String.IsNullOrEmpty(contact.BusinessFaxNumber))
+				if (!String.IsNullOrEmpty(contact.BusinessFaxNumber) && !p.FaxNumbers.Exists(delegate(Telefon t) { return t.Number == contact.BusinessFaxNumber; }))
 				{
 					Telefon tel = new Telefon(contact.BusinessFaxNumber);
 					tel.TelUsage = TelUsage.ARBEIT;
@@ -1883,25 +1882,25 @@ namespace Zeitplaner.Data
 				p.Profession = contact.Profession;
 				p.Position = contact.JobTitle;
 
-				if (!String.IsNullOrEmpty(contact.PersonalHomePage))
+				if (!String.IsNullOrEmpty(contact.PersonalHomePage) && !p.Websites.Exists(delegate(Website w) { return w.WebsiteAddress == contact.PersonalHomePage; }))
 				{
 					Website w = new Website();
 					w.WebsiteAddress = contact.PersonalHomePage;
 					p.Websites.Add(w);
 				}
-				if (!String.IsNullOrEmpty(contact.BusinessHomePage))
+				if (!String.IsNullOrEmpty(contact.BusinessHomePage) && !p.Websites.Exists(delegate(Website w) { return w.WebsiteAddress == contact.BusinessHomePage; }))
 				{
 					Website w = new Website();
 					w.WebsiteAddress = contact.BusinessHomePage;
 					p.Websites.Add(w);
 				}
-				if (!String.IsNullOrEmpty(contact.WebPage))
+				if (!String.IsNullOrEmpty(contact.WebPage) && !p.Websites.Exists(delegate(Website w) { return w.WebsiteAddress == contact.WebPage; }))
 				{
 					Website w = new Website();
 					w.WebsiteAddress = contact.WebPage;
 					p.Websites.Add(w);
 				}
-				if (!String.IsNullOrEmpty(contact.IMAddress))
+				if (!String.IsNullOrEmpty(contact.IMAddress) && !p.Messenger.Exists(delegate(Messenger m) { return m.Value == contact.IMAddress; }))
 				{
 					Messenger mes = new Messenger();
 					mes.Name = contact.IMAddress;
