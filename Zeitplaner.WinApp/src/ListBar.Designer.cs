@@ -267,6 +267,7 @@ namespace Zeitplaner.WinApp
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(177, 144);
             this.panel1.TabIndex = 0;
+            this.panel1.ControlRemoved += new System.Windows.Forms.ControlEventHandler(this.panel1_ControlRemoved);
             // 
             // ListBar
             // 

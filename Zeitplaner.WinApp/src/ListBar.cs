@@ -1,7 +1,6 @@
 namespace Zeitplaner.WinApp
 {
     using System;
-    using System.Collections;
     using System.Windows.Forms;
     using Zeitplaner.Business.Adressen;
     using Zeitplaner.Business;
@@ -114,7 +113,6 @@ namespace Zeitplaner.WinApp
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
                 // Replacing the content drops the other section's container and its selection
                 // state.
-                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarAnsichtContainer container = new ListBarAnsichtContainer();
                 container.ChangeAnsicht += new EventHandler<AnsichtEventArgs>(container_ChangeAnsicht);
@@ -143,7 +141,6 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
-                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarDataContainer container = new ListBarDataContainer();
                 container.ChangeDataList += new EventHandler<DataListTypeEventArgs>(container_ChangeDataList);
@@ -178,7 +175,6 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
-                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarAdrContainer container = new ListBarAdrContainer();
                 container.SelectAddressDataList(listType);
@@ -218,7 +214,6 @@ namespace Zeitplaner.WinApp
             this._toolStripBtnWartung.Checked = false;
 
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
-            foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
             this.panel1.Controls.Clear();
             ListBarEmailContainer container = new ListBarEmailContainer();
             this.panel1.Controls.Add(container);
@@ -234,7 +229,6 @@ namespace Zeitplaner.WinApp
             this._toolStripBtnWartung.Checked = false;
 
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
-            foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
             this.panel1.Controls.Clear();
             ListBarOtherContainer container = new ListBarOtherContainer();
             this.panel1.Controls.Add(container);
@@ -259,7 +253,6 @@ namespace Zeitplaner.WinApp
             else
             {
                 this.panel1.BorderStyle = BorderStyle.Fixed3D;
-                foreach (Control alt in new ArrayList(this.panel1.Controls)) alt.Dispose();
                 this.panel1.Controls.Clear();
                 ListBarWartungContainer container = new ListBarWartungContainer();
                 container.ChangeWartungsDataList += new EventHandler<WartungsListTypeEventArgs>(container_ChangeWartungsDataList);
@@ -340,6 +333,15 @@ namespace Zeitplaner.WinApp
             // Only the list type is known from a button click, so the two other arguments are
             // null.
             if (this.WartungSectionSelected != null) this.WartungSectionSelected(this, new WartungsListTypeEventArgs(this._lastWartungsList, null, null));
+        }
+
+        /// <summary>
+        /// Each selection of another section builds a new container, so the one taken out of
+        /// the panel is released.
+        /// </summary>
+        private void panel1_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            e.Control.Dispose();
         }
 
         private void ListBar_Resize(object sender, EventArgs e)
