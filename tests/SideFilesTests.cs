@@ -205,7 +205,8 @@ namespace Zeitplaner.Tests
         [Fact]
         public void MruListSavedOnAnotherThreadIsSavedAgainHere()
         {
-            MruFileSaver saver = new MruFileSaver(FileNames.MruFiles, 10);
+            // at most two entries: other tests leave their files in the list behind these
+            MruFileSaver saver = new MruFileSaver(FileNames.MruFiles, 2);
             try
             {
                 DataContainer.Instance.MruFiles.Insert(0, "a.zpl4");
